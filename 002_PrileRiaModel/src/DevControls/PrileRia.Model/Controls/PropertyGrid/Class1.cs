@@ -1,0 +1,4 @@
+namespace PrileRia.Model.Controls.PropertyGrid {
+    class Class1 {
+    }
+}

@@ -1,0 +1,4 @@
+namespace PrileRia.Model
+{
+    public delegate void DoHandler();
+}

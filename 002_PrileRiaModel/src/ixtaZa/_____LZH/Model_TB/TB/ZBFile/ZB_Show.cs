@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+                
+namespace PrileRia.Model.TB.ZBFile
+{
+    public class ZB_Show
+    {
+        public void OpenTB()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PrileRia.Pdf.TextSharp
+{
+    public interface IPageMaker
+    {
+        string PageMaker(PDFCreater pdfCreater);
+    }
+}
