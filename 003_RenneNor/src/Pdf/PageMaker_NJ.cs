@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using iTextSharp.text.pdf;
 using PrileRia.Pdf.TextSharp;
-using PrileRia.Pdf.Data;
 using iTextSharp.text;
 using System.Xml;
 
@@ -719,7 +718,6 @@ namespace PrileRia.Pdf
                 TableHeader.AddBookmark_单项工程(pdfWriter, pdfDoc, "建设项目招标控制价汇总表");
                 CreateTableTemplate(pdfWriter);
                 PdfPTable table = new ProjectPriceSummary { 输出招标控制价 = true }.Work(pdfCreater, xmlNodeProj,"ZhaoBiaoKzXx","Zbkzj");
-                table = new ProjectPriceSummary().Work(pdfCreater, xmlNodeProj, "ZhaoBiaoKzXx","Zbkzj");
                 pdfDoc.Add(table);
                 string str表尾注释 = "注：本表适用于建设项目招标控制价或投标报价的汇总。";
                 Add表尾注释(m_pdfCreater, str表尾注释, ITextPdfHelper.GetFont(10));
@@ -965,7 +963,7 @@ namespace PrileRia.Pdf
             PdfContentByte cb = pdfWriter.DirectContent;
             for (int i其他PDF页 = 1; i其他PDF页 <= reader变更文件.NumberOfPages; i其他PDF页++)
             {
-                Rectangle pageSize1 = reader变更文件.GetPageSize(reader变更文件.GetPageN(i其他PDF页));
+                Rectangle pageSize1 = reader变更文件.GetPageSize(i其他PDF页);
                 pdfDoc.SetPageSize(pageSize1);
                 pdfDoc.NewPage();
                 PdfImportedPage page = pdfWriter.GetImportedPage(reader变更文件, i其他PDF页);

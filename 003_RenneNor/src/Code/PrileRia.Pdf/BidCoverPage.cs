@@ -4,7 +4,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 
 using PrileRia.Pdf.TextSharp;
-using PrileRia.Common.ADO;
 
 
 namespace PrileRia.Pdf
@@ -57,7 +56,7 @@ namespace PrileRia.Pdf
             cell.Padding = 3f;
             cell.SetLeading(cell.Leading, 1.5f);
             cell.Border = 2;
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             table1.AddCell(cell);
 
             cell = new PdfPCell(new Paragraph("工程", fnt)); 
@@ -126,7 +125,7 @@ namespace PrileRia.Pdf
             cell.Colspan = 2;
             cell.SetLeading(cell.Leading, 1.5f);
             cell.Border = 0;
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             table1.AddCell(cell);
 
             pdfCreater.pdfDoc.Add(table1);
@@ -155,7 +154,7 @@ namespace PrileRia.Pdf
             cell.Padding = 3f;
             cell.SetLeading(cell.Leading, 1.5f);
             cell.Border = 2;
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             table2.AddCell(cell);
 
             fnt = ITextPdfHelper.GetFont(12f);
@@ -206,7 +205,7 @@ namespace PrileRia.Pdf
             cell.Padding = 3f;
             cell.SetLeading(cell.Leading, 1.5f);
             cell.Border = 0;
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             table2.AddCell(cell);
 
             cell = new PdfPCell(new Paragraph(" ", fnt));
@@ -215,7 +214,7 @@ namespace PrileRia.Pdf
             cell.Padding = 3f;
             cell.SetLeading(cell.Leading, 1.5f);
             cell.Border = 0;
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             table2.AddCell(cell);
 
             cell = new PdfPCell(new Paragraph(str编制时间, fnt));

@@ -4,7 +4,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 
 using PrileRia.Pdf.TextSharp;
-using PrileRia.Common.ADO;
 
 using System.Data;
 
@@ -165,7 +164,7 @@ namespace PrileRia.Pdf
                     
                    
                   
-                    pdp报表单元格.BorderColor = BaseColor.GRAY;
+                    pdp报表单元格.BorderColor = BaseColor.Gray;
                     if (i == 1 && string.IsNullOrEmpty(dr["XM2"].ToString()))
                     {
                         pdp报表单元格.Colspan = col报表_字段.Length - 1;

@@ -1,8 +1,6 @@
 using System.Xml;
 using System.Data;
 
-using PrileRia.Common.Function;
-using PrileRia.Common.ADO;
 
 using PrileRia.Pdf.TextSharp;
 using iTextSharp.text.pdf;
@@ -95,7 +93,7 @@ namespace PrileRia.Pdf
             fnt = ITextPdfHelper.GetFont(10.5f);
             for (int i = 0; i < col报表_列宽.Length; ++i)
             {
-                table.AddCell(new PdfPCell(new Paragraph(col报表_标题[i].ToString(), fnt)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, MinimumHeight = 25f });
+                table.AddCell(new PdfPCell(new Paragraph(col报表_标题[i].ToString(), fnt)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, MinimumHeight = 25f });
             }
 
             table.HeaderRows = 1;
@@ -113,7 +111,7 @@ namespace PrileRia.Pdf
                     pdp报表单元格.Padding = 3f;
                     pdp报表单元格.MinimumHeight = 20f;
                     pdp报表单元格.SetLeading(pdp报表单元格.Leading, 1.0f);
-                    pdp报表单元格.BorderColor = BaseColor.GRAY;
+                    pdp报表单元格.BorderColor = BaseColor.Gray;
 
                     table.AddCell(pdp报表单元格);
                 }

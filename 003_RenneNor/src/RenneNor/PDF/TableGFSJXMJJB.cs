@@ -135,7 +135,7 @@ namespace PrileRia.Pdf
             Font fnt = ITextPdfHelper.GetFont(10.5f);
             for (int i = 0; i < col报表_列宽.Length; i++)
             {
-                tableCede.AddCell(new PdfPCell(new Paragraph(col报表_标题[i].ToString(), fnt)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, MinimumHeight = 25 });
+                tableCede.AddCell(new PdfPCell(new Paragraph(col报表_标题[i].ToString(), fnt)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, MinimumHeight = 25 });
             }
             // 表格Header头部
             tableCede.HeaderRows = 1; //Table的页首设置
@@ -154,7 +154,7 @@ namespace PrileRia.Pdf
                     cellText.Padding = 3f;
                     cellText.MinimumHeight = 20;
                     cellText.SetLeading(cellText.Leading, 1);
-                    cellText.BorderColor = BaseColor.GRAY;
+                    cellText.BorderColor = BaseColor.Gray;
                     if (ii == 0 && drRow[col报表_字段[ii]].ToString() == "合计")
                     {
                         cellText.Colspan = 5;

@@ -217,17 +217,17 @@ namespace PrileRia.Pdf
             Font font = ITextPdfHelper.GetFont(10.5f);
             #endregion
             #region 添加标题
-            ptContent.AddCell(new PdfPCell(new Paragraph("序号", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 3 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("项目编号", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 3 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("项目名称", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 3 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("项目特征描述", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 3 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("计量\n单位", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 3 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("工程量", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 3 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("金额(元)", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Colspan = 3, MinimumHeight = 20 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("综合单价", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 2, MinimumHeight = 20 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("合价", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 2 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("其中", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, MinimumHeight = 20 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("暂估价", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, MinimumHeight = 20 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("序号", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 3 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("项目编号", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 3 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("项目名称", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 3 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("项目特征描述", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 3 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("计量\n单位", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 3 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("工程量", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 3 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("金额(元)", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Colspan = 3, MinimumHeight = 20 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("综合单价", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 2, MinimumHeight = 20 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("合价", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 2 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("其中", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, MinimumHeight = 20 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("暂估价", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, MinimumHeight = 20 });
             ptContent.HeaderRows = 3;
             #endregion 
 
@@ -247,7 +247,7 @@ namespace PrileRia.Pdf
                 cell.MinimumHeight = 25;
                 cell.Colspan = 9;
                 cell.SetLeading(cell.Leading, 1);//设置行间距
-                cell.BorderColor = BaseColor.GRAY;
+                cell.BorderColor = BaseColor.Gray;
                 ptContent.AddCell(cell);
                 #endregion
 
@@ -262,7 +262,7 @@ namespace PrileRia.Pdf
                         cell.Padding = 3;
                         cell.MinimumHeight = 20;
                         cell.SetLeading(cell.Leading, 1);
-                        cell.BorderColor = BaseColor.GRAY;
+                        cell.BorderColor = BaseColor.Gray;
                         
                         if (i == 0 && (dr[col报表_字段[i]].ToString() == "分部分项工程合计" || dr[col报表_字段[i]].ToString() == "单价措施项目合计"))
                         {
@@ -296,21 +296,21 @@ namespace PrileRia.Pdf
             cell.MinimumHeight = 25;
             cell.Colspan = 7;
             cell.SetLeading(cell.Leading, 1);
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             ptContent.AddCell(cell);
             cell = new PdfPCell(new Paragraph(objTotal.ToString("F2"), font));
             cell.HorizontalAlignment = Element.ALIGN_RIGHT;
             cell.VerticalAlignment = Element.ALIGN_MIDDLE;
             cell.Padding = 3;
             cell.SetLeading(cell.Leading, 1);
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             ptContent.AddCell(cell);
             cell = new PdfPCell(new Paragraph(objTotal1.ToString("F2"), font));
             cell.HorizontalAlignment = Element.ALIGN_RIGHT;
             cell.VerticalAlignment = Element.ALIGN_MIDDLE;
             cell.Padding = 3;
             cell.SetLeading(cell.Leading, 1);
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             ptContent.AddCell(cell);
             return ptContent;
         }

@@ -148,13 +148,13 @@ namespace PrileRia.Pdf
             #endregion
             
             //手动添加各列表头
-            ptContent.AddCell(new PdfPCell(new Paragraph("序号", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 2 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("单位工程名称", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 2 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("金额(元)", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 2 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("其中：（元）", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, MinimumHeight = 20, Colspan = 3 });
-            ptContent.AddCell(new PdfPCell(new Paragraph("暂估价", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY });
-            ptContent.AddCell(new PdfPCell(new Paragraph("安全文明施工费", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY });
-            ptContent.AddCell(new PdfPCell(new Paragraph("规费", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY });
+            ptContent.AddCell(new PdfPCell(new Paragraph("序号", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 2 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("单位工程名称", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 2 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("金额(元)", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 2 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("其中：（元）", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, MinimumHeight = 20, Colspan = 3 });
+            ptContent.AddCell(new PdfPCell(new Paragraph("暂估价", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray });
+            ptContent.AddCell(new PdfPCell(new Paragraph("安全文明施工费", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray });
+            ptContent.AddCell(new PdfPCell(new Paragraph("规费", font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray });
            
             ptContent.HeaderRows = 2;
 
@@ -175,7 +175,7 @@ namespace PrileRia.Pdf
                     cell.Padding = 3;
                     cell.MinimumHeight = 20;
                     cell.SetLeading(cell.Leading, 1);//设置行间距
-                    cell.BorderColor = BaseColor.GRAY;
+                    cell.BorderColor = BaseColor.Gray;
 
                     if (j == 0 && dr[col报表_字段[j]].ToString() == "合计")
                     {

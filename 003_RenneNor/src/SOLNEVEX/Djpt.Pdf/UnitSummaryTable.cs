@@ -181,7 +181,7 @@ namespace PrileRia.Pdf
             //手动添加各列表头
             for (int j = 0; j < col报表_列宽.Length; j++)
             {
-                ptContent.AddCell(new PdfPCell(new Paragraph(col报表_标题[j].ToString(), font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, MinimumHeight = 25 });
+                ptContent.AddCell(new PdfPCell(new Paragraph(col报表_标题[j].ToString(), font)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, MinimumHeight = 25 });
             }
             ptContent.HeaderRows = 1;
 
@@ -201,7 +201,7 @@ namespace PrileRia.Pdf
                     cell.Padding = 3;
                     cell.MinimumHeight = 20;
                     cell.SetLeading(cell.Leading, 1);//设置行间距
-                    cell.BorderColor = BaseColor.GRAY;
+                    cell.BorderColor = BaseColor.Gray;
 
                     if (j == 0 && dr[col报表_字段[j]].ToString() == TotalName)
                     {

@@ -79,7 +79,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 2;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             pdfcLabelInfo = new PdfPCell(new Paragraph("工程", myFont));
             pdfcLabelInfo.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
@@ -111,7 +111,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 0;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             pdfcLabelInfo = new PdfPCell(new Paragraph(" ", myFont));
             pdfcLabelInfo.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
@@ -126,7 +126,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 0;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             //把table添加到文档中
             pdfCreater.pdfDoc.Add(pdfTable);
@@ -153,7 +153,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 2;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             pdfcLabelInfo = new PdfPCell(new Paragraph("          （大写）:", myFont));
             pdfcLabelInfo.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
@@ -168,7 +168,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 2;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             //把table添加到文档中
             pdfCreater.pdfDoc.Add(pdfTable);
@@ -209,7 +209,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 0;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             myFont = ITextPdfHelper.GetFont (14);
             pdfcLabelInfo = new PdfPCell(new Paragraph("招标人:", myFont));
@@ -225,7 +225,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 2;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             pdfcLabelInfo = new PdfPCell(new Paragraph("造价咨询人:", myFont));
             pdfcLabelInfo.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
@@ -240,7 +240,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 2;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             myFont = ITextPdfHelper.GetFont (18);
             pdfcLabelInfo = new PdfPCell(new Paragraph(" ", myFont));
@@ -270,7 +270,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 0;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             myFont = ITextPdfHelper.GetFont (14);
             pdfcLabelInfo = new PdfPCell(new Paragraph("法定代表人  \n或其授权人:", myFont));
@@ -286,7 +286,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 2;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             pdfcLabelInfo = new PdfPCell(new Paragraph("法定代表人  \n或其授权人:", myFont));
             pdfcLabelInfo.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
@@ -301,7 +301,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 2;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             myFont = ITextPdfHelper.GetFont (18);
             pdfcLabelInfo = new PdfPCell(new Paragraph(" ", myFont));
@@ -331,7 +331,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 0;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             myFont = ITextPdfHelper.GetFont (14);
             pdfcLabelInfo = new PdfPCell(new Paragraph("编制人:", myFont));
@@ -347,7 +347,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 2;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             pdfcLabelInfo = new PdfPCell(new Paragraph("复核人:", myFont));
             pdfcLabelInfo.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
@@ -362,7 +362,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 2;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             myFont = ITextPdfHelper.GetFont (18);
             pdfcLabelInfo = new PdfPCell(new Paragraph(" ", myFont));
@@ -392,7 +392,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 0;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             myFont = ITextPdfHelper.GetFont (14);
             pdfcLabelInfo = new PdfPCell(new Paragraph("编制时间:", myFont));
@@ -408,7 +408,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 2;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             pdfcLabelInfo = new PdfPCell(new Paragraph("复核时间:", myFont));
             pdfcLabelInfo.HorizontalAlignment = PdfPCell.ALIGN_RIGHT;
@@ -423,7 +423,7 @@ namespace PrileRia.Pdf
             pdfcLabelInfo.Padding = 3.0f;
             pdfcLabelInfo.SetLeading(pdfcLabelInfo.Leading, 1.5f);
             pdfcLabelInfo.Border = 2;
-            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.GRAY;
+            pdfcLabelInfo.BorderColor = iTextSharp.text.BaseColor.Gray;
             pdfTable.AddCell(pdfcLabelInfo);
             //把table添加到文档中
             pdfCreater.pdfDoc.Add(pdfTable);

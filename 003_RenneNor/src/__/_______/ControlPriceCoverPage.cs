@@ -88,7 +88,7 @@ namespace PrileRia.Pdf
             cell.Padding = 3;
             cell.SetLeading(cell.Leading, 1.5f);
             cell.Border = 2; //下框线
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             table.AddCell(cell);
 
             cell = new PdfPCell(new Paragraph("工程", font));
@@ -218,7 +218,7 @@ namespace PrileRia.Pdf
             cell.Padding = 3;
             cell.SetLeading(cell.Leading, 1.5f);
             cell.Border = 2; //下框线
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             table.AddCell(cell);
 
             font = ITextPdfHelper.GetFont(24);
@@ -254,7 +254,7 @@ namespace PrileRia.Pdf
             cell.Padding = 3;
             cell.SetLeading(cell.Leading, 1.5f);
             cell.Border = 2; //下框线
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             table.AddCell(cell);
 
             font = ITextPdfHelper.GetFont(36);

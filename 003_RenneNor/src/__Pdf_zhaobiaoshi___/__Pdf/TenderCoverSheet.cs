@@ -83,7 +83,7 @@ namespace PrileRia.Pdf
             cell.SetLeading(cell.Leading, 1.5f);
             cell.Padding = 3f;
             cell.Border = 2;
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             tbl.AddCell(cell);
             cell = new PdfPCell(new Phrase(new Paragraph("工程", fnt)));
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
@@ -181,7 +181,7 @@ namespace PrileRia.Pdf
             cell.SetLeading(cell.Leading, 1.5f);
             cell.Padding = 3f;
             cell.Border = 2;
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             tblLu.AddCell(cell);
             fnt = ITextPdfHelper.GetFont(24);
             cell = new PdfPCell(new Phrase(new Paragraph(" ", fnt)));
@@ -212,7 +212,7 @@ namespace PrileRia.Pdf
             cell.SetLeading(cell.Leading, 1.5f);
             cell.Padding = 3f;
             cell.Border = 2;
-            cell.BorderColor = BaseColor.GRAY;
+            cell.BorderColor = BaseColor.Gray;
             tblLu.AddCell(cell);
             fnt = ITextPdfHelper.GetFont(36);
             cell = new PdfPCell(new Phrase(new Paragraph(" ", fnt)));

@@ -230,7 +230,7 @@ namespace PrileRia.Pdf
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 c.MinimumHeight = 25;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph(detailRow["XMBM"].ToString(), normalfont));
@@ -239,14 +239,14 @@ namespace PrileRia.Pdf
                 c.Padding = 3;
                 c.MinimumHeight = 20;
                 c.SetLeading(c.Leading, 1);
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 //项目名称
                 c = new PdfPCell(new Paragraph("项目名称", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph(detailRow["XMMC"].ToString(), normalfont));
@@ -254,14 +254,14 @@ namespace PrileRia.Pdf
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 c.Padding = 3;
                 c.SetLeading(c.Leading, 1);
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 //计量单位
                 c = new PdfPCell(new Paragraph("计量单位", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph(detailRow["JLDW"].ToString(), normalfont));
@@ -269,7 +269,7 @@ namespace PrileRia.Pdf
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 c.Padding = 3;
                 c.SetLeading(c.Leading, 1);
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
 
                 t.AddCell(c);
 
@@ -277,7 +277,7 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("工程量", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph(detailRow["SL"].ToString(), normalfont));
@@ -285,7 +285,7 @@ namespace PrileRia.Pdf
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 c.Padding = 3;
                 c.SetLeading(c.Leading, 1);
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 m_pdfCreater.pdfDoc.Add(t);
@@ -301,7 +301,7 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("清单综合单价组成明细", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.MinimumHeight = 25;
                 c.Colspan = 14;
                 t.AddCell(c);
@@ -311,7 +311,7 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("定额编号", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Rowspan = 2;
                 c.MinimumHeight = 25;
                 t.AddCell(c);
@@ -319,21 +319,21 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("定额项目名称", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Rowspan = 2;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("定额\n单位", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Rowspan = 2;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("数量", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Rowspan = 2;
                 t.AddCell(c);
 
@@ -341,7 +341,7 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("单价", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.MinimumHeight = 25;
                 c.Colspan = 5;
                 t.AddCell(c);
@@ -349,69 +349,69 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("合价", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Colspan = 5;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("人工费", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.MinimumHeight = 25;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("材料费", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("机械费", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("管理费", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("利润", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("人工费", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("材料费", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("机械费", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("管理费", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("利润", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 m_pdfCreater.pdfDoc.Add(t);
@@ -438,7 +438,7 @@ namespace PrileRia.Pdf
                     c.Padding = 3;
                     c.MinimumHeight = 20;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(dingERow["DEMC"].ToString(), normalfont));
@@ -446,7 +446,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(dingERow["DEDW"].ToString(), normalfont));
@@ -454,7 +454,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(dingERow["SL"].ToString(), normalfont));
@@ -462,7 +462,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(dingERow["RGF"].ToString(), normalfont));
@@ -470,7 +470,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(dingERow["CLF"].ToString(), normalfont));
@@ -478,7 +478,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(dingERow["JXF"].ToString(), normalfont));
@@ -486,7 +486,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(dingERow["GLF"].ToString(), normalfont));
@@ -494,7 +494,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(dingERow["LR"].ToString(), normalfont));
@@ -502,7 +502,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     decimal sl = 0;
@@ -516,7 +516,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
                     sum人工费 += (decimal)sum;
 
@@ -528,7 +528,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
                     sum材料费 += (decimal)sum;
 
@@ -540,7 +540,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
                     sum机械费 += (decimal)sum;
 
@@ -551,7 +551,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
                     sum管理费 += (decimal)sum;
 
@@ -562,7 +562,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
                     sum利润 += (decimal)sum;
 
@@ -583,7 +583,7 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("综合人工工日", normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Colspan = 2;
                 c.MinimumHeight = 20;
                 t.AddCell(c);
@@ -591,7 +591,7 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("小    计", normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Colspan = 7;
                 t.AddCell(c);
 
@@ -600,7 +600,7 @@ namespace PrileRia.Pdf
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 c.Padding = 3;
                 c.SetLeading(c.Leading, 1);
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph(sum材料费.ToString(), normalfont));
@@ -608,7 +608,7 @@ namespace PrileRia.Pdf
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 c.Padding = 3;
                 c.SetLeading(c.Leading, 1);
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph(sum机械费.ToString(), normalfont));
@@ -616,7 +616,7 @@ namespace PrileRia.Pdf
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 c.Padding = 3;
                 c.SetLeading(c.Leading, 1);
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph(sum管理费.ToString(), normalfont));
@@ -624,7 +624,7 @@ namespace PrileRia.Pdf
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 c.Padding = 3;
                 c.SetLeading(c.Leading, 1);
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph(sum利润.ToString(), normalfont));
@@ -632,14 +632,14 @@ namespace PrileRia.Pdf
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 c.Padding = 3;
                 c.SetLeading(c.Leading, 1);
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 string str工日 = detailRow["GR"].ToString() + " 工日";
                 c = new PdfPCell(new Paragraph(str工日, normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Colspan = 2;
                 c.MinimumHeight = 20;
                 t.AddCell(c);
@@ -649,21 +649,21 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("未计价材料费", normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Colspan = 7;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("   ", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Colspan = 5;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("清单项目综合单价", normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Colspan = 9;
                 c.MinimumHeight = 20;
                 t.AddCell(c);
@@ -672,7 +672,7 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph(strZongHeDanJia, normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Colspan = 5;
                 t.AddCell(c);
 
@@ -689,7 +689,7 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("主要材料名称、规格、型号", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Colspan = 2;
                 c.MinimumHeight = 25;
                 t.AddCell(c);
@@ -697,37 +697,37 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("单位", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("数量", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("单价\n（元）", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("合价\n（元）", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("暂估单价\n（元）", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("暂估合价（元）", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 filter = string.Format("QDXH='{0}'", detailRow["XH"].ToString());
@@ -736,7 +736,7 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("材料费明细", redFont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 int cellRowSpan;
                 if (int已有行数 < 4)
                 {
@@ -760,7 +760,7 @@ namespace PrileRia.Pdf
                     c.Padding = 3;
                     c.MinimumHeight = 20;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(dingERow["DW"].ToString(), normalfont));
@@ -768,7 +768,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(dingERow["SL"].ToString(), normalfont));
@@ -776,7 +776,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(dingERow["DJ"].ToString(), normalfont));
@@ -784,7 +784,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(dingERow["HJ"].ToString(), normalfont));
@@ -792,7 +792,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     decimal tmpSum;
@@ -817,7 +817,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
 
                     c = new PdfPCell(new Paragraph(zghj, normalfont));
@@ -825,7 +825,7 @@ namespace PrileRia.Pdf
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                     c.Padding = 3;
                     c.SetLeading(c.Leading, 1);
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
                 }
 
@@ -834,26 +834,26 @@ namespace PrileRia.Pdf
                 for (int i = 0; i < int需要补行数; i++)
                 {
                     c = new PdfPCell(new Paragraph(" ", normalfont));
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     c.MinimumHeight = 20;
                     t.AddCell(c);
                     c = new PdfPCell(new Paragraph(" ", normalfont));
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
                     c = new PdfPCell(new Paragraph(" ", normalfont));
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
                     c = new PdfPCell(new Paragraph(" ", normalfont));
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
                     c = new PdfPCell(new Paragraph(" ", normalfont));
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
                     c = new PdfPCell(new Paragraph(" ", normalfont));
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
                     c = new PdfPCell(new Paragraph(" ", normalfont));
-                    c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                    c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
                 }
 
@@ -861,7 +861,7 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("其他材料费", normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Colspan = 3;
                 c.MinimumHeight = 20;
                 t.AddCell(c);
@@ -869,26 +869,26 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("-", normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.MinimumHeight = 20;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph((sum材料费 - sum已计价材料费合计).ToString("F2"), normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("-", normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("-", normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
 
@@ -896,7 +896,7 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("材料费小计", normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 c.Colspan = 3;
                 c.MinimumHeight = 20;
                 t.AddCell(c);
@@ -904,26 +904,26 @@ namespace PrileRia.Pdf
                 c = new PdfPCell(new Paragraph("-", normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph(sum材料费.ToString("F2"), normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 c = new PdfPCell(new Paragraph("-", normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 //暂估合价汇总
                 c = new PdfPCell(new Paragraph(sum已计价材料费暂估含税予以.ToString("F2"), normalfont));
                 c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                 c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
-                c.BorderColor = iTextSharp.text.BaseColor.GRAY;
+                c.BorderColor = iTextSharp.text.BaseColor.Gray;
                 t.AddCell(c);
 
                 m_pdfCreater.pdfDoc.Add(t);

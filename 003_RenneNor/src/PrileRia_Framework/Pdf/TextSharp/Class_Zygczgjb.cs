@@ -152,7 +152,7 @@ namespace PrileRia.Pdf
                 {
                     HorizontalAlignment = 1,
                     VerticalAlignment = 5,
-                    BorderColor = BaseColor.GRAY,
+                    BorderColor = BaseColor.Gray,
                     MinimumHeight = 25
                 });
             }
@@ -174,7 +174,7 @@ namespace PrileRia.Pdf
                     pdfCell.Padding = 3;                                //cell内容与边框的距离
                     pdfCell.MinimumHeight = 20;                //最小高度，这样好看一点
                     pdfCell.SetLeading(pdfCell.Leading, 1f);//行间距
-                    pdfCell.BorderColor = BaseColor.GRAY;
+                    pdfCell.BorderColor = BaseColor.Gray;
                     if (i == 0 && myRow[col报表_字段[i]].ToString() == "合计")
                     {
                         pdfCell.Colspan = 3;

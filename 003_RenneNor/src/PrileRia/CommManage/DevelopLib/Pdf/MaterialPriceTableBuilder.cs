@@ -140,15 +140,15 @@ namespace PrileRia.Pdf {
 
 			// 生成列头
 			Font font = ITextPdfHelper.GetFont( 10.5f );
-			table.AddCell( new PdfPCell( new Paragraph( "序号", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 2 } );
-			table.AddCell( new PdfPCell( new Paragraph( "材料编码", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 2 } );
-			table.AddCell( new PdfPCell( new Paragraph( "材料（工程设备）名称、规格、型号", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 2 } );
-			table.AddCell( new PdfPCell( new Paragraph( "计量\n单位", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 2 } );
-			table.AddCell( new PdfPCell( new Paragraph( "数量", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 2 } );
-			table.AddCell( new PdfPCell( new Paragraph( "暂估（元）", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Colspan = 2, MinimumHeight = 20f } );
-			table.AddCell( new PdfPCell( new Paragraph( "备注", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, Rowspan = 2, MinimumHeight = 20f } );
-			table.AddCell( new PdfPCell( new Paragraph( "单价（元）", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, MinimumHeight = 20f } );
-			table.AddCell( new PdfPCell( new Paragraph( "合价（元）", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.GRAY, MinimumHeight = 20f } );
+			table.AddCell( new PdfPCell( new Paragraph( "序号", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 2 } );
+			table.AddCell( new PdfPCell( new Paragraph( "材料编码", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 2 } );
+			table.AddCell( new PdfPCell( new Paragraph( "材料（工程设备）名称、规格、型号", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 2 } );
+			table.AddCell( new PdfPCell( new Paragraph( "计量\n单位", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 2 } );
+			table.AddCell( new PdfPCell( new Paragraph( "数量", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 2 } );
+			table.AddCell( new PdfPCell( new Paragraph( "暂估（元）", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Colspan = 2, MinimumHeight = 20f } );
+			table.AddCell( new PdfPCell( new Paragraph( "备注", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, Rowspan = 2, MinimumHeight = 20f } );
+			table.AddCell( new PdfPCell( new Paragraph( "单价（元）", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, MinimumHeight = 20f } );
+			table.AddCell( new PdfPCell( new Paragraph( "合价（元）", font ) ) { HorizontalAlignment = PdfPCell.ALIGN_CENTER, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, MinimumHeight = 20f } );
 
 			table.HeaderRows = 2;
 
@@ -166,7 +166,7 @@ namespace PrileRia.Pdf {
 					pdfCell.Padding = 3f;
 					pdfCell.MinimumHeight = 20f;
 					pdfCell.SetLeading( pdfCell.Leading, 1f );
-					pdfCell.BorderColor = BaseColor.GRAY;
+					pdfCell.BorderColor = BaseColor.Gray;
 
 					if ( i == 0 && dr[ this.col报表_字段[ i ] ].ToString() == "合计" )
 					{

@@ -83,7 +83,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading, 1.5f);
             cellTable.Border = PdfPCell.BOTTOM_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table招标人.AddCell(cellTable);
 
             cellTable = new PdfPCell(new Paragraph("工程", fontBody));
@@ -147,7 +147,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading, 1.5f);
             cellTable.Border = PdfPCell.NO_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table招标人.AddCell(cellTable);
 
             pdfCreater.pdfDoc.Add(table招标人);
@@ -174,7 +174,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading, 1.5f);
             cellTable.Border = PdfPCell.BOTTOM_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table日期.AddCell(cellTable);
 
             cellTable = new PdfPCell(new Paragraph("造价咨询人:", fontBody));
@@ -190,7 +190,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading, 1.5f);
             cellTable.Border = PdfPCell.BOTTOM_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table日期.AddCell(cellTable);
             fontBody = ITextPdfHelper.GetFont(18);
             cellTable = new PdfPCell(new Paragraph(" ", fontBody));
@@ -221,7 +221,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading, 1.5f);
             cellTable.Border = PdfPCell.NO_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table日期.AddCell(cellTable);
 
             fontBody = ITextPdfHelper.GetFont(14);
@@ -238,7 +238,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading, 1.5f);
             cellTable.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table日期.AddCell(cellTable);
 
             cellTable = new PdfPCell(new Paragraph("法定代表人  \n或其授权人:", fontBody));
@@ -254,7 +254,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading, 1.5f);
             cellTable.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table日期.AddCell(cellTable);
 
             fontBody = ITextPdfHelper.GetFont(18);
@@ -286,7 +286,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading, 1.5f);
             cellTable.Border = PdfPCell.NO_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table日期.AddCell(cellTable);
 
             fontBody = ITextPdfHelper.GetFont(14);
@@ -304,7 +304,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading, 1.5f);
             cellTable.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table日期.AddCell(cellTable);
 
             cellTable = new PdfPCell(new Paragraph("复核人:", fontBody));
@@ -320,7 +320,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading , 1.5f);
             cellTable.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table日期.AddCell(cellTable);
 
             fontBody = ITextPdfHelper.GetFont(18);
@@ -352,7 +352,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading, 1.5f);
             cellTable.Border = PdfPCell.NO_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table日期.AddCell(cellTable);
 
             fontBody = ITextPdfHelper.GetFont(14);
@@ -369,7 +369,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading, 1.5f);
             cellTable.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table日期.AddCell(cellTable);
             cellTable = new PdfPCell(new Paragraph("复核时间:",fontBody));
             cellTable.HorizontalAlignment = Element.ALIGN_RIGHT;
@@ -384,7 +384,7 @@ namespace PrileRia.Pdf
             cellTable.Padding = 3f;
             cellTable.SetLeading(cellTable.Leading, 1.5f);
             cellTable.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
-            cellTable.BorderColor = BaseColor.GRAY;
+            cellTable.BorderColor = BaseColor.Gray;
             table日期.AddCell(cellTable);
             pdfCreater.pdfDoc.Add(table日期);
         }

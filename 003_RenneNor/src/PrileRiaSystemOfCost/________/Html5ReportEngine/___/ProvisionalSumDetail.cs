@@ -80,7 +80,7 @@ namespace PrileRia.Pdf
                 cellTable = new PdfPCell(new Paragraph(col报表_标题[x].ToString(), fontBody));
                 cellTable.HorizontalAlignment = Element.ALIGN_CENTER;
                 cellTable.VerticalAlignment = Element.ALIGN_MIDDLE;
-                cellTable.BorderColor = BaseColor.GRAY;
+                cellTable.BorderColor = BaseColor.Gray;
                 cellTable.MinimumHeight = 25f;
                 table.AddCell(cellTable);
             }
@@ -98,7 +98,7 @@ namespace PrileRia.Pdf
                     cellTable.Padding = 3f;
                     cellTable.MinimumHeight = 20f;
                     cellTable.SetLeading(cellTable.Leading, 1);
-                    cellTable.BorderColor = BaseColor.GRAY;
+                    cellTable.BorderColor = BaseColor.Gray;
                     if (i == 0 && row[col报表_字段[i]].ToString() == "合计")
                     {
                         cellTable.Colspan = 3;

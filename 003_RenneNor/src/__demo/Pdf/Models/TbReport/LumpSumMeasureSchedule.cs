@@ -150,7 +150,7 @@ namespace PrileRia.Pdf
                 {
                     HorizontalAlignment = 1, //0=Left, 1=Centre, 2=Right
                     VerticalAlignment = 5,
-                    BorderColor = BaseColor.GRAY,
+                    BorderColor = BaseColor.Gray,
                     MinimumHeight = 25
                 });
             }
@@ -177,7 +177,7 @@ namespace PrileRia.Pdf
                     rowCell.Padding = 3;
                     rowCell.MinimumHeight = 20;
                     rowCell.SetLeading(rowCell.Leading, 1.0f);
-                    rowCell.BorderColor = BaseColor.GRAY;
+                    rowCell.BorderColor = BaseColor.Gray;
                     if (col == 0 && dr[col报表_字段[col]].ToString() == "合计")
                     {
                         rowCell.Colspan = 5;

@@ -145,7 +145,7 @@ namespace PrileRia.Pdf
                 {
                     HorizontalAlignment = 1, //0=Left, 1=Centre, 2=Right
                     VerticalAlignment = 5,
-                    BorderColor = BaseColor.GRAY,
+                    BorderColor = BaseColor.Gray,
                     MinimumHeight = 25,
                     Rowspan=2
                 });
@@ -154,40 +154,40 @@ namespace PrileRia.Pdf
             {
                 HorizontalAlignment = 1, //0=Left, 1=Centre, 2=Right
                 VerticalAlignment = 5,
-                BorderColor = BaseColor.GRAY,
+                BorderColor = BaseColor.Gray,
                   Rowspan=2
             });
             table.AddCell(new PdfPCell(new Paragraph("金额(元)", rowTitle字体))
             {
                 HorizontalAlignment = 1, //0=Left, 1=Centre, 2=Right
                 VerticalAlignment = 5,
-                BorderColor = BaseColor.GRAY,
+                BorderColor = BaseColor.Gray,
                   Rowspan=2
             });
             //Colspan 这个属性 用于返回或设置一个单元格在一行上跨越的列数。
             table.AddCell(new PdfPCell(new Paragraph("其中：（元）", rowTitle字体))
             {
                 HorizontalAlignment = 1, //0=Left, 1=Centre, 2=Right
-                BorderColor = BaseColor.GRAY,
+                BorderColor = BaseColor.Gray,
                 Colspan=3
                 
             });
             table.AddCell(new PdfPCell(new Paragraph("暂估价", rowTitle字体))
             {
                 HorizontalAlignment = 1, //0=Left, 1=Centre, 2=Right
-                BorderColor = BaseColor.GRAY,
+                BorderColor = BaseColor.Gray,
                 
             });
             table.AddCell(new PdfPCell(new Paragraph("安全文明施工费", rowTitle字体))
             {
                 HorizontalAlignment = 1, //0=Left, 1=Centre, 2=Right
-                BorderColor = BaseColor.GRAY,
+                BorderColor = BaseColor.Gray,
                 
             });
             table.AddCell(new PdfPCell(new Paragraph("规费", rowTitle字体))
             {
                 HorizontalAlignment = 1, //0=Left, 1=Centre, 2=Right
-                BorderColor = BaseColor.GRAY,
+                BorderColor = BaseColor.Gray,
                 
             });
 
@@ -211,7 +211,7 @@ namespace PrileRia.Pdf
                     rowCell.Padding = 3;
                     rowCell.MinimumHeight = 20;
                     rowCell.SetLeading(rowCell.Leading, 1.0f);
-                    rowCell.BorderColor = BaseColor.GRAY;
+                    rowCell.BorderColor = BaseColor.Gray;
                     if (col == 0 && dr[col报表_字段[col]].ToString() == "合计")
                     {
                         rowCell.Colspan = 2;

@@ -1,0 +1,8 @@
+// Stand-in for CSkin (CCWin): not the vendor's code; written from its callers (TB_Main, TB_Frame).
+namespace CCWin.SkinClass
+{
+    public enum ControlState
+    {
+        Normal
+    }
+}
