@@ -1,17 +1,8 @@
-using HG;
 using PrileRia.Model;
-using PrileRia.Model.App;
-using PrileRia.Model.AppStart;
-using PrileRia.Model.EntityBJ;
 using PrileRia.Model.EntityTB;
-using PrileRia.Model.EntityTB.Kernel;
 using PrileRia.Model.EntityZB;
-using PrileRia.Model.IU;
 using PrileRia.Model.mshtml;
-using PrileRia.Model.mshtml.Interfaces;
 using PrileRia.Model.Splash;
-using PrileRia.Model.SqlDapper;
-using PrileRia.Model.SuperSales;
 using PrileRia.Model.TB;
 using PrileRia.Tool.TB.TouBiao;
 using Newtonsoft.Json;
@@ -44,12 +35,13 @@ namespace PrileRia.Tool.TB
         [STAThread]
         static void Main(string[] Args)
         {
-            Global_TB._Project = new Project();
+            Global_TB._Project = new PrileRia.Model.EntityTB.Project();
             bool isAppRunning;
             Mutex mutex = new Mutex(true, Application.ProductName, out isAppRunning);
             if (isAppRunning)
             {
                 WindowsIdentity current = WindowsIdentity.GetCurrent();
+                Application.ThreadException += Application_ThreadException;
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 WindowsPrincipal principal = new WindowsPrincipal(current);
@@ -59,7 +51,7 @@ namespace PrileRia.Tool.TB
                     {
                         IEVersion.BrowserEmulationSet();
 
-                        SplashScreen.SetBackgroundImage(Image.FromFile(Application.StartupPath + @"\images\Splash.png"));
+                        SplashScreen.SetBackgroundImage(Image.FromFile(Path.Combine(Application.StartupPath, "images", "Splash.png")));
                         SplashScreen.SetTitleString("正在初始化");
 
                         SplashScreen.SetCommentaryString("80%");

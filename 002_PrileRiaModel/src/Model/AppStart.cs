@@ -80,16 +80,16 @@ namespace PrileRia.Model
                     dic.Add(key, value);
                 }
 
-                if (dic.ContainsKey("zbVersion"))
+                if (dic.ContainsKey("zbVersion") && type == "ZB")
                 {
                     NewVer = dic["zbVersion"];
                     NewDesc = dic["zbFileName"];
                 }
 
-                if (dic.ContainsKey("tbVersion"))
+                if (dic.ContainsKey("tbVersion") && type == "TB")
                 {
                     NewVer = dic["tbVersion"];
-                    DownloadZbUrl = dic["tbFileName"];
+                    DownloadTbUrl = dic["tbFileName"];
                 }
 
                 if (type == "TB" && NewVer != ver)
@@ -97,7 +97,7 @@ namespace PrileRia.Model
                     DialogResult result = MessageBox.Show("检查到新版本" + NewVer + ",当前版本不用，请点击确认开始下载，安装使用新版本", "版本更新", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
                     if (result == DialogResult.OK)
                     {
-                        Process.Start(url + "/" + DownloadZbUrl + ".zip");
+                        Process.Start(url + "/" + DownloadTbUrl + ".zip");
                         return false;
                     }
                 }

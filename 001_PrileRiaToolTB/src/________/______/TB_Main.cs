@@ -609,7 +609,7 @@ namespace PrileRia.Tool.TB.TouBiao
             if (!Global_TB._Project._BasicInfo.网上资料_IsDown)
             {
                 uint i = 0u;
-                bool haveconnected = CommonUtils.InternetGetConnectedState(ref i, 0);
+                bool haveconnected = CommonUtils.InternetGetConnectedState(out i, 0);
                 if (haveconnected)
                 {
                     if (CommonMessageBox.ShowBooleanConfirm("是否下载网上资料？下载前，请先插入Key！"))

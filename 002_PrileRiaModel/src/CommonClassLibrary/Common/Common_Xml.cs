@@ -183,7 +183,7 @@ namespace PrileRia.Model
         public bool XsdXmlValidation(String xsd文件名称, String xml文件名称)
         {
             string strMessage = "";
-            bool bFlag = new Common_XmlValidate().Validate_XmlFormat(xml文件名称,
+            bool bFlag = new JudgeFile.XmlValidate().Validate_XmlFormat(xml文件名称,
                 xsd文件名称, "", true,out strMessage);
             if (strMessage!="")
             {

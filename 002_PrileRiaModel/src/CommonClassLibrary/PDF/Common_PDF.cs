@@ -93,10 +93,10 @@ namespace PrileRia.Model
                 PdfReader reader1 = new PdfReader(strfile);//iTextSharp.text.pdf.PdfReader
                 int n = reader1.NumberOfPages;
                 string fonts = Directory.GetParent(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System)).ToString();
-                iTextSharp.text.pdf.BaseFont bf = iTextSharp.text.pdf.BaseFont.CreateFont(fonts + "\\Fonts\\SimHei.TTF", iTextSharp.text.pdf.BaseFont.IDENTITY_H, false);
+                iTextSharp.text.pdf.BaseFont bf = PrileRia.Pdf.ITextPdfHelper.DefaultBaseFont;
 
                 Rectangle pageSize1 = reader1.GetPageSize(1);
-                Font font1 = new Font(iTextSharp.text.pdf.BaseFont.CreateFont(fonts + "\\fonts\\SIMSUN.TTC,0", iTextSharp.text.pdf.BaseFont.IDENTITY_H, false), 12);
+                Font font1 = PrileRia.Pdf.ITextPdfHelper.GetFont(12);
                 float w = pageSize1.Width;
                 float h = pageSize1.Height;
 
@@ -287,8 +287,8 @@ namespace PrileRia.Model
             {
 
                 int iPages = 0;
-                IList<Dictionary<string, Object>> list = SimpleBookmark.GetBookmark(reader);
-                foreach (Dictionary<string, Object> d in list)
+                var list = SimpleBookmark.GetBookmark(reader);
+                foreach (var d in list)
                 {
                     if ((string)d["Title"] == Title)
                     {
@@ -328,8 +328,8 @@ namespace PrileRia.Model
         /// <param name="FileXMLInfo">文件信息，合并格式见上注释</param>
         public static void MergePDF(string destFile, string FileXMLInfo)
         {
-            BaseFont bfChinese = BaseFont.CreateFont(Environment.GetEnvironmentVariable("windir") + @"\fonts\simsun.ttc,1", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
-            Font f = new Font(bfChinese, Font.DEFAULTSIZE, Font.NORMAL, BaseColor.BLACK);
+            BaseFont bfChinese = PrileRia.Pdf.ITextPdfHelper.DefaultBaseFont;
+            Font f = new Font(bfChinese, Font.DEFAULTSIZE, Font.NORMAL, BaseColor.Black);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
 
@@ -504,7 +504,7 @@ namespace PrileRia.Model
                     int n = reader.NumberOfPages;
                     for (int j = 1; j <= n; j++)
                     {
-                        rectangle = reader.GetPageSize(reader.GetPageN(j));
+                        rectangle = reader.GetPageSize(j);
                         document.SetPageSize(rectangle);
                         document.NewPage();
                         newPage = writer.GetImportedPage(reader, j);

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using System.Resources;
-using PrileRia.Manage.Common;
 using System.Collections.Generic;
 using System.Data;
 using PrileRia.Model.EntityCommon;

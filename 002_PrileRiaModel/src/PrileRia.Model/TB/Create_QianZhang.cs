@@ -112,7 +112,7 @@ namespace PrileRia.Model.TB
                 return;
             }
 
-            if (Global_TB._Project._XiangMuInfo._BiaoShu.Str是否允许联合体投标 == "1"
+            if (Global_TB._Project._XiangMuInfo._BiaoShu.Str是否允许联合体投标 == "接受"
                 && string.IsNullOrEmpty(Global_TB._Project._QianZhangFiles.联合体协议书_PicFileName))
             {
                 SplashScreen.SetTitleString("正在生成联合体协议书");

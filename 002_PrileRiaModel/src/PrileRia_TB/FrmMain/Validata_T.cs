@@ -168,7 +168,7 @@ namespace PrileRia.Model.TB
                 Str控件ID = str控件ID,
 
             };
-            Global_TB._Project._CheckMessage_Error.Add(v_cm);
+            Global_TB._Project._CheckMessage_Warring.Add(v_cm);
         }
         #endregion
 
@@ -239,7 +239,7 @@ namespace PrileRia.Model.TB
                 {
                     if (File.Exists(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, Global_TB._Project._TB_Files.PBTB_FileFullPath)))
                     {
-                        PrileRia.Model.  bidExplainCommon.CheckQdImpl v_CheckQD = new bidExplainCommon.CheckQdImpl();
+                        CheckQdImpl v_CheckQD = new CheckQdImpl();
                         XmlDocument docZb = new XmlDocument();
                         docZb.Load(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, "招标文件\\" + Global_TB._Project._ZBFile.PBZB_FileFullPath));
                         XmlDocument docTb = new XmlDocument();
@@ -627,7 +627,7 @@ namespace PrileRia.Model.TB
             }
             else
             {
-                if (!string.IsNullOrEmpty(Global_TB._Project._BasicInfo.Str需要人员到场类型) && Global_TB._Project._BasicInfo.Str需要人员到场类型 == "1")
+                if (!string.IsNullOrEmpty(Global_TB._Project._XiangMuInfo._BiaoShu.Str需要人员到场类型) && Global_TB._Project._XiangMuInfo._BiaoShu.Str需要人员到场类型 == "1")
                 {
                     Global_TB._Project._BasicInfo.Str法定代表人或其授权委托人 = str_Value.Trim();
                 }
@@ -641,7 +641,7 @@ namespace PrileRia.Model.TB
             }
             else
             {
-                if (string.IsNullOrEmpty(Global_TB._Project._BasicInfo.Str需要人员到场类型) || Global_TB._Project._BasicInfo.Str需要人员到场类型 == "0")
+                if (string.IsNullOrEmpty(Global_TB._Project._XiangMuInfo._BiaoShu.Str需要人员到场类型) || Global_TB._Project._XiangMuInfo._BiaoShu.Str需要人员到场类型 == "0")
                 {
                     Global_TB._Project._BasicInfo.Str法定代表人或其授权委托人 = str_Value.Trim();
                 }
@@ -941,7 +941,7 @@ namespace PrileRia.Model.TB
         {
             CheckMessage v_cm = new CheckMessage("3", "联合体协议书");
 
-            if (Global_TB._Project._XiangMuInfo._BiaoShu.Str是否允许联合体投标 == "1"
+            if (Global_TB._Project._XiangMuInfo._BiaoShu.Str是否允许联合体投标 == "接受"
             && Global_TB._Project._BasicInfo.Is是否使用联合体投标
             && !File.Exists(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, Global_TB._Project._QianZhangFiles.联合体协议书_FileFullPath)))
             {

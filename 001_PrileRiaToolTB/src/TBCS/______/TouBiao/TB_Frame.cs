@@ -1,7 +1,6 @@
 using CCWin;
 using CCWin.SkinClass;
 using PrileRia.Model.Controls;
-using PrileRia.Model.Entity;
 using System;
 using System.Windows.Forms;
 using PrileRia.Tool.TB.UserControls;

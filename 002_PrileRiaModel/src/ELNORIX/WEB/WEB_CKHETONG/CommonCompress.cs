@@ -152,9 +152,9 @@ namespace PrileRia.Model
                 {
                     Common_File.FileDelete(strFile);
                 }
-                string rar = "\"" + rarRunPath + "\"";
+                string rar = rarRunPath;
                 rarName = "\"" + rarName + ".rar" + "\"";
-                fromRarPath = "\"" + fromRarPath + "\"";
+                fromRarPath = "\"" + fromRarPath.Replace('\\', Path.DirectorySeparatorChar) + "\"";
                 string arguments = "a " + rarName + " " + fromRarPath + " -y -ep -r -s- -k -rr ";
                 System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();
                 processStartInfo.FileName = rar;
@@ -192,7 +192,7 @@ namespace PrileRia.Model
                 string strArgments = "a \"" + rarFileName + "\" \"" + compressFile + "\" -y -ep1 -s- -rr ";
 
                 System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();
-                processStartInfo.FileName = "\"" + rarRunPath + "\"";
+                processStartInfo.FileName = rarRunPath;
                 processStartInfo.Arguments = strArgments;
                 processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                 processStartInfo.WorkingDirectory = fiRarFileName.FullName.Replace(fiRarFileName.Name, "");
@@ -284,9 +284,9 @@ namespace PrileRia.Model
                 {
                     Common_File.FileDelete(toRarFileName);
                 }
-                string strRarRunPath = "\"" + rarRunPath + "\"";
+                string strRarRunPath = rarRunPath;
                 string rarName = "\"" + Path.GetFileName(toRarFileName) + "\"";
-                fromRarPath = "\"" + fromRarPath + "\"";
+                fromRarPath = "\"" + fromRarPath.Replace('\\', Path.DirectorySeparatorChar) + "\"";
                 string arguments = "a " + rarName + " " + fromRarPath + " -y -ep1 -r -s- -rr -m0";
 
                 System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();
@@ -334,9 +334,9 @@ namespace PrileRia.Model
             {
                 Common_File.FileDelete(strFile);
             }
-            string rar = "\"" + rarRunPath + "\"";
+            string rar = rarRunPath;
             rarName = "\"" + rarName + ".rar" + "\"";
-            fromRarPath = "\"" + fromRarPath + "\"";
+            fromRarPath = "\"" + fromRarPath.Replace('\\', Path.DirectorySeparatorChar) + "\"";
             string arguments = "a " + rarName + " " + fromRarPath + " -y  -ep1 -r -s- -rr ";
 
             System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();
@@ -392,9 +392,9 @@ namespace PrileRia.Model
                     Common_File.FileDelete(strFile);
                 }
 
-                string rar = "\"" + rarRunPath + "\"";
+                string rar = rarRunPath;
                 rarName = "\"" + rarName + ".rar" + "\"";
-                fromRarPath = "\"" + fromRarPath + "\"";
+                fromRarPath = "\"" + fromRarPath.Replace('\\', Path.DirectorySeparatorChar) + "\"";
                 string arguments = "a " + rarName + " " + fromRarPath + " -y  -ep1 -r -s- -rr " + argument + " ";
 
                 System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();

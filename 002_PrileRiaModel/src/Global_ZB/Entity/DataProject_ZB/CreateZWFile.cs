@@ -401,8 +401,8 @@ namespace PrileRia.Model.ZB
             object Attached = false;
             object DisplayAsIcon = false;
             object thisUnit = Microsoft.Office.Interop.Word.WdUnits.wdLine;
-            Microsoft.Office.Interop.Word.WdBreakType wdBreakType1 = Microsoft.Office.Interop.Word.WdBreakType.wdSectionBreakNextPage;
-            Microsoft.Office.Interop.Word.WdBreakType wdBreakType2 = Microsoft.Office.Interop.Word.WdBreakType.wdSectionBreakContinuous;
+            object wdBreakType1 = Microsoft.Office.Interop.Word.WdBreakType.wdSectionBreakNextPage;
+            object wdBreakType2 = Microsoft.Office.Interop.Word.WdBreakType.wdSectionBreakContinuous;
             try
             {
                 foreach (KeyValuePair<string, string> kv in arrFile)

@@ -5,7 +5,6 @@ using System.Xml;
 using PrileRia.Model.EntityCommon;
 using System.Collections.Generic;
 using PrileRia.Model.ZB;
-using Global_ZB = PrileRia.Model.Global;
 
 namespace PrileRia.Model.ZB
 {

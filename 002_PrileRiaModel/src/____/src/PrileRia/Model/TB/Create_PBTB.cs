@@ -485,7 +485,7 @@ namespace PrileRia.Model.TB
             SplashScreen.EndDisplay();
             #region 获取信息
             string str建设单位名称 = string.Empty;
-            DigitalSignCommon.SelectCert(1);
+            DigitalSignCommon.SelectCert(Enum证书用途.签名);
             DigitalSignCommon.GetCertConext2(signSC, out strTBZCert);
             str建设单位名称 = DigitalSignCommon.GetCertUnitName();
             if (string.IsNullOrEmpty(str建设单位名称))
@@ -746,7 +746,7 @@ namespace PrileRia.Model.TB
             else
             {
                 #region 施组：不需要编制
-                if (string.IsNullOrEmpty(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, Global_TB._Project.施工组织设计正文_FileFullPath)))
+                if (string.IsNullOrEmpty(Global_TB._Project.施工组织设计正文_FileFullPath))
                 {
                     Global_TB._Project.施工组织设计正文_FileFullPath = "施工组织设计_" + CommonUtils.NewGuid() + ".pdf";
                     CommonUtils.CopyFileFromResources("", @"SourceTB.施工组织设计.pdf", CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, Global_TB._Project.施工组织设计正文_FileFullPath), true);

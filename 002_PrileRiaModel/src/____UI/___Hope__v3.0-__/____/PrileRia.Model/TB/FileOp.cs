@@ -1,11 +1,8 @@
 using System.Windows.Forms;
 using System.Xml;
-using PrileRia.Model.Entity;
 using PrileRia.Model.EntityTB;
-using PrileRia.Model.EntityTB.PBTB;
 using PrileRia.Model.EntityTB.PBZB;
 using PrileRia.Model.Splash;
-using HopeCloudClient.WS_CMWS;
 using Newtonsoft.Json;
 
 namespace PrileRia.Model.TB

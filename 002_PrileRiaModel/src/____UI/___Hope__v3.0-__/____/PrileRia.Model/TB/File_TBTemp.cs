@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Xml;
-using PrileRia.Model.Entity;
 using PrileRia.Model.EntityCommon;
 using PrileRia.Model.EntityTB;
-using HopeCloudClient.WS_CMWS;
 
 namespace PrileRia.Model.TB
 {

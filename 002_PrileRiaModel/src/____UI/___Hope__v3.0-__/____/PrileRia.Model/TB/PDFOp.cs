@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using PrileRia.Model.Entity;
 using PrileRia.Model.EntityCommon;
 using PrileRia.Model.EntityTB;
 using PrileRia.Model.JudgeFile;
-using HopeCloudClient.WS_CMWS;
 
 namespace PrileRia.Model.TB
 {

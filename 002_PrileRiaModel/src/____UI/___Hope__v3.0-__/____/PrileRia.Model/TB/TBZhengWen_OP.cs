@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using PrileRia.Model.Entity;
 using PrileRia.Model.EntityCommon;
 using PrileRia.Model.EntityTB;
-using PrileRia.Model.EntityTB.PBCL;
 using PrileRia.Model.EntityTB.PBZB;
 using PrileRia.Model.TB;
-using HopeCloudClient.WS_CMWS;
 
 namespace PrileRia.Model.TB
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Xml;
-using PrileRia.Model.Entity;
 using PrileRia.Model.EntityZB;
-using HopeCloudClient.WS_CMWS;
 
 namespace PrileRia.Model.TB
 {
@@ -25,25 +23,25 @@ namespace PrileRia.Model.TB
             OutputLog.WriteInfoMessage("", "", "---start---生成工程量清单PDF");
 
             Splash.SplashScreen.EndDisplay();
-            PrileRia.Pdf.QDType qdType = Pdf.QDType.gclqdfb;
+            PrileRia.Pdf.BidKind qdType = Pdf.BidKind.标底;
             //增加判断正向工程量清单
             if (TBQDFullFilePath.ToLower().EndsWith(".enbf"))
             {
-                qdType = Pdf.QDType.gclqdfb;
+                qdType = Pdf.BidKind.标底;
             }
             else if (TBQDFullFilePath.ToLower().EndsWith(".enzf"))
             {
-                qdType = Pdf.QDType.zhaobaobiao;
+                qdType = Pdf.BidKind.招标;
             }
             else if (TBQDFullFilePath.ToLower().EndsWith(".entf"))
             {
-                qdType = Pdf.QDType.touchubiao;
+                qdType = Pdf.BidKind.投标;
             }
 
 
             PrileRia.Pdf.PageMaker_NJ PM = new PrileRia.Pdf.PageMaker_NJ(qdType);
 
-            if (qdType == Pdf.QDType.touchubiao)
+            if (qdType == Pdf.BidKind.投标)
             {
                 PM.Str标段编号 = Global_TB._Project._ZBFile.BiaoDuanNo;
                 PM.Str标段名称 = Global_TB._Project._ZBFile.BiaoDuanName;
