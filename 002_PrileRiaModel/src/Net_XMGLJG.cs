@@ -314,7 +314,7 @@ namespace PrileRia.Model.TB.NetInfo
                 }
 
                 node1 = xmlDocument.CreateElement("URL");
-                node1.InnerText = "http://203.0.113.10/ZiLiaoWebService/ShowZiLiao.aspx?B8=" + AttachGuid;
+                node1.InnerText = System.Configuration.ConfigurationManager.AppSettings["ZiLiaoWebServiceUrl"] + "?B8=" + AttachGuid;
                 o.AppendChild(node1);
 
                 //新增节点RYLX，RYLXMC

@@ -289,9 +289,9 @@ namespace PrileRia.Tool.TB.TouBiao
 
                     string url = "";
                     if (System.Configuration.ConfigurationManager.AppSettings["IsDebug"] == "1")
-                        url = string.Format("http://203.0.113.1/projectregservice/receive_record/v1/update?info_guid={0}&apikey=DEBUG_API_KEY", qInfo.data[0].ROWGUID);
+                        url = string.Format(System.Configuration.ConfigurationManager.AppSettings["RecordServiceDebugHost"] + "/projectregservice/receive_record/v1/update?info_guid={0}&apikey=DEBUG_API_KEY", qInfo.data[0].ROWGUID);
                     else
-                        url = string.Format("http://203.0.113.2:9090/projectregservice/receive_record/v2/update?info_guid={0}&apikey=API_KEY", qInfo.data[0].ROWGUID);
+                        url = string.Format(System.Configuration.ConfigurationManager.AppSettings["RecordServiceHost"] + "/projectregservice/receive_record/v2/update?info_guid={0}&apikey=API_KEY", qInfo.data[0].ROWGUID);
 
                     string post_reVal = WebServiceHelper.Post(url, pagram);
                 }
@@ -317,9 +317,9 @@ namespace PrileRia.Tool.TB.TouBiao
 
                         string url = "";
                         if (System.Configuration.ConfigurationManager.AppSettings["IsDebug"] == "1")
-                            url = string.Format("http://203.0.113.1/projectregservice/receive_record/v1/update?info_guid={0}&apikey=DEBUG_API_KEY", bInfo.data[j].ROWGUID);
+                            url = string.Format(System.Configuration.ConfigurationManager.AppSettings["RecordServiceDebugHost"] + "/projectregservice/receive_record/v1/update?info_guid={0}&apikey=DEBUG_API_KEY", bInfo.data[j].ROWGUID);
                         else
-                            url = string.Format("http://203.0.113.2:9090/projectregservice/receive_record/v2/update?info_guid={0}&apikey=API_KEY", bInfo.data[j].ROWGUID);
+                            url = string.Format(System.Configuration.ConfigurationManager.AppSettings["RecordServiceHost"] + "/projectregservice/receive_record/v2/update?info_guid={0}&apikey=API_KEY", bInfo.data[j].ROWGUID);
 
                         string post_reVal = WebServiceHelper.Post(url, pagram);
                     }

@@ -498,7 +498,7 @@ namespace PrileRia.Model.TB
             string str_神州租车加密机0 = str加密锁锁号;
             string str_神州租车加密机1 = FormsAuthentication.HashPasswordForStoringInConfigFile(str加密锁锁号 + "YOUR_SALT", "MD5");
 
-            string url = "http://203.0.113.10/DogService/GetDogNum.asmx";
+            string url = System.Configuration.ConfigurationManager.AppSettings["DogServiceUrl"];
             object[] param = new object[] { str加密锁类型, str_神州租车加密机0, str_神州租车加密机1 };
             object obj = WebServiceHelper.InvokeWebService(url, "GetDogNum_Exist", param);
 

@@ -45,7 +45,7 @@ namespace PrileRia.Model.TB.NetInfo
                     QY.Tree_ShowName = strName;
                     QY.Tree_ShowID = Row_ID;
                     if (strType.Length >= 2)
-                        QY.URL = "http://203.0.113.10/ZiLiaoService/ShowZiLiao.aspx?" + strType.Substring(0, 2) + "=" + Row_ID;
+                        QY.URL = System.Configuration.ConfigurationManager.AppSettings["ZiLiaoServiceUrl"] + "?" + strType.Substring(0, 2) + "=" + Row_ID;
                     else
                         QY.URL = "";
                     Lst_RY.Add(QY);

@@ -73,7 +73,7 @@ namespace PrileRia.Model.TB.NetInfo
                                     {
                                         QyYeji1_Zl.JSGC_FileType = JSGC_FileType;
                                         QyYeji1_Zl.JSGC_FileTypeName = UICommon.获取材料名称(JSGC_FileType);
-                                        QyYeji1_Zl.URL = "http://203.0.113.10/ZiLiaoService/ShowZiLiao.aspx?" + JSGC_FileType.Substring(0, 2) + "=" + ZlRowGuid + "";
+                                        QyYeji1_Zl.URL = System.Configuration.ConfigurationManager.AppSettings["ZiLiaoServiceUrl"] + "?" + JSGC_FileType.Substring(0, 2) + "=" + ZlRowGuid + "";
                                     }
                                     else
                                     {
@@ -220,13 +220,13 @@ namespace PrileRia.Model.TB.NetInfo
 
                         #region 增加LINKurl - Item节点
                         //获取查询链接，赋值
-                        strURL = "http://203.0.113.10/ZiLiaoService/ShowZiLiao.aspx?";
+                        strURL = System.Configuration.ConfigurationManager.AppSettings["ZiLiaoServiceUrl"] + "?";
 
                         __QyYeji = Lst_Project.Find(delegate(QyYejiList o) { return o.Tree_ShowID == dataRow.RowGuid; });
                         if (__QyYeji != null)
                             strURL = __QyYeji.LinkURL;
                         if (string.IsNullOrEmpty(strURL))
-                            strURL = "http://203.0.113.10/ZiLiaoService/ShowZiLiao.aspx?";
+                            strURL = System.Configuration.ConfigurationManager.AppSettings["ZiLiaoServiceUrl"] + "?";
 
                         xml_xmln = XmlTemp.CreateElement("LinkURL");
                         xml_xmln.InnerText = strURL;

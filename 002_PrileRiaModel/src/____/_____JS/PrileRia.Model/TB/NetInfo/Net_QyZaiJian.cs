@@ -62,7 +62,7 @@ namespace PrileRia.Model.TB.NetInfo
                                 QY2_Zl.Tree_ShowName = Zlname;
                                 QY2_Zl.Tree_ShowID = XMGuid + "|" + YiJianGuid;
                                 if (JSGC_FileType.Length >= 2)
-                                    QY2_Zl.URL = "http://203.0.113.10/ZiLiaoService/ShowZiLiao.aspx?" + JSGC_FileType.Substring(0, 2) + "=" + YiJianGuid + "";
+                                    QY2_Zl.URL = System.Configuration.ConfigurationManager.AppSettings["ZiLiaoServiceUrl"] + "?" + JSGC_FileType.Substring(0, 2) + "=" + YiJianGuid + "";
                                 else
                                     QY2_Zl.URL = "";
                                 QY.Lst_Attach.Add(QY2_Zl);
@@ -188,12 +188,12 @@ namespace PrileRia.Model.TB.NetInfo
 
                 #region json的URL
 
-                strNetGuid = "http://203.0.113.10/ZiLiaoService/ShowZiLiao.aspx?";
+                strNetGuid = System.Configuration.ConfigurationManager.AppSettings["ZiLiaoServiceUrl"] + "?";
                 I企业在建 = Lst_Project.Find(delegate(QyZaiJian o) { return o.Tree_ShowID == dataRow.XMGuid; });
                 if (I企业在建 != null)
                     strNetGuid = I企业在建.LinkURL;
                 if (strNetGuid == null || strNetGuid == "")
-                    strNetGuid = "http://203.0.113.10/ZiLiaoService/ShowZiLiao.aspx?";
+                    strNetGuid = System.Configuration.ConfigurationManager.AppSettings["ZiLiaoServiceUrl"] + "?";
 
                 xml_xmln = xmlTemp.CreateElement("LinkURL");
                 xml_xmln.InnerText = strNetGuid;    //URL地址
