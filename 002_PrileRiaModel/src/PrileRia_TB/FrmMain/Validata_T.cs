@@ -237,7 +237,7 @@ namespace PrileRia.Model.TB
                 }
                 else
                 {
-                    if (File.Exists(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, Global_TB._Project._TB_Files.PBTB_FileFullPath)))
+                    if (File.Exists(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, "招标文件\\" + Global_TB._Project._ZBFile.PBZB_FileFullPath)))
                     {
                         CheckQdImpl v_CheckQD = new CheckQdImpl();
                         XmlDocument docZb = new XmlDocument();

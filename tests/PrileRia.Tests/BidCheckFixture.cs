@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using CryptoKitLib;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using PrileRia.Model;
+using PrileRia.Model.EntityTB;
+using PrileRia.Model.TB;
+using PrileRia.Model.TB.Async;
+using PrileRia.Pdf;
+
+namespace PrileRia.Tests
+{
+    /// <summary>
+    /// 文件检查和签章文件的测试工程：在代码里搭一个完整的投标工程（资格后审、公开招标、2013清单）——
+    /// 表单值、已标价清单（sample-bid.xml）、招标文件 PBZB.xml、网上资料和所选资料、资料图片、施组章节、保证金，
+    /// 以及一把单位名称为投标人的CA锁。投标人是本地替代服务器上有网上资料的单位
+    /// </summary>
+    internal static class BidCheckFixture
+    {
+        public const string 投标人 = "示例建设有限公司";
+        public const string 项目负责人 = "王建造";
+        public const string 业绩工程 = "示例小学教学楼工程";
+        public static readonly string[] 评审因素 = { "施工方案与技术措施", "质量管理体系与措施" };
+
+        private static readonly string[] 表单 =
+        {
+            "input01001ProjectName", "南京市某某学校教学楼工程", "input01002ProjectNo", "NJ-2024-001", "input01003TouBiaoRen", 投标人,
+            "input01004FaDingRen", "张三", "input01005TouBiaoDate", "2024-06-01",
+            "TBZJ", "77662.68", "GongQi", "180", "TBBZJ", "20000", "DBLX", "1", "ZLCN", "合格", "Zbdlf", "0", "XMJL", 项目负责人,
+            "FaDingDBR", "张三", "ShouQuWeiTuoRen", "李四", "JiShuFuZeRen", "赵六",
+            "input373BaoJia", "77,662.68", "input378XMFZR", 项目负责人, "input380TBR", 投标人, "input381FaRen", "张三",
+            "input382Address", "南京市某某路1号", "input383Web", "www.example.com", "input384Tel", "025-84000000", "input385Fax", "025-84000001",
+            "input386YB", "210000", "input387Date", "2024-06-01", "input201113Date", "2024-06-01",
+            "input390TBRName", 投标人, "input397FaRen", 投标人, "input399UnitName", 投标人, "input391Address", "南京市某某路1号",
+            "input392Name", "张三", "input393Sex", "男", "input394Age", "52", "input395Post", "董事长", "input396ID", "320102197201010011",
+            "input398SelfName", "张三", "input400WTRName", "李四", "input401ID", "320102198001010022", "input404QiXian", "投标有效期内", "input406Date", "2024-06-01",
+            "NL", "45", "SFZHM", "320102197901010033", "ZC", "高级工程师", "ZW", "项目经理", "YLBX", "已缴纳", "ZYDJ", "建筑工程一级",
+            "XL", "本科", "ZY", "土木工程", "GZNX", "22", "XMJLNX", "12",
+            "input901TBRName", 投标人, "input902Address", "南京市某某路1号", "input903YB", "210000", "input904LXR", "李四", "input905Tel", "025-84000000",
+            "input906Fax", "025-84000001", "input907Web", "www.example.com", "input908Unit", "有限责任公司", "input909FaRen", "张三", "input910Post", "高级工程师",
+            "input911Tel", "025-84000002", "input912JiShuRen", "赵六", "input913Post", "高级工程师", "input914Tel", "025-84000003", "input915CLDate", "1998-03-01",
+            "input991TotalNum", "320", "input916FZR", "25", "input917GZ", "30", "input918ZZ", "60", "input920CZ", "80", "input922JG", "150",
+            "input921Account", "3201 0000 0000 0001", "textarea901Arrange", "房屋建筑工程施工总承包"
+        };
+
+        private static readonly string[] 五大员 = { "01", "质检员", "02", "材料员", "03", "安全员", "04", "预算员", "05", "施工员" };
+
+        public static Project P { get { return Global_TB._Project; } }
+
+        /// <summary>临时目录下文件的全路径</summary>
+        public static string 路径(string strFileName)
+        {
+            return CommonUtils.FilePathCombine(P.TempFileName, strFileName);
+        }
+
+        /// <summary>插入一把单位名称为 strUnit 的锁；strUnit 为空时没有锁</summary>
+        public static void 插入CA锁(string strUnit)
+        {
+            Environment.SetEnvironmentVariable("PRILERIA_CA_DEVICE_DIR", TestUtil.NewTempDir());
+            if (!string.IsNullOrEmpty(strUnit)) CryptoAgent.CreateKey(strUnit);
+        }
+
+        /// <summary>搭一个能通过文件检查的投标工程，设为 Global_TB._Project</summary>
+        public static Project 完整工程()
+        {
+            TestUtil.InstallProgramFiles();
+            插入CA锁(投标人);
+            Global_TB._Project = new Project();
+            for (int i = 0; i < 表单.Length; i += 2) File_TBTemp.LstVal_Set(表单[i], 表单[i + 1]);
+
+            var bs = P._XiangMuInfo._BiaoShu;
+            bs.Is是否2013清单 = true;
+            bs.Str资格审查方式 = "1";
+            bs.Str招标方式 = "G";
+            bs.Str建设单位 = "南京市某某学校";
+            bs.Str是否允许联合体投标 = "接受";
+            bs.List评审因素列表 = 评审因素.ToList();
+            P._ZBFile.BiaoDuanNo = "NJ-2024-001";
+            P._ZBFile.BiaoDuanName = "教学楼工程";
+
+            // 已标价清单和招标文件的清单
+            var qd = new XmlDocument();
+            qd.Load(TestUtil.DataFile("sample-bid.xml"));
+            // sample-bid.xml 是报表样例，补齐清单检查（CheckQdImpl）要的内容
+            ((XmlElement)qd.SelectSingleNode("/JingJiBiao/TouBiaoXx")).SetAttribute("Zbdlf", "0");
+            foreach (XmlElement dw in qd.SelectNodes("//Dwgcxx")) dw.SetAttribute("SoftName", "南京未来高新技术有限公司");
+            foreach (XmlNode dw in qd.SelectNodes("//Dwgcxx[not(Qtxm)]")) dw.AppendChild(qd.CreateElement("Qtxm"));
+            foreach (XmlNode n in qd.SelectNodes("//Fbrgycl|//Cbrgycl")) n.ParentNode.RemoveChild(n);
+            foreach (XmlAttribute a in qd.SelectNodes("//GfsjMx/@Qfjs[.='']|//GfsjMx/@Fl[.='']")) a.Value = "0";
+            string[] 暂估 = { "R1", "0.016667", "R2", "0.06666" };
+            for (int i = 0; i < 暂估.Length; i += 2)
+            {
+                ((XmlElement)qd.SelectNodes("//ClzgMx")[i / 2]).SetAttribute("RcjId", 暂估[i]);
+                ((XmlElement)qd.SelectSingleNode("//QdxrcjhlMx[@RcjId='" + 暂估[i] + "']")).SetAttribute("Rcjhl", 暂估[i + 1]);
+            }
+            P._ComBidGclQdFile.Xml_FileFullPath = "qd_QD.entf";
+            qd.Save(路径(P._ComBidGclQdFile.Xml_FileFullPath));
+            P._BasicInfo.str_TbZj = "77662.68";
+            var zb = new XmlDocument();
+            zb.LoadXml("<XiangMuInfo><BiaoShu XianJia=\"100\" /></XiangMuInfo>");
+            zb.DocumentElement.AppendChild(zb.ImportNode(qd.DocumentElement, true));
+            P._ZBFile.PBZB_FileFullPath = "PBZB.xml";
+            zb.Save(路径("招标文件\\PBZB.xml"));
+
+            // 网上资料：本地替代服务器（stubs/MakerServices）中该单位资料的一部分，文件检查时重新下载后照样对得上
+            var net = new XmlDocument();
+            net.LoadXml("<NewDataSet />");
+            XmlElement[] ry = { 元素(net.DocumentElement, "RyListInfo", "PeopleGuid", "RY001", "PeopleName", "张质检"),
+                元素(net.DocumentElement, "RyListInfo", "PeopleGuid", "RY002", "PeopleName", "李安全") };
+            附件(ry[0], "RyAttach", "B801", "RY001-1");
+            附件(ry[1], "RyAttach", "B801", "RY002-1");
+            XmlElement pm = 元素(net.DocumentElement, "PMListInfo", "PMGuid", "PM001", "PMName", 项目负责人);
+            附件(pm, "PMAttach", "A101", "PM001-1");
+            附件(net.DocumentElement, "QyXinYongAttach", "A004", "XY-A004");
+
+            // 投标临时文件中所选的资料：五大员、项目管理机构人员及其资格证明、项目负责人、资质、业绩
+            P.xmld_Temp.LoadXml("<XiangMuInfo><BiaoShu><NetBaseZiLiao /></BiaoShu><NetBaseZiLiao /><GridView /></XiangMuInfo>");
+            XmlNode 所选 = P.xmld_Temp.SelectSingleNode("/XiangMuInfo/NetBaseZiLiao");
+            for (int i = 0; i < 五大员.Length; i += 2)
+            {
+                XmlElement sel = (XmlElement)所选.AppendChild(P.xmld_Temp.ImportNode(ry[i / 2 % 2], true));
+                sel.SetAttribute("RYLX", 五大员[i]);
+                sel.SetAttribute("RYLXMC", 五大员[i + 1]);
+            }
+            foreach (XmlElement r in ry)
+            {
+                XmlElement zc = 元素(P.xmld_Temp.SelectSingleNode("/XiangMuInfo/BiaoShu/NetBaseZiLiao"), "XMGLJGZC");
+                zc.SetAttribute("PeopleGuid", r["PeopleGuid"].InnerText);
+                zc.SetAttribute("XM", r["PeopleName"].InnerText);
+                XmlElement zm = 元素(zc, "ZGZM");
+                zm.SetAttribute("ZLMC", "B801");
+                元素(zm, "Guid").SetAttribute("Guid", r["RyAttach"]["FileGuid"].InnerText);
+            }
+            所选.AppendChild(P.xmld_Temp.ImportNode(pm, true));
+            所选.AppendChild(P.xmld_Temp.ImportNode(net.SelectSingleNode("//QyXinYongAttach"), true));
+            元素(所选, "YJYQPSYeJi", "RowGuid", "YJ001", "BiaoDuanName", 业绩工程, "PName", 项目负责人);
+            P._BasicInfo.Str网上资料的路径 = "NetBaseZiLiao.xml";
+            net.Save(路径(P._BasicInfo.Str网上资料的路径));
+            P._BasicInfo.网上资料_IsDown = true;
+
+            // 上传的文件：保证金、施组编制说明和各章节
+            P._QianZhangFiles.投标保证金_PDFFileFullPath = 写PDF("保证金.pdf", "投标保证金缴纳凭证");
+            P.编制说明_FileFullPath = 写PDF("编制说明.pdf", "编制说明正文");
+            for (int i = 0; i < 评审因素.Length; i++)
+                P.Lst_SGFiles.Add(new SGZZSJ_ZW { TitleName = 评审因素[i], Input_FileFullPath = 写PDF("施组" + i + ".pdf", 评审因素[i] + "正文") });
+            return P;
+        }
+
+        /// <summary>
+        /// 像主界面一样生成签章文件：置 IsImport = 1，Run，再等它不为 1（最多 2 分钟）。
+        /// 其间弹出的提示框（模态，挡住生成线程）随即关闭；返回关闭的个数
+        /// </summary>
+        public static int 生成签章文件()
+        {
+            P._QianZhangFiles.IsImport = 1;
+            new Create_TBPDF("").Run(100);
+            var boxes = new HashSet<Form>();
+            DateTime end = DateTime.Now.AddMinutes(2);
+            while (P._QianZhangFiles.IsImport == 1 && DateTime.Now < end)
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name == "MessageBoxForm" && boxes.Add(f)) f.BeginInvoke(new Action(f.Close));
+                }
+                Thread.Sleep(100);
+            }
+            return boxes.Count;
+        }
+
+        private static XmlElement 元素(XmlNode parent, string name, params string[] children)
+        {
+            XmlElement e = (parent.OwnerDocument ?? (XmlDocument)parent).CreateElement(name);
+            for (int i = 0; i < children.Length; i += 2) e.AppendChild(e.OwnerDocument.CreateElement(children[i])).InnerText = children[i + 1];
+            parent.AppendChild(e);
+            return e;
+        }
+
+        /// <summary>一份网上资料（材料类别、文件Guid、Row_ID）及其已下载的图片</summary>
+        private static void 附件(XmlNode parent, string name, string type, string rowId)
+        {
+            using (var bmp = new Bitmap(40, 30)) bmp.Save(路径("ImageDir\\" + type.Substring(0, 2) + "\\" + rowId + ".jpg"), ImageFormat.Jpeg);
+            元素(parent, name, "JSGC_FileType", type, "FileGuid", "F-" + rowId, "Row_ID", rowId);
+        }
+
+        private static string 写PDF(string name, string text)
+        {
+            var doc = new Document();
+            PdfWriter.GetInstance(doc, new FileStream(路径(name), FileMode.Create));
+            doc.Open();
+            doc.Add(new Paragraph(text, ITextPdfHelper.GetFont(12)));
+            doc.Close();
+            return name;
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System.IO;
+using System.Linq;
+using System.Xml;
+using iTextSharp.text.pdf;
+using PrileRia.Model.EntityTB;
+using PrileRia.Model.TB;
+using Xunit;
+
+namespace PrileRia.Tests
+{
+    /// <summary>002：文件检查（Validata_T）和签章文件（Create_TBPDF → Create_QianZhang → Create_PDF2）</summary>
+    [Collection("Global")]
+    public class BidCheckTests
+    {
+        private static string 列出(System.Collections.Generic.List<CheckMessage> lst)
+        {
+            return string.Join("\n", lst.Select(m => m.Str页面ID + " " + m.Str控件ID + " " + m.ErrorDetail));
+        }
+
+        private static CheckMessage 唯一错误()
+        {
+            Project p = BidCheckFixture.P;
+            Assert.False(Validata_T.检测施工所有页面());
+            Assert.True(p._CheckMessage_Error.Count == 1, 列出(p._CheckMessage_Error));
+            return p._CheckMessage_Error[0];
+        }
+
+        [Fact]
+        public void 完整的投标工程通过检查并生成签章文件()
+        {
+            Project p = BidCheckFixture.完整工程();
+            Assert.True(Validata_T.检测施工所有页面(), 列出(p._CheckMessage_Error) + 列出(p._CheckMessage_Warring));
+
+            Assert.Equal(0, BidCheckFixture.生成签章文件());
+            Assert.Equal(0, p._QianZhangFiles.IsImport);
+            Assert.True(p.IsBuildTemplatePDF);
+            QianZhangFiles q = p._QianZhangFiles;
+            string[] files = { q.投标文件封面_FileFullPath, q.投标函_FileFullPath, p.施工组织设计正文_FileFullPath, q.法定代表人身份证明和授权委托书_FileFullPath,
+                q.联合体协议书_FileFullPath, q.项目管理机构_FileFullPath, q.拟分包项目情况表_FileFullPath, q.资格审查资料_FileFullPath, q.业绩资料_FileFullPath };
+            foreach (string f in files)
+            {
+                Assert.Contains(BidCheckFixture.投标人, TestUtil.PdfText(BidCheckFixture.路径(f)));
+            }
+            string 投标函 = TestUtil.PdfText(BidCheckFixture.路径(q.投标函_FileFullPath));
+            Assert.Contains("77,662.68", 投标函);
+            Assert.Contains("柒万柒仟陆佰陆拾贰元陆角捌分", 投标函);
+            string 施组 = TestUtil.PdfText(BidCheckFixture.路径(p.施工组织设计正文_FileFullPath));
+            Assert.Contains("编制说明正文", 施组);
+            Assert.True(施组.IndexOf("施工方案与技术措施正文") < 施组.IndexOf("质量管理体系与措施正文"));
+            Assert.Contains(BidCheckFixture.项目负责人, TestUtil.PdfText(BidCheckFixture.路径(q.项目管理机构_FileFullPath)));
+            Assert.Contains(BidCheckFixture.业绩工程, TestUtil.PdfText(BidCheckFixture.路径(q.业绩资料_FileFullPath)));
+            var reader = new PdfReader(BidCheckFixture.路径(q.项目管理机构_FileFullPath));
+            Assert.Equal(2 + 6, reader.NumberOfPages);   // 组成表、简历表、项目负责人和五大员的资料图片
+            reader.Close();
+        }
+
+        [Theory]
+        [InlineData("input01003TouBiaoRen", "01", "input01003TouBiaoRen")]
+        [InlineData("GongQi", "0", "GongQi")]
+        [InlineData("input381FaRen", "1", "input381FaRen")]
+        [InlineData("input396ID", "2", "input396ID")]
+        [InlineData("ZYDJ", "9", "ZJSDJ1")]
+        public void 缺少必填的表单值_错误记在所在页面(string id, string page, string control)
+        {
+            BidCheckFixture.完整工程();
+            File_TBTemp.LstVal_Set(id, " ");
+            CheckMessage m = 唯一错误();
+            Assert.Equal(page, m.Str页面ID);
+            Assert.Equal(control, m.Str控件ID);
+        }
+
+        [Theory]
+        [InlineData(false, "1")]
+        [InlineData(true, "5")]
+        public void 投标总价与导入的清单不一致_投标函或清单页报错(bool 改清单, string page)
+        {
+            Project p = BidCheckFixture.完整工程();
+            if (改清单)
+            {
+                var qd = new XmlDocument();
+                qd.Load(BidCheckFixture.路径(p._ComBidGclQdFile.Xml_FileFullPath));
+                ((XmlElement)qd.SelectSingleNode("/JingJiBiao/TouBiaoXx")).SetAttribute("Tbzj", "80000.00");
+                qd.Save(BidCheckFixture.路径(p._ComBidGclQdFile.Xml_FileFullPath));
+            }
+            else
+            {
+                File_TBTemp.LstVal_Set("input373BaoJia", "80,000.00");
+            }
+            CheckMessage m = 唯一错误();
+            Assert.Equal(page, m.Str页面ID);
+            Assert.Contains("投标总价", m.ErrorDetail);
+        }
+
+        [Fact]
+        public void 缺少施工组织设计章节_施组页报错()
+        {
+            Project p = BidCheckFixture.完整工程();
+            p.Lst_SGFiles.RemoveAt(1);
+            CheckMessage m = 唯一错误();
+            Assert.Equal("6.1", m.Str页面ID);
+            Assert.Equal(BidCheckFixture.评审因素[1], m.Str控件ID);
+        }
+
+        [Fact]
+        public void 没有CA锁_不生成签章文件且IsImport复位()
+        {
+            Project p = BidCheckFixture.完整工程();
+            BidCheckFixture.插入CA锁(null);
+            Assert.Equal(1, BidCheckFixture.生成签章文件());   // “请先插入Key！”
+            Assert.Equal(0, p._QianZhangFiles.IsImport);
+            Assert.False(p.IsBuildTemplatePDF);
+            Assert.Empty(Directory.GetFiles(BidCheckFixture.路径(""), "*.pdf").Select(Path.GetFileName)
+                .Except(new[] { "保证金.pdf", "编制说明.pdf", "施组0.pdf", "施组1.pdf" }));
+        }
+    }
+}
