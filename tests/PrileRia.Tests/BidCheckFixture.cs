@@ -15,6 +15,7 @@ using PrileRia.Model.EntityTB;
 using PrileRia.Model.TB;
 using PrileRia.Model.TB.Async;
 using PrileRia.Pdf;
+using Xunit;
 
 namespace PrileRia.Tests
 {
@@ -154,25 +155,46 @@ namespace PrileRia.Tests
             return P;
         }
 
+        /// <summary>文件检查；检查中不应弹出提示框</summary>
+        public static bool 检查()
+        {
+            bool ok = false;
+            Assert.Equal(0, 关闭提示框(() => ok = Validata_T.检测施工所有页面()));
+            return ok;
+        }
+
         /// <summary>
-        /// 像主界面一样生成签章文件：置 IsImport = 1，Run，再等它不为 1（最多 2 分钟）。
-        /// 其间弹出的提示框（模态，挡住生成线程）随即关闭；返回关闭的个数
+        /// 像主界面一样生成签章文件：置 IsImport = 1，Run，再等它不为 1（最多 2 分钟）；返回其间弹出的提示框个数
         /// </summary>
         public static int 生成签章文件()
         {
-            P._QianZhangFiles.IsImport = 1;
-            new Create_TBPDF("").Run(100);
-            var boxes = new HashSet<Form>();
-            DateTime end = DateTime.Now.AddMinutes(2);
-            while (P._QianZhangFiles.IsImport == 1 && DateTime.Now < end)
+            return 关闭提示框(() =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                P._QianZhangFiles.IsImport = 1;
+                new Create_TBPDF("").Run(100);
+                DateTime end = DateTime.Now.AddMinutes(2);
+                while (P._QianZhangFiles.IsImport == 1 && DateTime.Now < end) Thread.Sleep(100);
+            });
+        }
+
+        /// <summary>运行 action，其间弹出的提示框（模态，会挡住测试）随即关闭；返回关闭的个数</summary>
+        private static int 关闭提示框(Action action)
+        {
+            var boxes = new HashSet<Form>();
+            TimerCallback 关闭 = delegate
+            {
+                lock (boxes)
                 {
-                    if (f.GetType().Name == "MessageBoxForm" && boxes.Add(f)) f.BeginInvoke(new Action(f.Close));
+                    try
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                            if (f.GetType().Name == "MessageBoxForm" && boxes.Add(f)) f.BeginInvoke(new Action(f.Close));
+                    }
+                    catch (InvalidOperationException) { }   // 窗体集合正在变化，下次再看
                 }
-                Thread.Sleep(100);
-            }
-            return boxes.Count;
+            };
+            using (new System.Threading.Timer(关闭, null, 200, 200)) action();
+            lock (boxes) return boxes.Count;
         }
 
         private static XmlElement 元素(XmlNode parent, string name, params string[] children)

@@ -20,7 +20,7 @@ namespace PrileRia.Tests
         private static CheckMessage 唯一错误()
         {
             Project p = BidCheckFixture.P;
-            Assert.False(Validata_T.检测施工所有页面());
+            Assert.False(BidCheckFixture.检查());
             Assert.True(p._CheckMessage_Error.Count == 1, 列出(p._CheckMessage_Error));
             return p._CheckMessage_Error[0];
         }
@@ -29,7 +29,7 @@ namespace PrileRia.Tests
         public void 完整的投标工程通过检查并生成签章文件()
         {
             Project p = BidCheckFixture.完整工程();
-            Assert.True(Validata_T.检测施工所有页面(), 列出(p._CheckMessage_Error) + 列出(p._CheckMessage_Warring));
+            Assert.True(BidCheckFixture.检查(), 列出(p._CheckMessage_Error) + 列出(p._CheckMessage_Warring));
 
             Assert.Equal(0, BidCheckFixture.生成签章文件());
             Assert.Equal(0, p._QianZhangFiles.IsImport);
