@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using PrileRia.Tool.TB.TouBiao;
-using PrileRia.Tool.TB.TouBiao.File;
 using PrileRia.Tool.TB.UserControls;
 
 using PrileRia.Model;
@@ -21,7 +20,6 @@ using PrileRia.Model.TB.TBValidate;
 using PrileRia.Model.TB.XMLParse;
 using PrileRia.Model.Splash;
 using PrileRia.Model.NJCA;
-using PrileRia.Model.DY;
 
 
 using System.Xml.Schema;

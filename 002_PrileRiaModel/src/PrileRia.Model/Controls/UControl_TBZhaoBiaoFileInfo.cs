@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using AxiWebPDF;
+using PrileRia.Model.EntityTB.PBZB;
+using PrileRia.Model.TB;
+
+namespace PrileRia.Model.Controls
+{
+    /// <summary>
+    /// 招标文件信息（基本信息页）：项目信息，以及招标（答疑）文件中的招标正文、工程量清单等附件和图纸
+    /// </summary>
+    public class UControl_TBZhaoBiaoFileInfo : UserControl
+    {
+        /// <summary>
+        /// 选项卡名称 → 临时文件夹下的文件名；"图纸文件" → Dictionary&lt;目录名称, List&lt;文件名&gt;&gt;
+        /// </summary>
+        public static Dictionary<string, object> tabNames_fileNames = new Dictionary<string, object>();
+
+        /// <summary>
+        /// 显示的文件："招标文件" 或 "答疑文件"（导入答疑文件后）
+        /// </summary>
+        public static string fileType = "招标文件";
+
+        /// <summary>
+        /// 技术支持页（TB\ProjectInfo.html，wakeQQ）
+        /// </summary>
+        public WebBrowser webBrowser_ProjectInfo = new WebBrowser();
+
+        private TabControl tabFiles = new TabControl();
+        private List<AxPDFReader> m_Readers = new List<AxPDFReader>();
+
+        public UControl_TBZhaoBiaoFileInfo()
+        {
+            ForeColor = Color.Black;   //不随选项卡页的白色粗体字
+            Font = new Font(Font, FontStyle.Regular);
+            tabFiles.Dock = DockStyle.Fill;
+            Controls.Add(tabFiles);
+            if (Global_TB._Project != null && !string.IsNullOrEmpty(Global_TB._Project._ZBFile.PBZB_FileFullPath))
+                载入();
+        }
+
+        #region 载入
+
+        private void 载入()
+        {
+            fileType = string.IsNullOrEmpty(Global_TB._Project._DYFile.NCF_FileFullPath) ? "招标文件" : "答疑文件";
+            tabNames_fileNames = new Dictionary<string, object>();
+
+            ListView lvInfo = new ListView();
+            lvInfo.Dock = DockStyle.Fill;
+            lvInfo.View = View.Details;
+            lvInfo.Columns.Add("项目", 200);
+            lvInfo.Columns.Add("内容", 600);
+            foreach (string[] row in 项目信息()) lvInfo.Items.Add(new ListViewItem(row));
+            webBrowser_ProjectInfo.Dock = DockStyle.Bottom;
+            webBrowser_ProjectInfo.Height = 60;
+            webBrowser_ProjectInfo.ScriptErrorsSuppressed = true;
+            webBrowser_ProjectInfo.Url = new Uri(CommonUtils.FilePathCombine_Src("TB", "ProjectInfo.html"));
+            添加选项卡("项目信息", lvInfo).Controls.Add(webBrowser_ProjectInfo);
+
+            XmlDocument xmlPBZB = new XmlDocument();
+            xmlPBZB.Load(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, fileType + "\\" + Global_TB._Project._ZBFile.PBZB_FileFullPath));
+            foreach (XmlNode xn in xmlPBZB.SelectNodes("//ZBFileTender/ZBFile"))
+            {
+                string tabName = 附件名称(xn.Attributes["TenderLx"].Value);
+                string fileName = fileType + "\\" + xn.Attributes["TenderName"].Value;
+                tabNames_fileNames[tabName] = fileName;
+                AxPDFReader reader = new AxPDFReader();
+                reader.Dock = DockStyle.Fill;
+                string fullPath = CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, fileName);
+                if (File.Exists(fullPath)) reader.WebOpenLocalFile(fullPath);
+                m_Readers.Add(reader);
+                添加选项卡(tabName, reader);
+            }
+
+            Dictionary<string, List<string>> drawings = new Dictionary<string, List<string>>();
+            ListBox lstDrawings = new ListBox();
+            lstDrawings.Dock = DockStyle.Fill;
+            foreach (XmlNode xnMuLu in xmlPBZB.SelectNodes("//ZBFileCAD/CADMuLu"))
+            {
+                List<string> files = new List<string>();
+                foreach (XmlNode xnFile in xnMuLu.SelectNodes("CADFile"))
+                {
+                    files.Add(fileType + "\\" + xnFile.Attributes["CADFileName"].Value);
+                    lstDrawings.Items.Add(xnMuLu.Attributes["MuLuName"].Value + "：" + xnFile.Attributes["CADFileName"].Value);
+                }
+                drawings[xnMuLu.Attributes["MuLuName"].Value] = files;
+            }
+            if (drawings.Count > 0)
+            {
+                tabNames_fileNames["图纸文件"] = drawings;
+                添加选项卡("图纸文件", lstDrawings);
+            }
+        }
+
+        private TabPage 添加选项卡(string name, Control content)
+        {
+            TabPage page = new TabPage(name);
+            page.Controls.Add(content);
+            tabFiles.TabPages.Add(page);
+            return page;
+        }
+
+        /// <summary>
+        /// 招标文件附件的类型（ZBFile/@TenderLx）对应的名称
+        /// </summary>
+        private static string 附件名称(string tenderLx)
+        {
+            switch (tenderLx)
+            {
+                case "1": return "招标正文";
+                case "2": return "工程量清单";
+                case "4": return "答疑说明文件";
+                case "9": return "保证金委托书";
+                default: return "招标附件" + tenderLx;
+            }
+        }
+
+        private static List<string[]> 项目信息()
+        {
+            EntityTB.ZBFile zb = Global_TB._Project._ZBFile;
+            BiaoShu bs = Global_TB._Project._XiangMuInfo._BiaoShu;
+            List<string[]> rows = new List<string[]>();
+            rows.Add(new string[] { "标段编号", zb.BiaoDuanNo });
+            rows.Add(new string[] { "标段名称", zb.BiaoDuanName });
+            rows.Add(new string[] { "招标人（建设单位）", bs.Str建设单位 });
+            rows.Add(new string[] { "招标代理", bs.Str招标代理 });
+            rows.Add(new string[] { "计划工期（天）", bs.Str计划工期 });
+            rows.Add(new string[] { "质量要求", bs.Str质量要求 });
+            rows.Add(new string[] { "本标段最高限价（元）", bs.Str本标段最高限价 });
+            rows.Add(new string[] { "开标时间", bs.Str开标时间 });
+            rows.Add(new string[] { "投标有效期（天）", bs.Str投标有效期 });
+            rows.Add(new string[] { "答疑文件", Global_TB._Project._DYFile.NCF_FileFullPath_Src });
+            return rows;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// 关闭打开的PDF（导入答疑文件前）
+        /// </summary>
+        public void ClosePdf()
+        {
+            foreach (AxPDFReader reader in m_Readers) reader.WebClose();
+        }
+    }
+}
