@@ -100,7 +100,8 @@ namespace PrileRia.Tool.TB
                                 FileOp op = new FileOp();
                                 op.OpenFile(FilePath);
                                 Global_TB._Project.FileFullPath = FilePath;
-                                Application.Run(new TB_Main());
+                                new TB_Main().Show();
+                                Application.Run();
                             }
                             else
                             {

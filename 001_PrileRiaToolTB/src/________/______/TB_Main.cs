@@ -1035,7 +1035,7 @@ namespace PrileRia.Tool.TB.TouBiao
                             string srcFile = sourceFolder + drawingFile;
                             if (File.Exists(srcFile))
                             {
-                                File.Copy(srcFile, exportPath + "\\" + drawingFile, true);
+                                File.Copy(srcFile, exportPath + "\\" + drawingFile.Substring(drawingFile.LastIndexOf('\\') + 1), true);
                             }
                         }
                     }
@@ -1057,12 +1057,14 @@ namespace PrileRia.Tool.TB.TouBiao
         private void btnQQ1_Click(object sender, EventArgs e)
         {
             string qqNumber = ConfigurationManager.AppSettings["QQ1"];
+            if (uControl_TBZhaoBiaoFileInfo1.webBrowser_ProjectInfo.Document != null)
             uControl_TBZhaoBiaoFileInfo1.webBrowser_ProjectInfo.Document.InvokeScript("wakeQQ", new object[] { qqNumber });
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
             string qqNumber = ConfigurationManager.AppSettings["QQ2"];
+            if (uControl_TBZhaoBiaoFileInfo1.webBrowser_ProjectInfo.Document != null)
             uControl_TBZhaoBiaoFileInfo1.webBrowser_ProjectInfo.Document.InvokeScript("wakeQQ", new object[] { qqNumber });
         }
         #endregion

@@ -8,8 +8,17 @@ namespace PrileRia.Model
 {
     public class Common_File
     {
-        [DllImport("Shell32.dll")]
-        public static extern int ShellExecute(IntPtr Hwnd, string strOperation, string strFile, string strParametres, string strDirectory, int ShowCmd);
+        [DllImport("Shell32.dll", EntryPoint = "ShellExecute")]
+        private static extern int ShellExecute_Shell32(IntPtr Hwnd, string strOperation, string strFile, string strParametres, string strDirectory, int ShowCmd);
+
+        /// <summary>用系统关联的程序打开文件或文件夹；没有 shell32 时（Linux/Mono）用 Process.Start，打不开时返回 0</summary>
+        public static int ShellExecute(IntPtr Hwnd, string strOperation, string strFile, string strParametres, string strDirectory, int ShowCmd)
+        {
+            try { return ShellExecute_Shell32(Hwnd, strOperation, strFile, strParametres, strDirectory, ShowCmd); }
+            catch (DllNotFoundException) { }
+            try { System.Diagnostics.Process.Start(strFile, strParametres); return 33; }
+            catch (Exception) { return 0; }
+        }
 
         /// <summary>文件夹拷贝
         /// 
