@@ -11,7 +11,7 @@ using Xunit;
 namespace PrileRia.Tests
 {
     /// <summary>003：清单 XML 生成报表 PDF（投标、招标、标底）</summary>
-    [Collection("PdfReports")]
+    [Collection("Global")]
     public class PdfReportTests
     {
         private static XmlDocument Sample(Action<XmlElement> change = null)
