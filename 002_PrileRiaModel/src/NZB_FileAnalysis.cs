@@ -71,10 +71,10 @@ namespace PrileRia.Model.TB.ZBFile
                                 Common_File.FileDelete(strTempZip, true);
 
                                 //解压后判断是否存在PBZB.xml文件
-                                PBZB = CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, "\\招标文件\\PBZB.xml");
-                                if (File.Exists(PBZB))
+                                PBZB = GetPBZBFileName(str7ZFold);
+                                if (PBZB != "")
                                 {
-                                    zbFile.PBZB_FileFullPath = "PBZB.xml";
+                                    zbFile.PBZB_FileFullPath = PBZB;
                                 }
 
                             
@@ -121,10 +121,11 @@ namespace PrileRia.Model.TB.ZBFile
                 //不是有效的招标文件
                 isTrueFile = false;
             }
+            if (zbFile.PBZB_FileFullPath == "") isTrueFile = false; //没有招标内容（如答疑文件）
 
             //新招标文件版本，PBZB.xml作为附件存储于NZF文件中存在，分离之后，去掉JingJiBiao等节点的值
             Global_TB._Project._ZBFile.NZF_FileFullPath_Src = str招标文件;
-            string PBZB_File = CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, "\\招标文件\\PBZB.xml");
+            string PBZB_File = CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, "\\招标文件\\" + zbFile.PBZB_FileFullPath);
             if (File.Exists(PBZB_File))
             {
                 String tmp_ENZF_File = string.Format("招标清单文件_{0}.ENZF", CommonUtils.NewGuid());
@@ -137,6 +138,18 @@ namespace PrileRia.Model.TB.ZBFile
             }
 
             return isTrueFile;
+        }
+
+        /// <summary>
+        /// 文件夹中 PBZB.xml 的文件名（不区分大小写：招标人工具写入的是 pbzb.xml）；没有时为空串
+        /// </summary>
+        public static string GetPBZBFileName(string folder)
+        {
+            foreach (string file in Directory.GetFiles(folder))
+            {
+                if (Path.GetFileName(file).Equals("PBZB.xml", StringComparison.OrdinalIgnoreCase)) return Path.GetFileName(file);
+            }
+            return string.Empty;
         }
 
         /// <summary>

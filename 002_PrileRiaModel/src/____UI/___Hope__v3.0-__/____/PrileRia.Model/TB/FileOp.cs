@@ -14,6 +14,7 @@ namespace PrileRia.Model.TB
         {
             if (Global_TB._Project == null)
                 Global_TB._Project = new Project();
+            CopyTempFile();
         }
 
 

@@ -13,7 +13,7 @@ namespace PrileRia.Model.TB.ZBFile
             try
             {
                 XmlDocument xdoczb = new XmlDocument();
-                xdoczb.Load(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, "招标文件\\" + Global_TB._Project._ZBFile.PBZB_FileFullPath));
+                xdoczb.Load(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, folderName + "\\" + Global_TB._Project._ZBFile.PBZB_FileFullPath));
 
                 PrileRia.Model.EntityTB.PBZB.BiaoShu bs = Global_TB._Project._XiangMuInfo._BiaoShu;
                 bs.Str招标代理 = CommonUtils.转换XML特殊字符为实体(xdoczb.DocumentElement.Attributes["ZhaoBiaoDL"].Value);
