@@ -164,7 +164,7 @@ namespace PrileRia.Model.TB.NetInfo
                 PeopleGuid = str.Split('|')[0];
                 //附件guid
                 AttachGuid = str.Split('|')[1];
-                RowIDArray = CommonUtils.StringToArrayList(AttachGuid);
+                RowIDArray = CommonUtils.StringToArrayList(AttachGuid.Replace(';', ','));
 
                 /** 将选中的人员、附件信息保存到临时文件中*/
                 //根据PeopleGuid 查询人员资料

@@ -15,6 +15,7 @@ namespace PrileRia.Model.TB
         /// <param name="WebBrowserMain"></param>
         public static void Save_WebBrowserToLst(WebBrowser WebBrowserMain)
         {
+            if (WebBrowserMain.Document == null) return;   //页面未载入（如 Mono 的 WebBrowser）
             //获取要保存的数据
             XmlDocument doc = new XmlDocument();
             doc.Load(CommonUtils.FilePathCombine_Src("TB", "TBHtmlToWord.xml"));
@@ -376,7 +377,7 @@ namespace PrileRia.Model.TB
         {
             string strSSZCOther = File_TBTemp.LstVal_Get("SSZCOtherEdit");
             List<string> lstXyczRowID = new List<string>();
-            string[] lstid = strSSZCOther.Split(';');
+            string[] lstid = (strSSZCOther ?? "").Split(';');
             foreach(string strid in lstid)
             {
                 if(strid!="")
@@ -393,7 +394,7 @@ namespace PrileRia.Model.TB
         {
             string strOther = File_TBTemp.LstVal_Get("OtherEdit");
             List<string> Lst_RowID = new List<string>();
-            string[] lstid = strOther.Split(';');
+            string[] lstid = (strOther ?? "").Split(';');
             foreach (string strid in lstid)
             {
                 if (strid != "[]" && strid != "")
@@ -496,6 +497,7 @@ namespace PrileRia.Model.TB
         /// <param name="WebBrowserMain"></param>
         public static void InitHtmlVal(WebBrowser WebBrowserMain)
         {
+            if (WebBrowserMain.Document == null) return;   //页面未载入（如 Mono 的 WebBrowser）
             string strTextareaEditor = CommonUtils.DataTable2Json(Global_TB._Project.List_HtmlEVal);
 
             List<string> Lst_SpanHtmlID = new List<string>();
