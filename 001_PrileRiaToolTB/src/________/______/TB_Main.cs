@@ -1035,7 +1035,7 @@ namespace PrileRia.Tool.TB.TouBiao
                             string srcFile = sourceFolder + drawingFile;
                             if (File.Exists(srcFile))
                             {
-                                File.Copy(srcFile, exportPath + "\\" + drawingFile.Substring(drawingFile.LastIndexOf('\\') + 1), true);
+                                File.Copy(srcFile, exportPath + "\\" + drawingFile, true);
                             }
                         }
                     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using System.Xml;
 using AxiWebPDF;
 using PrileRia.Model.EntityTB.PBZB;
 using PrileRia.Model.TB;
@@ -48,7 +47,6 @@ namespace PrileRia.Model.Controls
         private void 载入()
         {
             fileType = string.IsNullOrEmpty(Global_TB._Project._DYFile.NCF_FileFullPath) ? "招标文件" : "答疑文件";
-            tabNames_fileNames = new Dictionary<string, object>();
 
             ListView lvInfo = new ListView();
             lvInfo.Dock = DockStyle.Fill;
@@ -62,38 +60,25 @@ namespace PrileRia.Model.Controls
             webBrowser_ProjectInfo.Url = new Uri(CommonUtils.FilePathCombine_Src("TB", "ProjectInfo.html"));
             添加选项卡("项目信息", lvInfo).Controls.Add(webBrowser_ProjectInfo);
 
-            XmlDocument xmlPBZB = new XmlDocument();
-            xmlPBZB.Load(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, fileType + "\\" + Global_TB._Project._ZBFile.PBZB_FileFullPath));
-            foreach (XmlNode xn in xmlPBZB.SelectNodes("//ZBFileTender/ZBFile"))
+            string strPBZB = CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, fileType + "\\" + Global_TB._Project._ZBFile.PBZB_FileFullPath);
+            tabNames_fileNames = new XMLOP().GetZBFilesList(strPBZB);
+            foreach (KeyValuePair<string, object> tab in tabNames_fileNames)
             {
-                string tabName = 附件名称(xn.Attributes["TenderLx"].Value);
-                string fileName = fileType + "\\" + xn.Attributes["TenderName"].Value;
-                tabNames_fileNames[tabName] = fileName;
-                AxPDFReader reader = new AxPDFReader();
-                reader.Dock = DockStyle.Fill;
-                string fullPath = CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, fileName);
-                if (File.Exists(fullPath)) reader.WebOpenLocalFile(fullPath);
-                m_Readers.Add(reader);
-                添加选项卡(tabName, reader);
-            }
-
-            Dictionary<string, List<string>> drawings = new Dictionary<string, List<string>>();
-            ListBox lstDrawings = new ListBox();
-            lstDrawings.Dock = DockStyle.Fill;
-            foreach (XmlNode xnMuLu in xmlPBZB.SelectNodes("//ZBFileCAD/CADMuLu"))
-            {
-                List<string> files = new List<string>();
-                foreach (XmlNode xnFile in xnMuLu.SelectNodes("CADFile"))
+                if (tab.Value is string)
                 {
-                    files.Add(fileType + "\\" + xnFile.Attributes["CADFileName"].Value);
-                    lstDrawings.Items.Add(xnMuLu.Attributes["MuLuName"].Value + "：" + xnFile.Attributes["CADFileName"].Value);
+                    AxPDFReader reader = new AxPDFReader();
+                    reader.Dock = DockStyle.Fill;
+                    string fullPath = CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, (string)tab.Value);
+                    if (File.Exists(fullPath)) reader.WebOpenLocalFile(fullPath);
+                    m_Readers.Add(reader);
+                    添加选项卡(tab.Key, reader);
+                    continue;
                 }
-                drawings[xnMuLu.Attributes["MuLuName"].Value] = files;
-            }
-            if (drawings.Count > 0)
-            {
-                tabNames_fileNames["图纸文件"] = drawings;
-                添加选项卡("图纸文件", lstDrawings);
+                ListBox lstDrawings = new ListBox();
+                lstDrawings.Dock = DockStyle.Fill;
+                foreach (KeyValuePair<string, List<string>> muLu in (Dictionary<string, List<string>>)tab.Value)
+                    foreach (string file in muLu.Value) lstDrawings.Items.Add(muLu.Key + "：" + file);
+                添加选项卡(tab.Key, lstDrawings);
             }
         }
 
@@ -103,21 +88,6 @@ namespace PrileRia.Model.Controls
             page.Controls.Add(content);
             tabFiles.TabPages.Add(page);
             return page;
-        }
-
-        /// <summary>
-        /// 招标文件附件的类型（ZBFile/@TenderLx）对应的名称
-        /// </summary>
-        private static string 附件名称(string tenderLx)
-        {
-            switch (tenderLx)
-            {
-                case "1": return "招标正文";
-                case "2": return "工程量清单";
-                case "4": return "答疑说明文件";
-                case "9": return "保证金委托书";
-                default: return "招标附件" + tenderLx;
-            }
         }
 
         private static List<string[]> 项目信息()
