@@ -1441,7 +1441,7 @@ namespace PrileRia.Model.TB
         {
             bool isBl = true;
             decimal dec零星工作费 = 0m;
-            XmlNode xn明细 = xnQtxm.SelectSingleNode("QtxmMx[@Xmlb='3']");
+            XmlNode xn明细 = xnQtxm == null ? null : xnQtxm.SelectSingleNode("QtxmMx[@Xmlb='3']");
             if (xn明细 != null)
             {
                 dec零星工作费 = Convert.ToDecimal(Common_Xml.根据属性名称获取属性值(xn明细, "Je"));
@@ -1710,8 +1710,6 @@ namespace PrileRia.Model.TB
                     if (str类别 == "1")
                     {
                         dec501 = Convert.ToDecimal(xnFY.Attributes["Je"].Value);
-                        //计算基数不需要验证
-                        decimal dec计算基数格式化T = Convert.ToDecimal(xnFY.Attributes["Qfjs"].Value);
                     }
                     if (str类别 == "1.1" || str类别 == "1.2" || str类别 == "1.3")
                     {

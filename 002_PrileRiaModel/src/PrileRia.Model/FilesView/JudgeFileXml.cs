@@ -117,9 +117,7 @@ namespace PrileRia.Model.JudgeFile
 
                 //读取待验证文档  
                 myXmlTextReader = new System.Xml.XmlTextReader(ValidateXmlFilePath);
-                myXmlTextReader.XmlResolver = null;
                 myXmlValidatingReader = new System.Xml.XmlValidatingReader(myXmlTextReader);
-                myXmlValidatingReader.XmlResolver = null;
 
                 //添加Schema验证文件  
                 myXmlValidatingReader.Schemas.Add(myschemaCollection);

@@ -13,13 +13,11 @@ namespace PrileRia.Model.TB
             string result = "";
             // 释放不用的资源
             GC.Collect();
-            GC.WaitForFullGCComplete();
             XmlDocument xmldoc清单 = new XmlDocument();
             xmldoc清单.XmlResolver = null;
             xmldoc清单.Load(TBQDFullFilePath);
             // 释放不用的资源
             GC.Collect();
-            GC.WaitForFullGCComplete();
             OutputLog.WriteInfoMessage("", "", "---start---生成工程量清单PDF");
 
             Splash.SplashScreen.EndDisplay();
