@@ -151,5 +151,21 @@ namespace PrileRia.Tests
             string src = CommonUtils.FilePathCombine(P.TempFileName, P._XiangMuInfo.ENZF_FileName);
             Assert.Equal(File.ReadAllText(src), File.ReadAllText(enzf));
         }
+
+        [Fact]
+        public void 主窗口_解除锁定_删除签章文件()
+        {
+            f.NewBid();
+            P.IsBuildTemplatePDF = true;
+            P._QianZhangFiles.投标函_FileFullPath = "投标函.pdf";
+            string pdf = CommonUtils.FilePathCombine(P.TempFileName, "投标函.pdf");
+            File.WriteAllText(pdf, "%PDF");
+
+            using (TB_Main main = new TB_Main())
+                main.UnLock();
+
+            Assert.False(P.IsBuildTemplatePDF);
+            Assert.False(File.Exists(pdf));
+        }
     }
 }
