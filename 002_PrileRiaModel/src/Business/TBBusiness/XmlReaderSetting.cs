@@ -12,10 +12,6 @@ namespace PrileRia.Model.TB
 
         private void ValidationEventHandler( object sender , ValidationEventArgs args )
         {
-            if (reader != null)
-            {
-                reader.Close();
-            }
             _errorMessage.Append( "验证错误信息: " + args.Message + Environment.NewLine );
         }
 

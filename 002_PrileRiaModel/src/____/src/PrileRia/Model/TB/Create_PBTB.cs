@@ -427,7 +427,7 @@ namespace PrileRia.Model.TB
         /// <returns></returns>
         public static bool CreatNoJiaMiFile(CryptoAgent signSC)
         {
-            string strRarFullPath = Application.StartupPath + "\\Rar.exe";
+            string strRarFullPath = Path.Combine(Application.StartupPath, "Rar.exe");
             uint dwState = 0;
             bool bActive = CommonUtils.InternetGetConnectedState(out dwState, 0);
             OutputLog.WriteLog("信息库网络连接状态：" + bActive.ToString());
@@ -555,9 +555,9 @@ namespace PrileRia.Model.TB
 
             tbXmlTextWriter.WriteStartElement("BiaoShu");
             UICommon.生成Xml属性(tbXmlTextWriter, "SoftName", "valralor");
-            XmlNode xnTBFileHash = qdDoc.SelectSingleNode("TBFileHash");
+            XmlNode xnTBFileHash = qdDoc.DocumentElement.SelectSingleNode("TBFileHash");
             if (xnTBFileHash != null)
-                qdDoc.RemoveChild(xnTBFileHash);
+                qdDoc.DocumentElement.RemoveChild(xnTBFileHash);
             xnTBFileHash = qdDoc.CreateElement("TBFileHash");
             qdDoc.DocumentElement.AppendChild(xnTBFileHash);
 
@@ -920,7 +920,7 @@ namespace PrileRia.Model.TB
             //添加XSD验证节点
             string strXsdFile = CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, "NetZiLiao.xsd");
             Common_File.FileCopy(CommonUtils.FilePathCombine_Src("TB", @"NetZiLiao.xsd"), strXsdFile, true);
-            if (!new Common_Xml().XsdXmlValidation(strXsdFile, strAttaPath))
+            if (!new XmlReaderSetting().XsdXmlValidation(strXsdFile, strAttaPath))
             {
 
                 return false;
@@ -1151,7 +1151,7 @@ namespace PrileRia.Model.TB
 
             tbXmlTextWriter.WriteEndDocument();
             tbXmlTextWriter.Close();
-            GC.Collect(); GC.WaitForFullGCComplete();
+            GC.Collect();
             #region 生成标书验证数据完整性
             string strXsdFile2 = "";
             if (Global_TB._Project._XiangMuInfo._BiaoShu.Is是否2013清单)
@@ -1167,7 +1167,7 @@ namespace PrileRia.Model.TB
             SplashScreen.BeginDisplay();
             if (!string.IsNullOrEmpty(strXsdFile2) && File.Exists(strXsdFile2))
             {
-                if (!new Common_Xml().XsdXmlValidation(strXsdFile2, CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, Global_TB._Project._TB_Files.PBTB_FileFullPath)))
+                if (!new XmlReaderSetting().XsdXmlValidation(strXsdFile2, CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, Global_TB._Project._TB_Files.PBTB_FileFullPath)))
                 {
 
                     return false;

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using AxiWebPDF;
+using CryptoKitLib;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using PrileRia.Model;
+using PrileRia.Model.EntityTB;
+using PrileRia.Model.TB;
+
+namespace PrileRia.Tests
+{
+    /// <summary>签章、生成标书的测试工程：加密锁、投标工程（招标信息、网页数据、网上资料、PDF、扫描件）、签章</summary>
+    internal static class SignFixture
+    {
+        /// <summary>用户在“文件签章”中签章的PDF（临时目录下的文件名）</summary>
+        public static readonly string[] 签章PDF = { "封面.pdf", "投标函.pdf", "授权委托书.pdf", "项目管理机构.pdf", "资格审查.pdf", "业绩.pdf" };
+
+        /// <summary>换一个加密锁设备目录，插入 count 把锁</summary>
+        public static string 插入加密锁(int count)
+        {
+            string dir = TestUtil.NewTempDir();
+            Environment.SetEnvironmentVariable("PRILERIA_CA_DEVICE_DIR", dir);
+            for (int i = 0; i < count; i++) CryptoAgent.CreateKey("示例建设有限公司");
+            return dir;
+        }
+
+        /// <summary>临时目录下的文件全路径</summary>
+        public static string Temp(string name)
+        {
+            return CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, name);
+        }
+
+        /// <summary>新的投标工程（Global_TB._Project），签章文件都已生成、未签章</summary>
+        public static Project NewProject()
+        {
+            TestUtil.InstallProgramFiles();
+            Project p = new Project { StartTime = DateTime.Now };
+            Global_TB._Project = p;
+            p._ZBFile.BiaoDuanNo = "NJ-2024-001";
+            p._ZBFile.BiaoDuanName = "南京市某某学校教学楼工程";
+            var bs = p._XiangMuInfo._BiaoShu;
+            bs.Str招标代理 = "某某咨询公司";
+            bs.Str建设单位 = "南京市某某学校";
+            bs.Str计税方法 = "一般计税法";
+            bs.Str招标方式 = "G";
+            bs.Str资格审查方式 = "1";
+            bs.Is是否2013清单 = true;
+            bs.Is施工组织设计是否要求编制 = true;
+            bs.Is是否采用技术标横向打分 = true;
+
+            var qz = p._QianZhangFiles;
+            qz.投标文件封面_FileFullPath = "封面.pdf";
+            qz.投标函_FileFullPath = "投标函.pdf";
+            qz.法定代表人身份证明和授权委托书_FileFullPath = "授权委托书.pdf";
+            qz.项目管理机构_FileFullPath = "项目管理机构.pdf";
+            qz.资格审查资料_FileFullPath = "资格审查.pdf";
+            qz.业绩资料_FileFullPath = "业绩.pdf";
+            qz.投标保证金_PDFFileFullPath = "保证金.pdf";
+            qz.拟分包项目情况表_FileFullPath = "拟分包.pdf";
+            p._ComBidGclQdFile.PDF_FileFullPath = "清单.pdf";
+            p._ComBidGclQdFile.Xml_FileFullPath = "清单_QD.entf";
+            File.WriteAllText(Temp("清单_QD.entf"), "<JingJiBiao><TouBiaoXx Tbzj=\"0\" Gq=\"\" Zlcn=\"\" Xmjl=\"\" /></JingJiBiao>");
+
+            p.Lst_SGFiles.Add(new SGZZSJ_ZW { TitleName = "施工方案", Input_FileFullPath = "施组1.pdf" });
+            p.Lst_SGFiles[0].Lst_Attach.Add(new SGZZSJ_Attach { Input_FileName = "平面布置图", Input_FileFullPath = "施组附件.pdf" });
+            p.Lst_SGFiles.Add(new SGZZSJ_ZW { TitleName = "质量保证措施", Input_FileFullPath = "施组2.pdf" });
+
+            string[] pdfs = { "封面.pdf", "投标函.pdf", "授权委托书.pdf", "项目管理机构.pdf", "资格审查.pdf", "业绩.pdf", "保证金.pdf",
+                "拟分包.pdf", "清单.pdf", "施组1.pdf", "施组附件.pdf", "施组2.pdf", "项目管理机构应急文件.pdf", "资格审查应急文件.pdf" };
+            for (int i = 0; i < pdfs.Length; i++) WritePdf(Temp(pdfs[i]), "PDF " + i);
+            File.WriteAllBytes(Temp(@"ImageDir\营业执照.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
+
+            string[] web = { "TBZJ", "77,662.68", "GongQi", "365", "ZLCN", "合格", "TBBZJ", "10", "XMJL", "王五",
+                "ShouQuWeiTuoRen", "李四", "JiShuFuZeRen", "赵六", "select", "51" };
+            for (int i = 0; i < web.Length; i += 2) File_TBTemp.LstVal_Set(web[i], web[i + 1]);
+
+            p.xmld_Temp.LoadXml("<XiangMuInfo><BiaoShu><NetBaseZiLiao>"
+                + "<XMGLJGZC PeopleGuid=\"p1\" XM=\"王五\" ZW=\"项目经理\"><Guid Guid=\"g1\" /><ZGZM ZLMC=\"建造师证书\" ZLYXQ=\"2030-01-01\" /></XMGLJGZC>"
+                + "<TBRJBQK ZLMC=\"营业执照\" ZLYXQ=\"\"><Guid Guid=\"g2\" /></TBRJBQK>"
+                + "<YJZL YeJiGuid=\"y1\" XMMC=\"某某中学\" PMName=\"王五\" YeJiType=\"1\"><Guid Guid=\"g3\" /></YJZL>"
+                + "<TBRInfor ZLMC=\"投标人信息\" />"
+                + "</NetBaseZiLiao></BiaoShu></XiangMuInfo>");
+            return p;
+        }
+
+        /// <summary>一页的PDF</summary>
+        public static void WritePdf(string path, string text)
+        {
+            using (FileStream fs = new FileStream(path, FileMode.Create))
+            {
+                Document doc = new Document(PageSize.A4);
+                PdfWriter.GetInstance(doc, fs);
+                doc.Open();
+                doc.Add(new Paragraph(text));
+                doc.Close();
+            }
+        }
+
+        /// <summary>在PDF上加一行字（整个文件重写，像其他PDF工具那样）</summary>
+        public static void ChangePdf(string path)
+        {
+            PdfReader reader = new PdfReader(File.ReadAllBytes(path));
+            using (FileStream fs = new FileStream(path, FileMode.Create))
+            {
+                PdfStamper stamper = new PdfStamper(reader, fs);
+                ColumnText.ShowTextAligned(stamper.GetOverContent(1), Element.ALIGN_LEFT, new Phrase("changed"), 50, 50, 0);
+                stamper.Close();
+            }
+        }
+
+        /// <summary>用当前加密锁给临时目录下的PDF签章（打开、签章、保存），默认签全部签章PDF</summary>
+        public static void 签章(AxPDFReader reader, params string[] files)
+        {
+            foreach (string file in files.Length == 0 ? 签章PDF : files)
+            {
+                reader.WebOpenLocalFile(Temp(file));
+                if (!reader.WebSignature("投标人印章") || !reader.WebSave()) throw new InvalidOperationException("签章失败：" + file);
+                reader.WebClose();
+            }
+        }
+    }
+}
