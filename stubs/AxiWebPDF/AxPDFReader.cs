@@ -1,11 +1,14 @@
 // Stand-in for the vendor ActiveX PDF signing viewer (AxiWebPDF.AxPDFReader): not the vendor's code; written from its
 // callers (CreateZBFile.CheckSignature, the signing controls). Electronic seals are kept in the PDF itself: the Info
 // dictionary entry "PrileRiaSeals" holds <Signatures><Signature> elements (SignatureKeySN, SignatureName, SignatureTime,
-// ContentHash = SHA1 of the file before the seal, SignatureCert, SignatureValue = RSA-SHA1 signature of those bytes by
-// the present CA key of the CryptoKitLib stand-in). The control only draws the file name and the seals.
+// ContentLength and ContentHash = length and SHA1 of the file before the seal, SignatureCert, SignatureValue = RSA-SHA1
+// signature of those bytes by the present CA key of the CryptoKitLib stand-in). A seal is added as an incremental update,
+// so the sealed bytes stay the head of the file; a seal whose bytes no longer head the file (the PDF was changed after
+// sealing) is broken and not reported. The control only draws the file name and the seals.
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml;
@@ -38,6 +41,12 @@ namespace AxiWebPDF
             reader.Close();
             _seals = new XmlDocument();
             _seals.LoadXml(string.IsNullOrEmpty(xml) ? "<Signatures/>" : xml);
+            foreach (XmlElement seal in _seals.DocumentElement.SelectNodes("Signature").Cast<XmlElement>().ToList())
+            {
+                int length = int.Parse(seal["ContentLength"].InnerText);
+                if (length > pdf.Length || !CryptoAgent.VerifyData(pdf.Take(length).ToArray(), seal["SignatureCert"].InnerText, seal["SignatureValue"].InnerText))
+                    _seals.DocumentElement.RemoveChild(seal);
+            }
             _pdf = pdf;
             _fileName = fileName;
             Invalidate();
@@ -97,6 +106,7 @@ namespace AxiWebPDF
             AddItem(seal, "SignatureKeySN", sc.DeviceID);
             AddItem(seal, "SignatureName", signatureName);
             AddItem(seal, "SignatureTime", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss"));
+            AddItem(seal, "ContentLength", _pdf.Length.ToString());
             using (SHA1 sha1 = SHA1.Create())
                 AddItem(seal, "ContentHash", Convert.ToBase64String(sha1.ComputeHash(_pdf)));
             AddItem(seal, "SignatureCert", sc.GetCert());
@@ -105,7 +115,7 @@ namespace AxiWebPDF
 
             PdfReader reader = new PdfReader(_pdf);
             MemoryStream ms = new MemoryStream();
-            PdfStamper stamper = new PdfStamper(reader, ms);
+            PdfStamper stamper = new PdfStamper(reader, ms, '\0', true);
             var info = reader.Info;
             info[SealKey] = _seals.OuterXml;
             stamper.MoreInfo = info;
