@@ -6,6 +6,7 @@ using System.Text;
 using System.Xml;
 using AxiWebPDF;
 using PrileRia.Model;
+using PrileRia.Model.EntityTB;
 using PrileRia.Model.NJCA;
 using PrileRia.Model.TB;
 using PrileRia.Model.TB.XMLParse;
@@ -33,9 +34,10 @@ namespace PrileRia.Tests
         }
 
         /// <summary>工程生成、签章后生成标书，返回标书 PBTB_[guid].xml</summary>
-        private static string BuildBid(out string folder, out Hashtable ht)
+        private static string BuildBid(out string folder, out Hashtable ht, Action<Project> change = null)
         {
-            SignFixture.NewProject();
+            Project p = SignFixture.NewProject();
+            change?.Invoke(p);
             SignFixture.插入加密锁(1);
             using (AxPDFReader reader = new AxPDFReader()) SignFixture.签章(reader);
             Assert.True(CommonUtils.InternetGetConnectedState(out uint state, 0), "生成标书要检测到网络（有在用的网卡）");
@@ -104,6 +106,18 @@ namespace PrileRia.Tests
             XmlNodeList hashes = Global_TB._Project.xmld_Temp.SelectNodes("/XiangMuInfo/TBFileHash");
             Assert.Equal(1, hashes.Count);
             Assert.Equal(ht["PBTBHash"], hashes[0].Attributes["PBTBHash"].Value);
+        }
+
+        [Fact]
+        public void 不要求编制施组时标书带上统一的施工组织设计()
+        {
+            string pbtb = BuildBid(out string folder, out Hashtable ht, p => p._XiangMuInfo._BiaoShu.Is施工组织设计是否要求编制 = false);
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(pbtb);
+            byte[] pdf = Convert.FromBase64String(doc.SelectSingleNode("/XiangMuInfo/BiaoShu/JiShuBiao/TechFile/TechMainFile").InnerText);
+            File.WriteAllBytes(Path.Combine(folder, "施组.pdf"), pdf);
+            Assert.Contains("不要求编制施工组织设计", TestUtil.PdfText(Path.Combine(folder, "施组.pdf")));
         }
 
         [Fact]
