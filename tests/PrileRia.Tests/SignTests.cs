@@ -16,8 +16,15 @@ namespace PrileRia.Tests
 {
     /// <summary>文件签章（Create_TB.Validate_PDFSign）和生成标书（Create_TB.CreateTBFile）</summary>
     [Collection("Global")]
-    public class SignTests
+    public class SignTests : IDisposable
     {
+        private readonly string m_OldCaDir = Environment.GetEnvironmentVariable("PRILERIA_CA_DEVICE_DIR");
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("PRILERIA_CA_DEVICE_DIR", m_OldCaDir);
+        }
+
         private static string Validate()
         {
             StringBuilder sb = new StringBuilder();
