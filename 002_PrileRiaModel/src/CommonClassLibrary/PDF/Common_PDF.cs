@@ -92,7 +92,6 @@ namespace PrileRia.Model
 
                 PdfReader reader1 = new PdfReader(strfile);//iTextSharp.text.pdf.PdfReader
                 int n = reader1.NumberOfPages;
-                string fonts = Directory.GetParent(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System)).ToString();
                 iTextSharp.text.pdf.BaseFont bf = PrileRia.Pdf.ITextPdfHelper.DefaultBaseFont;
 
                 Rectangle pageSize1 = reader1.GetPageSize(1);

@@ -566,7 +566,7 @@ namespace PrileRia.Model.ZB
                         table.Cell(rowIdx, 3).Range.Text = bqt.BLNR;
                         table.Cell(rowIdx, 3).Range.Font.Color = Microsoft.Office.Interop.Word.WdColor.wdColorRed;
                         table.Cell(rowIdx, 3).Range.Font.Underline = Microsoft.Office.Interop.Word.WdUnderline.wdUnderlineSingle;
-                        table.Cell(rowIdx, 3).Range.Font.Size = table.Cell(table.Rows.Count - rowIdx, 2).Range.Font.Size;
+                        table.Cell(rowIdx, 3).Range.Font.Size = table.Cell(rowIdx, 2).Range.Font.Size;
                         rowIdx++;
                     }
                 }

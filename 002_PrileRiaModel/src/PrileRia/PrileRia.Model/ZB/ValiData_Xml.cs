@@ -72,7 +72,7 @@ namespace PrileRia.Model.ZB
             isLoad = true;
             _dt错误信息 = dtError;
 
-            XmlNode xnJingJiBiao = xmlDoc要比较的文件.DocumentElement["JingJiBiao"];
+            XmlNode xnJingJiBiao = xmlDoc要比较的文件.SelectSingleNode("/JingJiBiao | /*/JingJiBiao");
             if (xnJingJiBiao == null)
             {
                 return;
@@ -189,7 +189,7 @@ namespace PrileRia.Model.ZB
                 }
             }
 
-            XmlNode xnPreJingJiBiao = xmlDoc原来的文件 != null ? xmlDoc原来的文件.DocumentElement["JingJiBiao"] : null;
+            XmlNode xnPreJingJiBiao = xmlDoc原来的文件 != null ? xmlDoc原来的文件.SelectSingleNode("/JingJiBiao | /*/JingJiBiao") : null;
             if (xnPreJingJiBiao != null)
             {
                 XmlNodeList xnlPreDwgcxx = xnPreJingJiBiao.SelectNodes("Dxgcxx/Dwgcxx");
@@ -290,7 +290,7 @@ namespace PrileRia.Model.ZB
         {
             if (xmlDoc != null && !string.IsNullOrEmpty(str单位工程编号))
             {
-                return xmlDoc.SelectSingleNode("/XiangMuInfo/JingJiBiao/Dxgcxx/Dwgcxx[@Dwgcbh=" + 转为XPath字符串(str单位工程编号) + "]");
+                return xmlDoc.SelectSingleNode("(/JingJiBiao | /*/JingJiBiao)/Dxgcxx/Dwgcxx[@Dwgcbh=" + 转为XPath字符串(str单位工程编号) + "]");
             }
             return null;
         }

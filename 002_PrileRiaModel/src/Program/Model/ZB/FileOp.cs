@@ -41,6 +41,7 @@ namespace PrileRia.Model.ZB
 
             Global_ZB._Project.List_HtmlEVal_Old =JsonConvert.DeserializeObject<List<HtmlEVal>>(CommonUtils.DataTable2Json(Global_ZB._Project.List_HtmlEVal));
             Global_ZB._Project._ZhengWen_Old = JsonConvert.DeserializeObject<ZhengWen>(CommonUtils.DataTable2Json(Global_ZB._Project._ZhengWen));
+            Global_ZB._Project._GongChengLiangQD_Old = JsonConvert.DeserializeObject<GongChengLiangQD>(CommonUtils.DataTable2Json(Global_ZB._Project._GongChengLiangQD));
 
 
             Global_ZB._Project._ZongShuoMingBianZhi_Old = JsonConvert.DeserializeObject<ZongShuoMingBianZhi>(CommonUtils.DataTable2Json(Global_ZB._Project._ZongShuoMingBianZhi));

@@ -746,11 +746,11 @@ namespace PrileRia.Model.ZB.DY
             if (_Value2 != _Value1)
             {
                 AddCompareInfo("第四章 工程量清单说明", "1.5 本工程质量创建目标及按质论价费用计取标准-工程类别", CommonUtils.GetProjectTypeValue(_Value1), CommonUtils.GetProjectTypeValue(_Value2));
-                DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "red", inputId });
+                DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "red", inputId });
             }
             else
             {
-                DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "reset", inputId });
+                DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "reset", inputId });
             }
             //1.5 本工程质量创建目标及按质论价费用计取标准-创建目标
             inputId = "inp0400083";
@@ -765,11 +765,11 @@ namespace PrileRia.Model.ZB.DY
             {
                 AddCompareInfo("第四章 工程量清单说明", " 1.5 本工程质量创建目标及按质论价费用计取标准-创建目标", CommonUtils.GetCJMBValue(_Value1), CommonUtils.GetCJMBValue(_Value2));
 
-                DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "red", inputId });
+                DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "red", inputId });
             }
             else
             {
-                DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "reset", inputId });
+                DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "reset", inputId });
             }
 
         }
@@ -1236,7 +1236,7 @@ namespace PrileRia.Model.ZB.DY
 
                     if (_htmlobj_old != null && _htmlobj_new != null && _htmlobj_old.Html_Value != _htmlobj_new.Html_Value)
                     {
-                        DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "Bred", inputId });
+                        DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "Bred", inputId });
                         isDiff = true;
                         if (_htmlobj_new.Html_Value == "1")
                         {
@@ -1256,7 +1256,7 @@ namespace PrileRia.Model.ZB.DY
                     }
                     else
                     {
-                        DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "Breset", inputId });
+                        DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "Breset", inputId });
                         if (_htmlobj_new.Html_Value == "1" || _htmlobj_old.Html_Value == "1")
                         {
                             if (sbFistStr.Length == 0)
@@ -1303,7 +1303,7 @@ namespace PrileRia.Model.ZB.DY
                 AddCompareInfo(ContextId, TitleContext, _htmlobj_old.Html_Value, _htmlobj_new.Html_Value);
 
             }
-            DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "red", inputId });
+            DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "red", inputId });
             #endregion
         }
 
@@ -1321,15 +1321,15 @@ namespace PrileRia.Model.ZB.DY
             _htmlobj_new_1 = Global_ZB._Project.List_HtmlEVal.Find((HtmlEVal o) => o.Html_Id == checkBoxId1);
             _htmlobj_new_2 = Global_ZB._Project.List_HtmlEVal.Find((HtmlEVal o) => o.Html_Id == checkBoxId2);
 
-            DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "Breset", checkBoxId1 });
-            DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "Breset", checkBoxId2 });
+            DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "Breset", checkBoxId1 });
+            DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "Breset", checkBoxId2 });
 
             if (_htmlobj_old_1 != null && _htmlobj_new_1 != null && _htmlobj_old_2 != null && _htmlobj_new_2 != null)
             {
                 if (_htmlobj_old_1.Html_Value != _htmlobj_new_1.Html_Value && _htmlobj_old_2.Html_Value != _htmlobj_new_2.Html_Value)
                 {
-                    DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "Bred", checkBoxId1 });
-                    DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "Bred", checkBoxId2 });
+                    DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "Bred", checkBoxId1 });
+                    DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "Bred", checkBoxId2 });
 
                     string value1 = "";
                     if (_htmlobj_old_1.Html_Value == "1" && _htmlobj_old_2.Html_Value == "0")
@@ -1369,11 +1369,11 @@ namespace PrileRia.Model.ZB.DY
             if (_Value1 != _Value2)
             {
                 AddCompareInfo("第一章 投标人须知", "投标人须知前附表-3.4.1-投标保证金委托单位", CommonUtils.GetBankValue(_Value2), CommonUtils.GetBankValue(_Value1));
-                DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "red", inputId });
+                DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "red", inputId });
             }
             else
             {
-                DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "reset", inputId });
+                DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "reset", inputId });
             }
 
             CompareElementByInputId("第一章 投标人须知", "投标人须知前附表-1.12-委托交易中心代收代退", "inp01051", "是", "inp01052", "否");
@@ -1422,11 +1422,11 @@ namespace PrileRia.Model.ZB.DY
                 if (_htmlobj_old != null && _htmlobj_new != null && _htmlobj_old.Html_Value != _htmlobj_new.Html_Value)
                 {
                     AddCompareInfo("第一章 投标人须知", "投标人须知前附表-5.1.1-开标地点", CommonUtils.GetKaiBiaoAddrValue(_htmlobj_old.Html_Value), CommonUtils.GetKaiBiaoAddrValue(_htmlobj_new.Html_Value));
-                    DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "red", inputId });
+                    DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "red", inputId });
                 }
                 else
                 {
-                    DaYiWebBrowser.Document.InvokeScript("Sw_Color", new object[] { "reset", inputId });
+                    DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "reset", inputId });
                 }
 
             }

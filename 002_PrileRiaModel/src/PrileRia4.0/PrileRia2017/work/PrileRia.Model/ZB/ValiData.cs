@@ -1957,6 +1957,7 @@ namespace PrileRia.Model.ZB
 
         public static string GetHTMLValue(string ID)
         {
+            if (webBrowser == null || webBrowser.Document == null) return WebBrow_Handle.LstVal_Get(ID) ?? "";   //无页面时取保存的页面值
             HtmlElement e = webBrowser.Document.All[ID];
             if (e != null)
                 return e.GetAttribute("value");
@@ -1965,6 +1966,7 @@ namespace PrileRia.Model.ZB
 
         public static bool GetHTMLChecked(string ID)
         {
+            if (webBrowser == null || webBrowser.Document == null) return WebBrow_Handle.LstVal_Get(ID) == "1";
             HtmlElement e = webBrowser.Document.All[ID];
 
             return e != null&&e.GetAttribute("checked").ToString()!= "" && Convert.ToBoolean(e.GetAttribute("checked"));
