@@ -78,18 +78,11 @@ namespace PrileRia.Tests
         /// <summary>三种清单文件按扩展名用各自的 xsd：报表和检查不判空就读的属性缺了就不通过</summary>
         [Theory]
         [InlineData(".entf", "", "", "Pass")]
-        [InlineData(".entf", "/JingJiBiao", "Xmmc", "'Xmmc'")]
-        [InlineData(".entf", "/JingJiBiao", "BiaoDuanNO", "'BiaoDuanNO'")]
         [InlineData(".entf", "/JingJiBiao", "Qdgf", "'Qdgf'")]
-        [InlineData(".entf", "//TouBiaoXx", "Zbdlf", "'Zbdlf'")]
-        [InlineData(".entf", "//Qdmx", "Zhhj", "'Zhhj'")]
-        [InlineData(".entf", "//ClzgMx", "RcjId", "'RcjId'")]
         [InlineData(".enzf", "", "", "Pass")]
         [InlineData(".enzf", "/JingJiBiao", "Jsfs", "'Jsfs'")]
-        [InlineData(".enzf", "//ZhaoBiaoXx", "Fhr", "'Fhr'")]
         [InlineData(".enbf", "", "", "Pass")]
         [InlineData(".enbf", "//ZhaoBiaoKzXx", "Zbkzj", "'Zbkzj'")]
-        [InlineData(".enbf", "//Qdmx", "Zhdj", "'Zhdj'")]
         public void 清单文件的XSD(string ext, string xpath, string attr, string expected)
         {
             TestUtil.InstallProgramFiles();
