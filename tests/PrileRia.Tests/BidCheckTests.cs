@@ -10,7 +10,7 @@ namespace PrileRia.Tests
 {
     /// <summary>002：文件检查（Validata_T）和签章文件（Create_TBPDF → Create_QianZhang → Create_PDF2）</summary>
     [Collection("Global")]
-    public class BidCheckTests
+    public class BidCheckTests : IClassFixture<WebDataFixture>
     {
         private static string 列出(System.Collections.Generic.List<CheckMessage> lst)
         {

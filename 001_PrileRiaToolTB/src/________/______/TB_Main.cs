@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using PrileRia.Tool.TB.TouBiao;
-using PrileRia.Tool.TB.TouBiao.File;
 using PrileRia.Tool.TB.UserControls;
 
 using PrileRia.Model;
@@ -15,13 +14,10 @@ using PrileRia.Model.Controls;
 using PrileRia.Model.EntityTB;
 using PrileRia.Model.EntityTB.NanQu;
 using PrileRia.Model.TB;
-using PrileRia.Model.TB.IDataOperator;
 using PrileRia.Model.TB.DYFile;
-using PrileRia.Model.TB.TBValidate;
 using PrileRia.Model.TB.XMLParse;
 using PrileRia.Model.Splash;
 using PrileRia.Model.NJCA;
-using PrileRia.Model.DY;
 
 
 using System.Xml.Schema;
@@ -1059,12 +1055,14 @@ namespace PrileRia.Tool.TB.TouBiao
         private void btnQQ1_Click(object sender, EventArgs e)
         {
             string qqNumber = ConfigurationManager.AppSettings["QQ1"];
+            if (uControl_TBZhaoBiaoFileInfo1.webBrowser_ProjectInfo.Document != null)
             uControl_TBZhaoBiaoFileInfo1.webBrowser_ProjectInfo.Document.InvokeScript("wakeQQ", new object[] { qqNumber });
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
             string qqNumber = ConfigurationManager.AppSettings["QQ2"];
+            if (uControl_TBZhaoBiaoFileInfo1.webBrowser_ProjectInfo.Document != null)
             uControl_TBZhaoBiaoFileInfo1.webBrowser_ProjectInfo.Document.InvokeScript("wakeQQ", new object[] { qqNumber });
         }
         #endregion
