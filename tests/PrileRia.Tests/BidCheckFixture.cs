@@ -93,9 +93,7 @@ namespace PrileRia.Tests
             // sample-bid.xml 是报表样例，补齐清单检查（CheckQdImpl）要的内容
             ((XmlElement)qd.SelectSingleNode("/JingJiBiao/TouBiaoXx")).SetAttribute("Zbdlf", "0");
             foreach (XmlElement dw in qd.SelectNodes("//Dwgcxx")) dw.SetAttribute("SoftName", "南京未来高新技术有限公司");
-            foreach (XmlNode dw in qd.SelectNodes("//Dwgcxx[not(Qtxm)]")) dw.AppendChild(qd.CreateElement("Qtxm"));
             foreach (XmlNode n in qd.SelectNodes("//Fbrgycl|//Cbrgycl")) n.ParentNode.RemoveChild(n);
-            foreach (XmlAttribute a in qd.SelectNodes("//GfsjMx/@Qfjs[.='']|//GfsjMx/@Fl[.='']")) a.Value = "0";
             string[] 暂估 = { "R1", "0.016667", "R2", "0.06666" };
             for (int i = 0; i < 暂估.Length; i += 2)
             {
