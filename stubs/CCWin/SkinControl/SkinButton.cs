@@ -1,5 +1,4 @@
 // Stand-in for CSkin (CCWin): not the vendor's code; written from its callers (TB_Main, TB_Frame).
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CCWin.SkinClass;
@@ -11,46 +10,17 @@ namespace CCWin.SkinControl
     /// </summary>
     public class SkinButton : Button
     {
-        private Image normlBack;
+        private readonly SkinBack m_Back;
 
         public SkinButton()
         {
-            BackgroundImageLayout = ImageLayout.Stretch;
+            m_Back = new SkinBack(this);
         }
 
         public ControlState ControlState { get; set; }
         public DrawStyle DrawType { get; set; }
-        public Image MouseBack { get; set; }
-        public Image DownBack { get; set; }
-
-        public Image NormlBack
-        {
-            get { return normlBack; }
-            set { normlBack = value; BackgroundImage = value; }
-        }
-
-        protected override void OnMouseEnter(EventArgs e)
-        {
-            base.OnMouseEnter(e);
-            BackgroundImage = MouseBack ?? normlBack;
-        }
-
-        protected override void OnMouseLeave(EventArgs e)
-        {
-            base.OnMouseLeave(e);
-            BackgroundImage = normlBack;
-        }
-
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            base.OnMouseDown(e);
-            BackgroundImage = DownBack ?? normlBack;
-        }
-
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            base.OnMouseUp(e);
-            BackgroundImage = ClientRectangle.Contains(e.Location) ? (MouseBack ?? normlBack) : normlBack;
-        }
+        public Image MouseBack { get { return m_Back.Mouse; } set { m_Back.Mouse = value; } }
+        public Image DownBack { get { return m_Back.Down; } set { m_Back.Down = value; } }
+        public Image NormlBack { get { return m_Back.Normal; } set { m_Back.Normal = value; } }
     }
 }
