@@ -163,12 +163,7 @@ namespace PrileRia.Model
         /// </summary>
         public static string GetCorrectFileName(string fileName)
         {
-            StringBuilder sb = new StringBuilder();
-            foreach (char c in Common_File.ReplaceKey(fileName ?? ""))
-            {
-                if (!char.IsControl(c)) sb.Append(c);
-            }
-            return sb.ToString().Trim();
+            return ClearInCorrentChar(Common_File.ReplaceKey(fileName ?? ""));
         }
 
         #endregion
