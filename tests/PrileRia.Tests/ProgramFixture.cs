@@ -20,6 +20,8 @@ namespace PrileRia.Tests
         public ProgramFixture()
         {
             TestUtil.InstallProgramFiles();
+            //文件对话框从桌面开始（导出）；新机器的 root 没有桌面文件夹时 Mono 会另弹出提示框
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
         }
 
         /// <summary>
