@@ -139,8 +139,13 @@ namespace PrileRia.Tests
         {
             f.NewBid();
 
-            Assert.False(new File_DY().ImportDY(f.Nzf));
-            Assert.False(new File_DY().ImportDY(f.NcfOther));
+            using (DialogAnswers answers = new DialogAnswers("OK", "OK"))
+            {
+                Assert.False(new File_DY().ImportDY(f.Nzf));
+                Assert.False(new File_DY().ImportDY(f.NcfOther));
+                Assert.Equal(new[] { "所选文件不是有效的答疑文件或文件已损坏，不能导入！",
+                    "所选答疑文件的标段编号为NJ2024-002，不是本标段（标段编号：" + BidProjectFixture.BdNo + "）的答疑文件，不能导入！" }, answers.Messages);
+            }
 
             Assert.Equal("", P._DYFile.NCF_FileFullPath);
             Assert.Equal("12345678.9", P._XiangMuInfo._BiaoShu.Str本标段最高限价);

@@ -80,6 +80,26 @@ namespace PrileRia.Tests
         }
 
         [Fact]
+        public void 控制价规费行取费基数为空_照常导入()
+        {
+            Project p = ZbFixture.NewProject();
+            //清单和控制价都带一条取费基数为空的规费行（XSD 允许空值）
+            Func<string, string> 加规费行 = file =>
+            {
+                var x = new XmlDocument();
+                x.Load(file);
+                x.SelectSingleNode("//Dwgcxx").AppendChild(x.CreateElement("Gfsj")).InnerXml = "<GfsjMx Xh=\"1\" Fyxlb=\"1\" Mc=\"规费\" Jsjc=\"\" Qfjs=\"\" Fl=\"\" Je=\"0\" />";
+                x.Save(file);
+                return file;
+            };
+            new PDFOp().LoadQDFile(加规费行(ZbFixture.QdFile(false)));
+
+            new PDFOp().LoadKZJFile(加规费行(ZbFixture.QdFile(true)));
+            Assert.Empty(p.dtError);
+            Assert.Equal("1250.00", p._ZhaoBiaoKongZhiJia.Zbkzj);
+        }
+
+        [Fact]
         public void 招标正文和保证金委托书_按选项生成PDF()
         {
             Project p = ZbFixture.NewProject();

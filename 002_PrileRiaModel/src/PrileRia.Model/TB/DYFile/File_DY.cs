@@ -12,7 +12,7 @@ namespace PrileRia.Model.TB.DYFile
     {
         /// <summary>
         /// 导入答疑文件：DYFileContent 解压到临时目录的 答疑文件\，从其中的 PBZB.xml 重新读取标书信息和招标清单(.ENZF)，
-        /// 答疑文件复制到临时目录并记入 _DYFile。不是本标段的答疑文件或文件已损坏时返回 false，工程不变
+        /// 答疑文件复制到临时目录并记入 _DYFile。不是本标段的答疑文件或文件已损坏时提示原因并返回 false，工程不变
         /// </summary>
         /// <param name="str答疑文件">答疑文件(.NCF)全路径</param>
         public bool ImportDY(string str答疑文件)
@@ -21,15 +21,19 @@ namespace PrileRia.Model.TB.DYFile
             string strNewFold = CommonUtils.FilePathCombine(project.TempFileName, "答疑文件_" + CommonUtils.NewGuid_Short());
             string strTempZip = strNewFold + ".zip";
             string strPBZB = string.Empty;
+            string strBiaoDuanNo = null;
+            const string str无效文件 = "所选文件不是有效的答疑文件或文件已损坏，不能导入！";
             try
             {
-                string strBiaoDuanNo = null;
                 using (XmlTextReader r = new XmlTextReader(str答疑文件))
                 {
                     r.XmlResolver = null;
                     r.MoveToContent();
                     if (r.Name != "DYFile")
+                    {
+                        CommonMessageBox.ShowWarning(str无效文件);
                         return false;
+                    }
                     while (r.Read())
                     {
                         if (r.NodeType != XmlNodeType.Element) continue;
@@ -58,6 +62,10 @@ namespace PrileRia.Model.TB.DYFile
             if (strPBZB == "")
             {
                 CommonUtils.TryDeleteFolder(strNewFold);
+                if (strBiaoDuanNo != null && strBiaoDuanNo != project._ZBFile.BiaoDuanNo)
+                    CommonMessageBox.ShowWarning(string.Format("所选答疑文件的标段编号为{0}，不是本标段（标段编号：{1}）的答疑文件，不能导入！", strBiaoDuanNo, project._ZBFile.BiaoDuanNo));
+                else
+                    CommonMessageBox.ShowWarning(str无效文件);
                 return false;
             }
 

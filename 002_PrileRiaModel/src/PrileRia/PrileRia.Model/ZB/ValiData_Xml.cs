@@ -1136,7 +1136,6 @@ namespace PrileRia.Model.ZB
                     {
                         case "1":
                             dTemp1head = Convert.ToDecimal(xn取费基数结点.Attributes["Je"].Value);
-                            Convert.ToDecimal(xn取费基数结点.Attributes["Qfjs"].Value);
                             break;
                         case "1.1":
                         case "1.2":
