@@ -15,13 +15,14 @@ using PrileRia.Model.EntityTB;
 using PrileRia.Model.TB;
 using PrileRia.Model.TB.Async;
 using PrileRia.Pdf;
+using PrileRia.Tool.TB.UserControls;
 using Xunit;
 
 namespace PrileRia.Tests
 {
     /// <summary>
     /// 文件检查和签章文件的测试工程：在代码里搭一个完整的投标工程（资格后审、公开招标、2013清单）——
-    /// 表单值、已标价清单（sample-bid.xml）、招标文件 PBZB.xml、网上资料和所选资料、资料图片、施组章节、保证金，
+    /// 表单值、招标文件 PBZB.xml、导入的已标价清单（sample-bid.xml）、网上资料和所选资料、资料图片、投标正文页上导入的施组章节和保证金，
     /// 以及一把单位名称为投标人的CA锁。投标人是本地替代服务器上有网上资料的单位
     /// </summary>
     internal static class BidCheckFixture
@@ -84,6 +85,7 @@ namespace PrileRia.Tests
             bs.Str建设单位 = "南京市某某学校";
             bs.Str是否允许联合体投标 = "接受";
             bs.List评审因素列表 = 评审因素.ToList();
+            PrileRia.Model.TB.ZBFile.PBZB.Init_SGZZJ();
             P._ZBFile.BiaoDuanNo = "NJ-2024-001";
             P._ZBFile.BiaoDuanName = "教学楼工程";
 
@@ -92,7 +94,6 @@ namespace PrileRia.Tests
             qd.Load(TestUtil.DataFile("sample-bid.xml"));
             // sample-bid.xml 是报表样例，补齐清单检查（CheckQdImpl）要的内容
             ((XmlElement)qd.SelectSingleNode("/JingJiBiao/TouBiaoXx")).SetAttribute("Zbdlf", "0");
-            foreach (XmlElement dw in qd.SelectNodes("//Dwgcxx")) dw.SetAttribute("SoftName", "南京未来高新技术有限公司");
             foreach (XmlNode n in qd.SelectNodes("//Fbrgycl|//Cbrgycl")) n.ParentNode.RemoveChild(n);
             string[] 暂估 = { "R1", "0.016667", "R2", "0.06666" };
             for (int i = 0; i < 暂估.Length; i += 2)
@@ -100,14 +101,17 @@ namespace PrileRia.Tests
                 ((XmlElement)qd.SelectNodes("//ClzgMx")[i / 2]).SetAttribute("RcjId", 暂估[i]);
                 ((XmlElement)qd.SelectSingleNode("//QdxrcjhlMx[@RcjId='" + 暂估[i] + "']")).SetAttribute("Rcjhl", 暂估[i + 1]);
             }
-            P._ComBidGclQdFile.Xml_FileFullPath = "qd_QD.entf";
-            qd.Save(路径(P._ComBidGclQdFile.Xml_FileFullPath));
-            P._BasicInfo.str_TbZj = "77662.68";
             var zb = new XmlDocument();
             zb.LoadXml("<XiangMuInfo><BiaoShu XianJia=\"100\" /></XiangMuInfo>");
             zb.DocumentElement.AppendChild(zb.ImportNode(qd.DocumentElement, true));
             P._ZBFile.PBZB_FileFullPath = "PBZB.xml";
             zb.Save(路径("招标文件\\PBZB.xml"));
+            // 像投标正文页那样导入已标价清单：与招标清单比对、复制到工程、记下投标总价、生成清单PDF
+            P._XiangMuInfo.ENZF_FileName = "招标清单文件.ENZF";
+            string entf = Path.Combine(TestUtil.NewTempDir(), "已标价工程量清单.entf");
+            qd.Save(entf);
+            new PDFOp().LoadTBQDFile(entf);
+            Assert.Equal(entf, P._ComBidGclQdFile.Xml_FileFullPathSrc);
 
             // 网上资料：本地替代服务器（stubs/MakerServices）中该单位资料的一部分，文件检查时重新下载后照样对得上
             var net = new XmlDocument();
@@ -145,11 +149,10 @@ namespace PrileRia.Tests
             net.Save(路径(P._BasicInfo.Str网上资料的路径));
             P._BasicInfo.网上资料_IsDown = true;
 
-            // 上传的文件：保证金、施组编制说明和各章节
-            P._QianZhangFiles.投标保证金_PDFFileFullPath = 写PDF("保证金.pdf", "投标保证金缴纳凭证");
-            P.编制说明_FileFullPath = 写PDF("编制说明.pdf", "编制说明正文");
-            for (int i = 0; i < 评审因素.Length; i++)
-                P.Lst_SGFiles.Add(new SGZZSJ_ZW { TitleName = 评审因素[i], Input_FileFullPath = 写PDF("施组" + i + ".pdf", 评审因素[i] + "正文") });
+            // 投标正文页上导入的文件：保证金、施组编制说明和各章节
+            导入PDF("TBBZJ", "投标保证金缴纳凭证");
+            导入PDF("编制说明", "编制说明正文");
+            foreach (string v in 评审因素) 导入PDF(v, v + "正文");
             return P;
         }
 
@@ -176,7 +179,7 @@ namespace PrileRia.Tests
         }
 
         /// <summary>运行 action，其间弹出的提示框（模态，会挡住测试）随即关闭；返回关闭的个数</summary>
-        private static int 关闭提示框(Action action)
+        public static int 关闭提示框(Action action)
         {
             var boxes = new HashSet<Form>();
             TimerCallback 关闭 = delegate
@@ -210,14 +213,17 @@ namespace PrileRia.Tests
             元素(parent, name, "JSGC_FileType", type, "FileGuid", "F-" + rowId, "Row_ID", rowId);
         }
 
-        private static string 写PDF(string name, string text)
+        /// <summary>像投标正文页的导入按钮那样（UControl_TBFileMake.ImportFile）导入用户的一页PDF，内容为 text</summary>
+        public static void 导入PDF(string str控件ID, string text)
         {
+            string pdf = Path.Combine(TestUtil.NewTempDir(), "导入.pdf");
             var doc = new Document();
-            PdfWriter.GetInstance(doc, new FileStream(路径(name), FileMode.Create));
+            PdfWriter.GetInstance(doc, new FileStream(pdf, FileMode.Create));
             doc.Open();
             doc.Add(new Paragraph(text, ITextPdfHelper.GetFont(12)));
             doc.Close();
-            return name;
+            using (UControl_TBFileMake control = new UControl_TBFileMake())
+                Assert.True(control.ImportFile(str控件ID, pdf), str控件ID);
         }
     }
 }

@@ -1,14 +1,20 @@
+using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
+using AxiWebPDF;
 using iTextSharp.text.pdf;
 using PrileRia.Model.EntityTB;
 using PrileRia.Model.TB;
+using PrileRia.Model.TB.XMLParse;
+using PrileRia.Tool.TB.TouBiao;
+using PrileRia.Tool.TB.UserControls;
 using Xunit;
 
 namespace PrileRia.Tests
 {
-    /// <summary>002：文件检查（Validata_T）和签章文件（Create_TBPDF → Create_QianZhang → Create_PDF2）</summary>
+    /// <summary>002：文件检查（Validata_T）、签章文件（Create_TBPDF → Create_QianZhang → Create_PDF2），签章后生成标书；投标正文页导入PDF、错误列表</summary>
     [Collection("Global")]
     public class BidCheckTests : IClassFixture<WebDataFixture>
     {
@@ -52,6 +58,45 @@ namespace PrileRia.Tests
             var reader = new PdfReader(BidCheckFixture.路径(q.项目管理机构_FileFullPath));
             Assert.Equal(2 + 6, reader.NumberOfPages);   // 组成表、简历表、项目负责人和五大员的资料图片
             reader.Close();
+
+            // 文件签章，生成标书：三份应急文件（选了业绩）随签章文件生成
+            using (AxPDFReader pdf = new AxPDFReader())
+                SignFixture.签章(pdf, q.投标文件封面_FileFullPath, q.投标函_FileFullPath, q.法定代表人身份证明和授权委托书_FileFullPath,
+                    q.联合体协议书_FileFullPath, q.项目管理机构_FileFullPath, q.资格审查资料_FileFullPath, q.业绩资料_FileFullPath);
+            Hashtable ht = new Hashtable();
+            string folder = "";
+            Assert.Equal(0, BidCheckFixture.关闭提示框(() => Assert.Equal("1", new Create_TB().CreateTBFile(ref ht, ref folder, 0))));
+            XmlDocument pbtb = new XmlDocument();
+            pbtb.Load((string)ht["PBTB_FileFullPath"]);
+            Assert.Equal(new[] { "XMManager", "ZiGeShenCha", "YeJiZiLiao" }, pbtb.SelectNodes("//YingJiFileList/@YingJiFileName").Cast<XmlNode>().Select(n => n.Value));
+        }
+
+        [Fact]
+        public void 只有警告_检查不通过_错误列表列出警告()
+        {
+            Project p = BidCheckFixture.完整工程();
+            File_TBTemp.LstVal_Set("input383Web", "");
+            Assert.False(BidCheckFixture.检查());
+            Assert.Empty(p._CheckMessage_Error);
+
+            using (ErrorList list = new ErrorList(null, null))
+            {
+                ListViewItem item = Assert.Single(list.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>());
+                Assert.Equal("【警告】网址没有填写！", item.SubItems[1].Text);
+            }
+        }
+
+        [Fact]
+        public void 签章文件已生成_投标正文页不能导入PDF()
+        {
+            Project p = BidCheckFixture.完整工程();
+            p.IsBuildTemplatePDF = true;
+            string 保证金 = p._QianZhangFiles.投标保证金_PDFFileFullPath;
+            bool ok = true;
+            using (UControl_TBFileMake control = new UControl_TBFileMake())
+                Assert.Equal(1, BidCheckFixture.关闭提示框(() => ok = control.ImportFile("TBBZJ", BidCheckFixture.路径(p.编制说明_FileFullPath))));   // “签章文件已生成，请先解除锁定！”
+            Assert.False(ok);
+            Assert.Equal(保证金, p._QianZhangFiles.投标保证金_PDFFileFullPath);
         }
 
         [Theory]
@@ -110,7 +155,7 @@ namespace PrileRia.Tests
             Assert.Equal(0, p._QianZhangFiles.IsImport);
             Assert.False(p.IsBuildTemplatePDF);
             Assert.Empty(Directory.GetFiles(BidCheckFixture.路径(""), "*.pdf").Select(Path.GetFileName)
-                .Except(new[] { "保证金.pdf", "编制说明.pdf", "施组0.pdf", "施组1.pdf" }));
+                .Except(p.Lst_SGFiles.Select(f => f.Input_FileFullPath)).Except(new[] { p._QianZhangFiles.投标保证金_PDFFileFullPath, p.编制说明_FileFullPath, p._ComBidGclQdFile.PDF_FileFullPath }));
         }
     }
 }

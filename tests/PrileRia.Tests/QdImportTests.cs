@@ -1,9 +1,12 @@
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using PrileRia.Model;
 using PrileRia.Model.EntityCommon;
 using PrileRia.Model.JudgeFile;
 using PrileRia.Model.TB;
+using PrileRia.Tool.TB.UserControls;
 using Xunit;
 
 namespace PrileRia.Tests
@@ -48,6 +51,20 @@ namespace PrileRia.Tests
         }
 
         [Fact]
+        public void 投标正文页导入不符的清单_提示不符的原因()
+        {
+            string entf = QdFixture.NewProject("7");
+            using (UControl_TBFileMake control = new UControl_TBFileMake())
+            using (DialogAnswers answers = new DialogAnswers(entf, "OK", "OK"))
+            {
+                Button 导入 = control.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().Single(b => b.Text == "导入已标价工程量清单");
+                导入.PerformClick();
+                Assert.Equal(new[] { "已标价的工程量清单文件符合性检查出现错误！",
+                    "已标价工程量清单与招标文件不符，未导入：\n工程： 原因：符合性错误 事项：投标总价 错误：投标总价：7.77应该小于招标文件最高限价：7.00" }, answers.Messages.Skip(1));
+            }
+        }
+
+        [Fact]
         public void 清单项与招标清单不同_报错_不生成PDF()
         {
             string entf = QdFixture.NewProject("8", b => QdFixture.Set(b, "//Qdmx[@Qdbm='010101001001']", "Sl", "501"));
@@ -79,6 +96,7 @@ namespace PrileRia.Tests
         [Theory]
         [InlineData(".entf", "", "", "Pass")]
         [InlineData(".entf", "/JingJiBiao", "Qdgf", "'Qdgf'")]
+        [InlineData(".entf", "//Dwgcxx", "SoftName", "'SoftName'")]
         [InlineData(".enzf", "", "", "Pass")]
         [InlineData(".enzf", "/JingJiBiao", "Jsfs", "'Jsfs'")]
         [InlineData(".enbf", "", "", "Pass")]

@@ -12,7 +12,7 @@ using PrileRia.Model.TB;
 
 namespace PrileRia.Tests
 {
-    /// <summary>签章、生成标书的测试工程：加密锁、投标工程（招标信息、网页数据、网上资料、PDF、扫描件）、签章</summary>
+    /// <summary>签章、生成标书的测试工程：加密锁、投标工程（招标信息、网页数据、网上资料、导入的PDF、扫描件）、程序生成的签章文件、签章</summary>
     internal static class SignFixture
     {
         /// <summary>用户在“文件签章”中签章的PDF（临时目录下的文件名）</summary>
@@ -33,10 +33,11 @@ namespace PrileRia.Tests
             return CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, name);
         }
 
-        /// <summary>新的投标工程（Global_TB._Project），签章文件都已生成、未签章</summary>
+        /// <summary>新的投标工程（Global_TB._Project），签章文件都已由程序生成、未签章</summary>
         public static Project NewProject()
         {
             TestUtil.InstallProgramFiles();
+            插入加密锁(1);
             Project p = new Project { StartTime = DateTime.Now };
             Global_TB._Project = p;
             p._ZBFile.BiaoDuanNo = "NJ-2024-001";
@@ -58,22 +59,23 @@ namespace PrileRia.Tests
             qz.项目管理机构_FileFullPath = "项目管理机构.pdf";
             qz.资格审查资料_FileFullPath = "资格审查.pdf";
             qz.业绩资料_FileFullPath = "业绩.pdf";
-            qz.投标保证金_PDFFileFullPath = "保证金.pdf";
             qz.拟分包项目情况表_FileFullPath = "拟分包.pdf";
             p._ComBidGclQdFile.PDF_FileFullPath = "清单.pdf";
             p._ComBidGclQdFile.Xml_FileFullPath = "清单_QD.entf";
             File.WriteAllText(Temp("清单_QD.entf"), "<JingJiBiao><TouBiaoXx Tbzj=\"0\" Gq=\"\" Zlcn=\"\" Xmjl=\"\" /></JingJiBiao>");
-
-            p.Lst_SGFiles.Add(new SGZZSJ_ZW { TitleName = "施工方案", Input_FileFullPath = "施组1.pdf" });
-            p.Lst_SGFiles[0].Lst_Attach.Add(new SGZZSJ_Attach { Input_FileName = "平面布置图", Input_FileFullPath = "施组附件.pdf" });
-            p.Lst_SGFiles.Add(new SGZZSJ_ZW { TitleName = "质量保证措施", Input_FileFullPath = "施组2.pdf" });
-
-            string[] pdfs = { "封面.pdf", "投标函.pdf", "授权委托书.pdf", "项目管理机构.pdf", "资格审查.pdf", "业绩.pdf", "保证金.pdf",
-                "拟分包.pdf", "清单.pdf", "施组1.pdf", "施组附件.pdf", "施组2.pdf", "项目管理机构应急文件.pdf", "资格审查应急文件.pdf" };
-            for (int i = 0; i < pdfs.Length; i++) WritePdf(Temp(pdfs[i]), "PDF " + i);
+            WritePdf(Temp("清单.pdf"), "清单");
+            WritePdf(Temp("施组附件.pdf"), "施组附件");
             File.WriteAllBytes(Temp(@"ImageDir\营业执照.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
 
-            string[] web = { "TBZJ", "77,662.68", "GongQi", "365", "ZLCN", "合格", "TBBZJ", "10", "XMJL", "王五",
+            // 投标正文页上导入的PDF：保证金、施组各章节（评审因素）
+            bs.List评审因素列表 = new List<string> { "施工方案", "质量保证措施" };
+            PrileRia.Model.TB.ZBFile.PBZB.Init_SGZZJ();
+            BidCheckFixture.导入PDF("TBBZJ", "保证金");
+            BidCheckFixture.导入PDF("施工方案", "施组1");
+            BidCheckFixture.导入PDF("质量保证措施", "施组2");
+            p.Lst_SGFiles[0].Lst_Attach.Add(new SGZZSJ_Attach { Input_FileName = "平面布置图", Input_FileFullPath = "施组附件.pdf" });
+
+            string[] web = { "TBZJ", "77,662.68", "input373BaoJia", "77,662.68", "GongQi", "365", "ZLCN", "合格", "TBBZJ", "10", "XMJL", "王五",
                 "ShouQuWeiTuoRen", "李四", "JiShuFuZeRen", "赵六", "select", "51" };
             for (int i = 0; i < web.Length; i += 2) File_TBTemp.LstVal_Set(web[i], web[i + 1]);
 
@@ -83,6 +85,8 @@ namespace PrileRia.Tests
                 + "<YJZL YeJiGuid=\"y1\" XMMC=\"某某中学\" PMName=\"王五\" YeJiType=\"1\"><Guid Guid=\"g3\" /></YJZL>"
                 + "<TBRInfor ZLMC=\"投标人信息\" />"
                 + "</NetBaseZiLiao></BiaoShu></XiangMuInfo>");
+            p._BasicInfo.网上资料_IsDown = true;
+            new Create_QianZhang().Create_QianZhangFile();
             return p;
         }
 

@@ -73,9 +73,11 @@ namespace PrileRia.Tests
             doc.Load(pbtb);
             XmlNode bs = doc.SelectSingleNode("/XiangMuInfo/BiaoShu");
             XmlNode hash = Global_TB._Project.xmld_Temp.SelectSingleNode("/XiangMuInfo/TBFileHash");
+            Project p = Global_TB._Project;
             string[,] files = { { "FengMian", "封面.pdf" }, { "TouBiaoHan", "投标函.pdf" }, { "FRZhengMingAndSQWeiTuo", "授权委托书.pdf" },
-                { "TBBaoZhengJin", "保证金.pdf" }, { "XMManager", "项目管理机构.pdf" }, { "FenBaoQingKuang", "拟分包.pdf" }, { "ZiGeShenCha", "资格审查.pdf" },
-                { "YeJiZiLiao", "业绩.pdf" }, { "JiShuBiao/TBFiles[1]", "施组1.pdf" }, { "JiShuBiao/TBFiles[2]", "施组附件.pdf" }, { "JiShuBiao/TBFiles[3]", "施组2.pdf" } };
+                { "TBBaoZhengJin", p._QianZhangFiles.投标保证金_PDFFileFullPath }, { "XMManager", "项目管理机构.pdf" }, { "FenBaoQingKuang", "拟分包.pdf" },
+                { "ZiGeShenCha", "资格审查.pdf" }, { "YeJiZiLiao", "业绩.pdf" }, { "JiShuBiao/TBFiles[1]", p.Lst_SGFiles[0].Input_FileFullPath },
+                { "JiShuBiao/TBFiles[2]", "施组附件.pdf" }, { "JiShuBiao/TBFiles[3]", p.Lst_SGFiles[1].Input_FileFullPath } };
             for (int i = 0; i < files.GetLength(0); i++)
             {
                 XmlElement e = (XmlElement)bs.SelectSingleNode(files[i, 0]);
@@ -86,7 +88,17 @@ namespace PrileRia.Tests
                 Assert.NotNull(hash.SelectSingleNode("TBFile[@hashCode='" + CommonUtils.ComputeMD5(src) + "']"));
             }
             Assert.Equal("1.01.1", bs.SelectSingleNode("JiShuBiao/TBFiles[2]/@FileCatalog").Value);
+            // 应急文件：生成签章文件时另存的未签章的项目管理机构、资格审查资料（没有选业绩，没有业绩资料应急文件）
             Assert.Equal(2, bs.SelectNodes("YingJiFileList").Count);
+            string[,] 应急 = { { "XMManager", "项目管理机构.pdf" }, { "ZiGeShenCha", p._QianZhangFiles.资格审查资料不包含其他附件_FileFullPath } };
+            for (int i = 0; i < 应急.GetLength(0); i++)
+            {
+                XmlElement e = (XmlElement)bs.SelectSingleNode("YingJiFileList[@YingJiFileName='" + 应急[i, 0] + "']");
+                string copy = Path.Combine(TestUtil.NewTempDir(), "应急.pdf");
+                File.WriteAllBytes(copy, Convert.FromBase64String(e.GetAttribute("FileContent")));
+                Assert.True(DSVerifyCommon.FileVerify2(copy, null, e.GetAttribute("PbSignatureKey"), e.GetAttribute("FileSignature")), 应急[i, 0]);
+                Assert.Equal(TestUtil.PdfText(SignFixture.Temp(应急[i, 1])), TestUtil.PdfText(copy));
+            }
 
             Assert.Equal("2030-01-01T00:00:00", bs.SelectSingleNode("NetBaseZiLiao/XMGLJGZC/ZGZM/@ZLYXQ").Value);
             Assert.Equal("9999-12-31T00:00:00", bs.SelectSingleNode("NetBaseZiLiao/TBRJBQK/@ZLYXQ").Value);

@@ -11,6 +11,7 @@ using PrileRia.Model;
 using PrileRia.Model.Controls;
 using PrileRia.Model.EntityTB.NanQu;
 using PrileRia.Model.TB;
+using PrileRia.Tool.TB.UserControls;
 using Xunit;
 
 namespace PrileRia.Tests
@@ -46,29 +47,22 @@ namespace PrileRia.Tests
             Assert.True(Global_TB._Project._BasicInfo.网上资料_IsDown);
             Assert.Contains("示例小学教学楼工程", File.ReadAllText(TempFile(Global_TB._Project._BasicInfo.Str网上资料的路径)));
 
-            // 页面上选中的行（页面的 json 与选中的 Row_ID）
-            File_TBTemp.LstVal_Set("GLZCEditJson", "[{\"PeopleGuid\":\"RY001\",\"PeopleName\":\"张质检\",\"ZW\":\"01\",\"ZC\":\"102\"}]");
-            File_TBTemp.LstVal_Set("PeoID", "PM001");
-            File_TBTemp.LstVal_Set("inputBasicInfoEdit", "XY-A002|XY-A004");
-            File_TBTemp.LstVal_Set("QYWCEdit", "[{\"RowGuid\":\"YJ001\",\"BiaoDuanName\":\"示例小学教学楼工程\"}]");
-            File_TBTemp.LstVal_Set("DoingProEdit", "[{\"XMGuid\":\"ZJ001\",\"XMName\":\"示例花园住宅小区一期工程\"}]");
-            File_TBTemp.LstVal_Set("CaiWuEdit", "[{\"YearGuid\":\"CW2023\"}]");
-            File_TBTemp.LstVal_Set("QYHJEdit", "[{\"FileGuid\":\"F-HJ001\"}]");
-            File_TBTemp.LstVal_Set("SSZCOtherEdit", "SS001");
-            File_TBTemp.LstVal_Set("OtherEdit", "QT001");
-            WebBrowserHelper helper = new WebBrowserHelper();
-            helper.SaveXMGZC();
-            helper.SaveXMFZR();
-            helper.SaveBasicInfo();
-            helper.SaveQYWC();
-            helper.SaveZaiJian();
-            helper.SaveCaiWu();
-            helper.SaveQYHJ();
-            helper.SaveSSZC();
-            helper.SaveOther();
-
-            Assert.Equal(new[] { "XMGLJGZC[B801,B802]", "XMJLZL[A101,A102,B101]", "TBRInfor[]", "YJQK[A301,A401,A501]", "YJQK[]", "SGCJQK[A301,A401]",
-                "CWZQ[B901]", "HJQK[B199]", "ZCQK[B199]", "TBRJBQK[A002]", "TBRJBQK[A004]", "QTQK[B199]" }, 标书资料());
+            // 页面上选中的行（页面的 json 与选中的 Row_ID）：Save_WebBrowserToLst 按 TB\TBHtmlToWord.xml 从页面的控件保存的值；再由投标正文的保存存入标书
+            string[] 页面值 = { "GLZCEditJson", "[{\"PeopleGuid\":\"RY001\",\"PeopleName\":\"张质检\",\"ZW\":\"01\",\"ZC\":\"102\"}]", "PeoID", "PM001",
+                "inputBasicInfoEdit", "XY-A002|XY-A004", "QYWCEdit", "[{\"RowGuid\":\"YJ001\",\"BiaoDuanName\":\"示例小学教学楼工程\"}]",
+                "DoingProEdit", "[{\"XMGuid\":\"ZJ001\",\"XMName\":\"示例花园住宅小区一期工程\"}]", "CaiWuEdit", "[{\"YearGuid\":\"CW2023\"}]",
+                "QYHJEdit", "[{\"FileGuid\":\"F-HJ001\"}]", "SSZCOtherEdit", "SS001", "OtherEdit", "QT001" };
+            XmlDocument 控件 = new XmlDocument();
+            控件.Load(CommonUtils.FilePathCombine_Src("TB", "TBHtmlToWord.xml"));
+            for (int i = 0; i < 页面值.Length; i += 2)
+            {
+                Assert.NotNull(控件.SelectSingleNode("/TBHtmlToWord/item[@id='" + 页面值[i] + "']"));
+                File_TBTemp.LstVal_Set(页面值[i], 页面值[i + 1]);
+            }
+            using (UControl_TBFileMake control = new UControl_TBFileMake())
+                control.SaveWebBrowser();
+            Assert.Equal(new[] { "XMGLJGZC[B801,B802]", "XMJLZL[A101,A102,B101]", "TBRInfor[]", "YJQK[A301,A401,A501]", "YJQK[]", "HJQK[B199]",
+                "SGCJQK[A301,A401]", "CWZQ[B901]", "ZCQK[B199]", "TBRJBQK[A002]", "TBRJBQK[A004]", "QTQK[B199]", "YJZL[]", "YJZL[]" }, 标书资料());
             Assert.Equal("王建造", Global_TB._Project.xmld_Temp.SelectSingleNode("/XiangMuInfo/NetBaseZiLiao/PMListInfo/PMName").InnerText);
             string[] pictures = Directory.GetFiles(TempFile("ImageDir"), "*.jpg", SearchOption.AllDirectories);
             Assert.Equal(16, pictures.Length);
@@ -97,14 +91,12 @@ namespace PrileRia.Tests
         {
             WebDataFixture.NewProject();
             Assert.True(TBR_Info.ConnectToWebService(false));
-            using (WebBrowser browser = new WebBrowser())
+            using (UControl_TBFileMake control = new UControl_TBFileMake())
             {
-                WebBrowserHelper.Save_WebBrowserToLst(browser);
-                WebBrowserHelper.InitHtmlVal(browser);
+                WebBrowserHelper.InitHtmlVal(control.webBrowser_TouiaoFileZhiZuo);
+                control.SaveWebBrowser();
             }
-            new WebBrowserHelper().SaveSSZC();
-            new WebBrowserHelper().SaveOther();
-            Assert.Equal(new[] { "ZCQK[]", "TBRJBQK[]", "QTQK[]" }, 标书资料());
+            Assert.Equal(new[] { "TBRInfor[]", "YJQK[]", "YJQK[]", "SGCJQK[]", "ZCQK[]", "TBRJBQK[]", "QTQK[]", "YJZL[]", "YJZL[]" }, 标书资料());
         }
 
         [Theory]

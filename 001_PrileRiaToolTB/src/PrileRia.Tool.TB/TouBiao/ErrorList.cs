@@ -8,7 +8,7 @@ using PrileRia.Tool.TB.UserControls;
 namespace PrileRia.Tool.TB.TouBiao
 {
     /// <summary>
-    /// 文件检查的错误列表：双击一条错误，转到投标正文中对应的章节
+    /// 文件检查的错误和警告列表：双击一条，转到投标正文中对应的章节
     /// </summary>
     public class ErrorList : Form
     {
@@ -25,20 +25,26 @@ namespace PrileRia.Tool.TB.TouBiao
             lvError.View = View.Details;
             lvError.FullRowSelect = true;
             lvError.Columns.Add("页面", 160);
-            lvError.Columns.Add("错误信息", 420);
+            lvError.Columns.Add("错误和警告信息", 420);
             foreach (CheckMessage msg in Global_TB._Project._CheckMessage_Error)
-            {
-                ListViewItem item = new ListViewItem(new string[] { msg.PageName, msg.ErrorDetail });
-                item.Tag = msg;
-                lvError.Items.Add(item);
-            }
+                添加(msg, msg.ErrorDetail, SystemColors.WindowText);
+            foreach (CheckMessage msg in Global_TB._Project._CheckMessage_Warring)
+                添加(msg, "【警告】" + msg.ErrorDetail, Color.DarkOrange);
             lvError.DoubleClick += lvError_DoubleClick;
 
             Controls.Add(lvError);
-            Text = "文件检查错误列表（双击转到错误所在页面）";
+            Text = "文件检查错误和警告列表（双击转到所在页面）";
             ClientSize = new Size(600, 260);
             StartPosition = FormStartPosition.CenterScreen;
             TopMost = true;
+        }
+
+        private void 添加(CheckMessage msg, string str信息, Color color)
+        {
+            ListViewItem item = new ListViewItem(new string[] { msg.PageName, str信息 });
+            item.ForeColor = color;
+            item.Tag = msg;
+            lvError.Items.Add(item);
         }
 
         private void lvError_DoubleClick(object sender, EventArgs e)

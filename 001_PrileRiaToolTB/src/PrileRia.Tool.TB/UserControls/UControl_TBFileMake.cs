@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using PrileRia.Model;
 using PrileRia.Model.EntityTB;
@@ -11,8 +12,10 @@ using PrileRia.Model.TB.UControl;
 namespace PrileRia.Tool.TB.UserControls
 {
     /// <summary>
-    /// 投标正文：左边是章节目录树，右边是投标书表单页（TB\TBFileMake.html），上面导入已标价工程量清单
+    /// 投标正文：左边是章节目录树，右边是投标书表单页（TB\TBFileMake.html），上面导入已标价工程量清单。
+    /// 表单页通过 window.external 调用 SelectFile、ImportFile 导入保证金、编制说明、施组章节等PDF
     /// </summary>
+    [ComVisible(true)]
     public class UControl_TBFileMake : UserControl
     {
         public WebBrowser webBrowser_TouiaoFileZhiZuo = new WebBrowser();
@@ -42,6 +45,7 @@ namespace PrileRia.Tool.TB.UserControls
             treeView_TouiaoFileZhiZuo.AfterSelect += treeView_TouiaoFileZhiZuo_AfterSelect;
             webBrowser_TouiaoFileZhiZuo.Dock = DockStyle.Fill;
             webBrowser_TouiaoFileZhiZuo.ScriptErrorsSuppressed = true;
+            webBrowser_TouiaoFileZhiZuo.ObjectForScripting = this;
             webBrowser_TouiaoFileZhiZuo.DocumentCompleted += webBrowser_TouiaoFileZhiZuo_DocumentCompleted;
 
             Controls.Add(webBrowser_TouiaoFileZhiZuo);
@@ -62,6 +66,8 @@ namespace PrileRia.Tool.TB.UserControls
         private void webBrowser_TouiaoFileZhiZuo_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             WebBrowserHelper.InitHtmlVal(webBrowser_TouiaoFileZhiZuo);
+            //施组各章节（评审因素）的导入按钮
+            webBrowser_TouiaoFileZhiZuo.Document.InvokeScript("setSGFiles", new object[] { string.Join("|", Global_TB._Project.Lst_SGFiles.ConvertAll(o => o.TitleName)) });
             webBrowser_TouiaoFileZhiZuo.Document.InvokeScript("lockSet", new object[] { Global_TB._Project.IsBuildTemplatePDF ? 1 : 0 });
         }
 
@@ -72,13 +78,90 @@ namespace PrileRia.Tool.TB.UserControls
         }
 
         /// <summary>
-        /// 把表单页上的值保存到工程（页面未载入时不做）
+        /// 把表单页上的值保存到工程（页面未载入时不做），再按保存的值把页面上选中的网上资料存入标书
         /// </summary>
         public void SaveWebBrowser()
         {
             if (webBrowser_TouiaoFileZhiZuo.Document != null)
                 WebBrowserHelper.Save_WebBrowserToLst(webBrowser_TouiaoFileZhiZuo);
+
+            WebBrowserHelper helper = new WebBrowserHelper();
+            helper.SaveXMGZC();
+            helper.SaveXMFZR();
+            helper.SaveBasicInfo();
+            helper.SaveQYWC();
+            helper.SaveQYHJ();
+            helper.SaveZaiJian();
+            helper.SaveCaiWu();
+            helper.SaveSSZC();
+            helper.SaveOther();
+            helper.SaveQYWC10();
+            helper.SaveQYHJ10();
         }
+
+        #region 页面调用
+
+        /// <summary>
+        /// 选择要导入的PDF，返回其路径（未选择时为空串）
+        /// </summary>
+        public string SelectFile()
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "PDF文件(*.pdf)|*.pdf";
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : "";
+            }
+        }
+
+        /// <summary>
+        /// 导入PDF：复制到工程临时目录，记到文件检查和生成标书读取的位置。
+        /// str控件ID：TBBZJ 投标保证金，编制说明，LianHeXieYiShu 联合体协议书，DBCL 定标材料，其他为施组章节（评审因素）的标题
+        /// </summary>
+        public bool ImportFile(string str控件ID, string strFilePath)
+        {
+            Project p = Global_TB._Project;
+            if (p.IsBuildTemplatePDF)
+            {
+                CommonMessageBox.ShowWarning("签章文件已生成，请先解除锁定！");
+                return false;
+            }
+            switch (str控件ID)
+            {
+                case "TBBZJ":
+                    导入(ref p._QianZhangFiles.投标保证金_PDFFileFullPath, strFilePath);
+                    break;
+                case "编制说明":
+                    导入(ref p.编制说明_FileFullPath, strFilePath);
+                    break;
+                case "LianHeXieYiShu":   //联合体各方盖章的协议书：以联合体投标
+                    导入(ref p._QianZhangFiles.联合体协议书_FileFullPath, strFilePath);
+                    p._BasicInfo.Is是否使用联合体投标 = true;
+                    break;
+                case "DBCL":
+                    导入(ref p._QianZhangFiles.定标材料_FileFullPath, strFilePath);
+                    break;
+                default:
+                    SGZZSJ_ZW zw = p.Lst_SGFiles.Find(o => o.TitleName == str控件ID);
+                    if (zw == null) return false;
+                    导入(ref zw.Input_FileFullPath, strFilePath);
+                    break;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 复制到临时目录（新文件名），替换原来导入的文件
+        /// </summary>
+        private static void 导入(ref string strFileName, string strFilePath)
+        {
+            string strOld = strFileName;
+            strFileName = CommonUtils.NewGuid_Short() + ".pdf";
+            Common_File.FileCopy(strFilePath, CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, strFileName), true);
+            if (!string.IsNullOrEmpty(strOld))
+                Common_File.FileDelete(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, strOld), true);
+        }
+
+        #endregion
 
         /// <summary>
         /// 选中章节（页面ID）并把光标放到出错的控件上
@@ -137,11 +220,15 @@ namespace PrileRia.Tool.TB.UserControls
             SplashScreen.SetCommentaryString("10%");
             SplashScreen.BeginDisplay();
             Global_TB._Project._ComBidGclQdFile.IsImport = 1;
+            Global_TB._Project.dtError.Clear();
             new PDFOp().LoadTBQDFile(dialog.FileName);
             SplashScreen.EndDisplay();
             显示清单();
             if (Global_TB._Project._ComBidGclQdFile.Xml_FileFullPathSrc == dialog.FileName)
                 CommonMessageBox.ShowInformation("已标价工程量清单导入成功！");
+            else if (Global_TB._Project.dtError.Count > 0)
+                CommonMessageBox.ShowWarning("已标价工程量清单与招标文件不符，未导入：\n" + string.Join("\n",
+                    Global_TB._Project.dtError.ConvertAll(o => "工程：" + o.DWName + " 原因：" + o.Cause + " 事项：" + o.Item + " 错误：" + o.Prompt)));
         }
 
         private void 显示清单()

@@ -13,7 +13,9 @@ namespace PrileRia.Model.TB
     /// 生成需要签章的投标文件PDF（文件检查通过后由 Create_QianZhang 调用）。
     /// 每份文件由若干节组成：标题、说明文字、标签/值行和落款（投标人、法定代表人或其委托代理人、日期），
     /// 其后是所选资料的图片（临时目录 ImageDir\[材料类别前两位]\[Row_ID].jpg）和附加的PDF。
-    /// 文件名记在 _QianZhangFiles 中（临时目录下的相对名），为空时取默认名
+    /// 文件名记在 _QianZhangFiles 中（临时目录下的相对名），为空时取默认名。
+    /// 由网上资料组成的项目管理机构、资格审查资料（不含其他扫描件）和业绩资料另存一份应急文件（临时目录下的固定文件名），
+    /// 生成标书时与签章文件一起签名放入标书
     /// </summary>
     public class Create_PDF2
     {
@@ -120,7 +122,7 @@ namespace PrileRia.Model.TB
         }
 
         /// <summary>
-        /// 项目管理机构（组成表、项目负责人简历、人员资料图片）和拟分包项目情况表
+        /// 项目管理机构（组成表、项目负责人简历、人员资料图片）及其应急文件，拟分包项目情况表
         /// </summary>
         public bool Create_XMGLJG()
         {
@@ -137,6 +139,7 @@ namespace PrileRia.Model.TB
             添加图片(网上资料("NetBaseZiLiao/PMListInfo", "NetBaseZiLiao/RyListInfo"));
             if (!输出(ref P._QianZhangFiles.项目管理机构_FileFullPath, "项目管理机构.pdf"))
                 return false;
+            写应急文件(P._QianZhangFiles.项目管理机构_FileFullPath, "项目管理机构应急文件.pdf");
 
             _Lst节.Clear();
             _Lst图片.Clear();
@@ -145,7 +148,7 @@ namespace PrileRia.Model.TB
         }
 
         /// <summary>
-        /// 资格审查资料（投标人基本情况表、所选资料及其图片）；另存一份不含其他扫描件的
+        /// 资格审查资料（投标人基本情况表、所选资料及其图片）；另存一份不含其他扫描件的，也作为应急文件
         /// </summary>
         public bool Create_ZiGeShenCha()
         {
@@ -170,6 +173,7 @@ namespace PrileRia.Model.TB
             添加图片(网上资料("NetBaseZiLiao/QyYejiList", "NetBaseZiLiao/QyZaiJianList", "GridView/QyCaiWuYearList"));
             if (!输出(ref P._QianZhangFiles.资格审查资料不包含其他附件_FileFullPath, "资格审查资料不包含其他附件.pdf"))
                 return false;
+            写应急文件(P._QianZhangFiles.资格审查资料不包含其他附件_FileFullPath, "资格审查应急文件.pdf");
 
             foreach (SGZZSJ_Attach v_Attach in P.Lst_ZGSCZLAttachFiles)
                 附加(x, v_Attach.Input_FileName, v_Attach.Input_FileFullPath);
@@ -177,7 +181,7 @@ namespace PrileRia.Model.TB
         }
 
         /// <summary>
-        /// 业绩资料（业绩要求评审的业绩及其资料图片）
+        /// 业绩资料（业绩要求评审的业绩及其资料图片）；选了业绩时另存应急文件
         /// </summary>
         public bool Create_YeJi()
         {
@@ -189,7 +193,11 @@ namespace PrileRia.Model.TB
             if (x.Rows.Count == 0)
                 x.Rows.Add(new[] { "类似工程业绩", "无" });
             添加图片(xnl业绩);
-            return 输出(ref P._QianZhangFiles.业绩资料_FileFullPath, "业绩资料.pdf");
+            if (!输出(ref P._QianZhangFiles.业绩资料_FileFullPath, "业绩资料.pdf"))
+                return false;
+            if (xnl业绩.Count > 0)
+                写应急文件(P._QianZhangFiles.业绩资料_FileFullPath, "业绩资料应急文件.pdf");
+            return true;
         }
         #endregion
 
@@ -238,6 +246,14 @@ namespace PrileRia.Model.TB
         }
 
         /// <summary>
+        /// 临时目录下的签章文件另存为应急文件（未签章的同样内容）
+        /// </summary>
+        private static void 写应急文件(string strFileName, string str应急文件名)
+        {
+            Common_File.FileCopy(CommonUtils.FilePathCombine(P.TempFileName, strFileName), CommonUtils.FilePathCombine(P.TempFileName, str应急文件名), true);
+        }
+
+        /// <summary>
         /// 写出各节和图片，有附加PDF时合并在后面
         /// </summary>
         private bool 输出(ref string strFileName, string str默认文件名)
@@ -248,7 +264,8 @@ namespace PrileRia.Model.TB
             string strMain = _Lst附加PDF.Count == 0 ? strPath : CommonUtils.FilePathCombine(P.TempFileName, CommonUtils.NewGuid_Short() + ".pdf");
             Font f = ITextPdfHelper.GetFont(11);
             Document doc = new Document(PageSize.A4, 60, 60, 60, 60);
-            PdfWriter.GetInstance(doc, new FileStream(strMain, FileMode.Create));
+            FileStream fs = new FileStream(strMain, FileMode.Create);
+            PdfWriter.GetInstance(doc, fs);
             doc.Open();
             foreach (节 x in _Lst节)
             {
@@ -277,6 +294,7 @@ namespace PrileRia.Model.TB
                 doc.Add(image);
             }
             doc.Close();
+            fs.Close();   //签章时要改写这个文件
             if (_Lst附加PDF.Count == 0)
                 return true;
 
