@@ -1,12 +1,12 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace PrileRia.Model.Splash
 {
     /// <summary>
-    /// 进度提示窗：在独立的界面线程上显示标题和进度（如 "40%"）。
+    /// 进度提示窗：显示标题和进度（如 "40%"），窗体在调用 BeginDisplay 的线程上，每次改文字时立即重画
+    /// （不另开界面线程：Mono 下两个线程同时画窗体会使 X 连接出错）；别的线程的调用转到窗体所在线程。
     /// EndDisplay 可在未 BeginDisplay 时调用，也可重复调用
     /// </summary>
     public static class SplashScreen
@@ -17,8 +17,7 @@ namespace PrileRia.Model.Splash
         private static Image m_BackgroundImage;
         private static string m_Title = string.Empty;
         private static string m_Commentary = string.Empty;
-        private static Thread m_Thread;
-        private static volatile Form m_Form;
+        private static Form m_Form;
 
         #endregion
 
@@ -61,17 +60,14 @@ namespace PrileRia.Model.Splash
         {
             lock (m_Lock)
             {
-                if (m_Thread != null && m_Thread.IsAlive)
+                if (m_Form != null)
                 {
                     刷新();
                     return;
                 }
-                ManualResetEvent shown = new ManualResetEvent(false);
-                m_Thread = new Thread(delegate () { 运行(shown); });
-                m_Thread.IsBackground = true;
-                m_Thread.SetApartmentState(ApartmentState.STA);
-                m_Thread.Start();
-                shown.WaitOne(5000);
+                m_Form = 新窗体();
+                m_Form.Show();
+                显示文字(m_Form);
             }
         }
 
@@ -80,106 +76,97 @@ namespace PrileRia.Model.Splash
         /// </summary>
         public static void EndDisplay()
         {
-            Thread thread;
             Form form;
             lock (m_Lock)
             {
-                thread = m_Thread;
                 form = m_Form;
-                m_Thread = null;
                 m_Form = null;
             }
-            if (thread == null) return;
-            try
-            {
-                if (form != null && form.IsHandleCreated) form.BeginInvoke(new MethodInvoker(form.Close));
-            }
-            catch
-            {
-            }
-            thread.Join(3000);
+            if (form != null) 在窗体线程上(form, delegate { form.Close(); 送出(); });
         }
 
         #endregion
 
         #region 窗体
 
-        /// <summary>
-        /// 界面线程：建窗体并运行消息循环，直到窗体关闭
-        /// </summary>
-        private static void 运行(ManualResetEvent shown)
+        private static Form 新窗体()
         {
-            try
-            {
-                Size size = m_BackgroundImage != null ? m_BackgroundImage.Size : new Size(420, 160);
-                Form form = new Form();
-                form.FormBorderStyle = FormBorderStyle.None;
-                form.StartPosition = FormStartPosition.CenterScreen;
-                form.ShowInTaskbar = false;
-                form.TopMost = true;
-                form.ClientSize = size;
-                form.BackColor = Color.White;
-                form.BackgroundImage = m_BackgroundImage;
-                form.BackgroundImageLayout = ImageLayout.Stretch;
+            Size size = m_BackgroundImage != null ? m_BackgroundImage.Size : new Size(420, 160);
+            Form form = new Form();
+            form.FormBorderStyle = FormBorderStyle.None;
+            form.StartPosition = FormStartPosition.CenterScreen;
+            form.ShowInTaskbar = false;
+            form.TopMost = true;
+            form.ClientSize = size;
+            form.BackColor = Color.White;
+            form.BackgroundImage = m_BackgroundImage;
+            form.BackgroundImageLayout = ImageLayout.Stretch;
 
-                Label lblTitle = new Label();
-                lblTitle.Name = "lblTitle";
-                lblTitle.BackColor = Color.Transparent;
-                lblTitle.Font = new Font(form.Font.FontFamily, 11f);
-                lblTitle.SetBounds(20, size.Height - 74, size.Width - 40, 24);
-                ProgressBar progress = new ProgressBar();
-                progress.Name = "progress";
-                progress.SetBounds(20, size.Height - 46, size.Width - 40, 14);
-                Label lblCommentary = new Label();
-                lblCommentary.Name = "lblCommentary";
-                lblCommentary.BackColor = Color.Transparent;
-                lblCommentary.SetBounds(20, size.Height - 28, size.Width - 40, 20);
-                form.Controls.Add(lblTitle);
-                form.Controls.Add(progress);
-                form.Controls.Add(lblCommentary);
-
-                form.Shown += delegate
-                {
-                    if (m_Form != form) form.Close();
-                    shown.Set();
-                };
-                m_Form = form;
-                显示文字(form);
-                Application.Run(form);
-            }
-            catch
-            {
-                m_Form = null;
-            }
-            finally
-            {
-                shown.Set();
-            }
+            Label lblTitle = new Label();
+            lblTitle.Name = "lblTitle";
+            lblTitle.BackColor = Color.Transparent;
+            lblTitle.Font = new Font(form.Font.FontFamily, 11f);
+            lblTitle.SetBounds(20, size.Height - 74, size.Width - 40, 24);
+            ProgressBar progress = new ProgressBar();
+            progress.Name = "progress";
+            progress.SetBounds(20, size.Height - 46, size.Width - 40, 14);
+            Label lblCommentary = new Label();
+            lblCommentary.Name = "lblCommentary";
+            lblCommentary.BackColor = Color.Transparent;
+            lblCommentary.SetBounds(20, size.Height - 28, size.Width - 40, 20);
+            form.Controls.Add(lblTitle);
+            form.Controls.Add(progress);
+            form.Controls.Add(lblCommentary);
+            return form;
         }
 
         /// <summary>
-        /// 在界面线程上刷新标题和进度
+        /// 刷新标题和进度
         /// </summary>
         private static void 刷新()
         {
             Form form = m_Form;
-            if (form == null) return;
+            if (form != null) 在窗体线程上(form, delegate { 显示文字(form); });
+        }
+
+        /// <summary>
+        /// 在窗体所在线程上执行（别的线程调用时排队，由那个线程的消息循环执行）
+        /// </summary>
+        private static void 在窗体线程上(Form form, MethodInvoker action)
+        {
             try
             {
-                if (form.IsHandleCreated) form.BeginInvoke(new MethodInvoker(delegate { 显示文字(form); }));
+                if (!form.InvokeRequired) action();
+                else if (form.IsHandleCreated) form.BeginInvoke(action);
             }
-            catch
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
             {
             }
         }
 
         private static void 显示文字(Form form)
         {
+            if (form.IsDisposed) return;
             form.Controls["lblTitle"].Text = m_Title;
             form.Controls["lblCommentary"].Text = m_Commentary;
             int percent;
             if (int.TryParse(m_Commentary.Trim().TrimEnd('%'), out percent))
                 ((ProgressBar)form.Controls["progress"]).Value = Math.Max(0, Math.Min(100, percent));
+            //立即重画窗体和各控件
+            form.Refresh();
+            foreach (Control control in form.Controls) control.Refresh();
+            送出();
+        }
+
+        /// <summary>
+        /// 取一次鼠标位置（与 X 服务器往返一次），使 Mono 下刚画的、刚关的马上显示出来；Windows 下无影响
+        /// </summary>
+        private static void 送出()
+        {
+            Point position = Control.MousePosition;
         }
 
         #endregion
