@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -22,8 +20,8 @@ namespace PrileRia.Tests
 {
     /// <summary>
     /// 文件检查和签章文件的测试工程：在代码里搭一个完整的投标工程（资格后审、公开招标、2013清单）——
-    /// 表单值、招标文件 PBZB.xml、导入的已标价清单（sample-bid.xml）、网上资料和所选资料、资料图片、投标正文页上导入的施组章节和保证金，
-    /// 以及一把单位名称为投标人的CA锁。投标人是本地替代服务器上有网上资料的单位
+    /// 表单值（网上资料的选择见 Data/bid/网上资料页面值.txt）、招标文件 PBZB.xml、导入的已标价清单（sample-bid.xml）、下载的网上资料、
+    /// 投标正文页上导入的施组章节和保证金，以及一把单位名称为投标人的CA锁。投标人是本地替代服务器上有网上资料的单位
     /// </summary>
     internal static class BidCheckFixture
     {
@@ -53,8 +51,6 @@ namespace PrileRia.Tests
             "input921Account", "3201 0000 0000 0001", "textarea901Arrange", "房屋建筑工程施工总承包"
         };
 
-        private static readonly string[] 五大员 = { "01", "质检员", "02", "材料员", "03", "安全员", "04", "预算员", "05", "施工员" };
-
         public static Project P { get { return Global_TB._Project; } }
 
         /// <summary>临时目录下文件的全路径</summary>
@@ -75,7 +71,8 @@ namespace PrileRia.Tests
         {
             TestUtil.InstallProgramFiles();
             插入CA锁(投标人);
-            Global_TB._Project = new Project();
+            Global_TB._Project = null;
+            new FileOp().NewFile();
             for (int i = 0; i < 表单.Length; i += 2) File_TBTemp.LstVal_Set(表单[i], 表单[i + 1]);
 
             var bs = P._XiangMuInfo._BiaoShu;
@@ -113,47 +110,26 @@ namespace PrileRia.Tests
             new PDFOp().LoadTBQDFile(entf);
             Assert.Equal(entf, P._ComBidGclQdFile.Xml_FileFullPathSrc);
 
-            // 网上资料：本地替代服务器（stubs/MakerServices）中该单位资料的一部分，文件检查时重新下载后照样对得上
-            var net = new XmlDocument();
-            net.LoadXml("<NewDataSet />");
-            XmlElement[] ry = { 元素(net.DocumentElement, "RyListInfo", "PeopleGuid", "RY001", "PeopleName", "张质检"),
-                元素(net.DocumentElement, "RyListInfo", "PeopleGuid", "RY002", "PeopleName", "李安全") };
-            附件(ry[0], "RyAttach", "B801", "RY001-1");
-            附件(ry[1], "RyAttach", "B801", "RY002-1");
-            XmlElement pm = 元素(net.DocumentElement, "PMListInfo", "PMGuid", "PM001", "PMName", 项目负责人);
-            附件(pm, "PMAttach", "A101", "PM001-1");
-            附件(net.DocumentElement, "QyXinYongAttach", "A004", "XY-A004");
-
-            // 投标临时文件中所选的资料：五大员、项目管理机构人员及其资格证明、项目负责人、资质、业绩
-            P.xmld_Temp.LoadXml("<XiangMuInfo><BiaoShu><NetBaseZiLiao /></BiaoShu><NetBaseZiLiao /><GridView /></XiangMuInfo>");
-            XmlNode 所选 = P.xmld_Temp.SelectSingleNode("/XiangMuInfo/NetBaseZiLiao");
-            for (int i = 0; i < 五大员.Length; i += 2)
-            {
-                XmlElement sel = (XmlElement)所选.AppendChild(P.xmld_Temp.ImportNode(ry[i / 2 % 2], true));
-                sel.SetAttribute("RYLX", 五大员[i]);
-                sel.SetAttribute("RYLXMC", 五大员[i + 1]);
-            }
-            foreach (XmlElement r in ry)
-            {
-                XmlElement zc = 元素(P.xmld_Temp.SelectSingleNode("/XiangMuInfo/BiaoShu/NetBaseZiLiao"), "XMGLJGZC");
-                zc.SetAttribute("PeopleGuid", r["PeopleGuid"].InnerText);
-                zc.SetAttribute("XM", r["PeopleName"].InnerText);
-                XmlElement zm = 元素(zc, "ZGZM");
-                zm.SetAttribute("ZLMC", "B801");
-                元素(zm, "Guid").SetAttribute("Guid", r["RyAttach"]["FileGuid"].InnerText);
-            }
-            所选.AppendChild(P.xmld_Temp.ImportNode(pm, true));
-            所选.AppendChild(P.xmld_Temp.ImportNode(net.SelectSingleNode("//QyXinYongAttach"), true));
-            元素(所选, "YJYQPSYeJi", "RowGuid", "YJ001", "BiaoDuanName", 业绩工程, "PName", 项目负责人);
-            P._BasicInfo.Str网上资料的路径 = "NetBaseZiLiao.xml";
-            net.Save(路径(P._BasicInfo.Str网上资料的路径));
-            P._BasicInfo.网上资料_IsDown = true;
+            选网上资料();
 
             // 投标正文页上导入的文件：保证金、施组编制说明和各章节
             导入PDF("TBBZJ", "投标保证金缴纳凭证");
             导入PDF("编制说明", "编制说明正文");
             foreach (string v in 评审因素) 导入PDF(v, v + "正文");
             return P;
+        }
+
+        /// <summary>
+        /// 网上资料：像新建工程时那样从软件商服务（stubs/MakerServices）下载投标人的资料；表单页上所选的资料
+        /// （Data/bid/网上资料页面值.txt，页面的隐藏 JSON 控件）由投标正文的保存（SaveWebBrowser）存入标书
+        /// </summary>
+        public static void 选网上资料()
+        {
+            Assert.True(TBR_Info.ConnectToWebService(false));
+            foreach (string line in File.ReadAllLines(TestUtil.DataFile("bid\\网上资料页面值.txt")).Where(o => !o.StartsWith("#")))
+                File_TBTemp.LstVal_Set(line.Split('\t')[0], line.Split('\t')[1]);
+            using (UControl_TBFileMake control = new UControl_TBFileMake())
+                control.SaveWebBrowser();
         }
 
         /// <summary>文件检查；检查中不应弹出提示框</summary>
@@ -196,21 +172,6 @@ namespace PrileRia.Tests
             };
             using (new System.Threading.Timer(关闭, null, 200, 200)) action();
             lock (boxes) return boxes.Count;
-        }
-
-        private static XmlElement 元素(XmlNode parent, string name, params string[] children)
-        {
-            XmlElement e = (parent.OwnerDocument ?? (XmlDocument)parent).CreateElement(name);
-            for (int i = 0; i < children.Length; i += 2) e.AppendChild(e.OwnerDocument.CreateElement(children[i])).InnerText = children[i + 1];
-            parent.AppendChild(e);
-            return e;
-        }
-
-        /// <summary>一份网上资料（材料类别、文件Guid、Row_ID）及其已下载的图片</summary>
-        private static void 附件(XmlNode parent, string name, string type, string rowId)
-        {
-            using (var bmp = new Bitmap(40, 30)) bmp.Save(路径("ImageDir\\" + type.Substring(0, 2) + "\\" + rowId + ".jpg"), ImageFormat.Jpeg);
-            元素(parent, name, "JSGC_FileType", type, "FileGuid", "F-" + rowId, "Row_ID", rowId);
         }
 
         /// <summary>像投标正文页的导入按钮那样（UControl_TBFileMake.ImportFile）导入用户的一页PDF，内容为 text</summary>

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Xml;
 using AxiWebPDF;
 using iTextSharp.text.pdf;
+using PrileRia.Model;
 using PrileRia.Model.EntityTB;
 using PrileRia.Model.TB;
 using PrileRia.Model.TB.XMLParse;
@@ -56,7 +57,7 @@ namespace PrileRia.Tests
             Assert.Contains(BidCheckFixture.项目负责人, TestUtil.PdfText(BidCheckFixture.路径(q.项目管理机构_FileFullPath)));
             Assert.Contains(BidCheckFixture.业绩工程, TestUtil.PdfText(BidCheckFixture.路径(q.业绩资料_FileFullPath)));
             var reader = new PdfReader(BidCheckFixture.路径(q.项目管理机构_FileFullPath));
-            Assert.Equal(2 + 6, reader.NumberOfPages);   // 组成表、简历表、项目负责人和五大员的资料图片
+            Assert.Equal(2 + 3 + 5 * 2, reader.NumberOfPages);   // 组成表、简历表，项目负责人的 3 份资料和五大员（页面上选的同一人）各 2 份证书的图片
             reader.Close();
 
             // 文件签章，生成标书：三份应急文件（选了业绩）随签章文件生成
@@ -92,11 +93,33 @@ namespace PrileRia.Tests
             Project p = BidCheckFixture.完整工程();
             p.IsBuildTemplatePDF = true;
             string 保证金 = p._QianZhangFiles.投标保证金_PDFFileFullPath;
-            bool ok = true;
+            bool ok = true, ok附件 = true;
             using (UControl_TBFileMake control = new UControl_TBFileMake())
-                Assert.Equal(1, BidCheckFixture.关闭提示框(() => ok = control.ImportFile("TBBZJ", BidCheckFixture.路径(p.编制说明_FileFullPath))));   // “签章文件已生成，请先解除锁定！”
-            Assert.False(ok);
+                Assert.Equal(2, BidCheckFixture.关闭提示框(() =>   // “签章文件已生成，请先解除锁定！”
+                {
+                    ok = control.ImportFile("TBBZJ", BidCheckFixture.路径(p.编制说明_FileFullPath));
+                    ok附件 = control.AddAttach(BidCheckFixture.评审因素[0], BidCheckFixture.路径(p.编制说明_FileFullPath));
+                }));
+            Assert.False(ok || ok附件);
             Assert.Equal(保证金, p._QianZhangFiles.投标保证金_PDFFileFullPath);
+            Assert.Empty(p.Lst_SGFiles[0].Lst_Attach);
+        }
+
+        [Fact]
+        public void 施组章节添加附件_目录树列在章节下_没有的章节不添加()
+        {
+            Project p = BidCheckFixture.完整工程();
+            string pdf = Path.Combine(TestUtil.NewTempDir(), "平面布置图.pdf");
+            SignFixture.WritePdf(pdf, "附件");
+            using (UControl_TBFileMake control = new UControl_TBFileMake())
+            {
+                Assert.False(control.AddAttach("没有的章节", pdf));
+                Assert.True(control.AddAttach(BidCheckFixture.评审因素[1], pdf));
+                TreeNode 章节 = Common_Tree.GetTreeNodeByName("6.1.2.2", control.treeView_TouiaoFileZhiZuo.Nodes);
+                Assert.Equal(new[] { "平面布置图" }, 章节.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+            SGZZSJ_Attach a = Assert.Single(p.Lst_SGFiles.SelectMany(o => o.Lst_Attach));
+            Assert.Equal(File.ReadAllBytes(pdf), File.ReadAllBytes(BidCheckFixture.路径(a.Input_FileFullPath)));
         }
 
         [Theory]

@@ -9,6 +9,8 @@ using iTextSharp.text.pdf;
 using PrileRia.Model;
 using PrileRia.Model.EntityTB;
 using PrileRia.Model.TB;
+using PrileRia.Tool.TB.UserControls;
+using Xunit;
 
 namespace PrileRia.Tests
 {
@@ -38,8 +40,10 @@ namespace PrileRia.Tests
         {
             TestUtil.InstallProgramFiles();
             插入加密锁(1);
-            Project p = new Project { StartTime = DateTime.Now };
-            Global_TB._Project = p;
+            Global_TB._Project = null;
+            new FileOp().NewFile();
+            Project p = Global_TB._Project;
+            p.StartTime = DateTime.Now;
             p._ZBFile.BiaoDuanNo = "NJ-2024-001";
             p._ZBFile.BiaoDuanName = "南京市某某学校教学楼工程";
             var bs = p._XiangMuInfo._BiaoShu;
@@ -64,8 +68,6 @@ namespace PrileRia.Tests
             p._ComBidGclQdFile.Xml_FileFullPath = "清单_QD.entf";
             File.WriteAllText(Temp("清单_QD.entf"), "<JingJiBiao><TouBiaoXx Tbzj=\"0\" Gq=\"\" Zlcn=\"\" Xmjl=\"\" /></JingJiBiao>");
             WritePdf(Temp("清单.pdf"), "清单");
-            WritePdf(Temp("施组附件.pdf"), "施组附件");
-            File.WriteAllBytes(Temp(@"ImageDir\营业执照.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
 
             // 投标正文页上导入的PDF：保证金、施组各章节（评审因素）
             bs.List评审因素列表 = new List<string> { "施工方案", "质量保证措施" };
@@ -73,19 +75,17 @@ namespace PrileRia.Tests
             BidCheckFixture.导入PDF("TBBZJ", "保证金");
             BidCheckFixture.导入PDF("施工方案", "施组1");
             BidCheckFixture.导入PDF("质量保证措施", "施组2");
-            p.Lst_SGFiles[0].Lst_Attach.Add(new SGZZSJ_Attach { Input_FileName = "平面布置图", Input_FileFullPath = "施组附件.pdf" });
+            // 施组第一章的附件：像投标正文页的“添加附件”按钮那样（UControl_TBFileMake.AddAttach）
+            string 附件 = Path.Combine(TestUtil.NewTempDir(), "平面布置图.pdf");
+            WritePdf(附件, "施组附件");
+            using (UControl_TBFileMake control = new UControl_TBFileMake())
+                Assert.True(control.AddAttach("施工方案", 附件));
 
             string[] web = { "TBZJ", "77,662.68", "input373BaoJia", "77,662.68", "GongQi", "365", "ZLCN", "合格", "TBBZJ", "10", "XMJL", "王五",
                 "ShouQuWeiTuoRen", "李四", "JiShuFuZeRen", "赵六", "select", "51" };
             for (int i = 0; i < web.Length; i += 2) File_TBTemp.LstVal_Set(web[i], web[i + 1]);
 
-            p.xmld_Temp.LoadXml("<XiangMuInfo><BiaoShu><NetBaseZiLiao>"
-                + "<XMGLJGZC PeopleGuid=\"p1\" XM=\"王五\" ZW=\"项目经理\"><Guid Guid=\"g1\" /><ZGZM ZLMC=\"建造师证书\" ZLYXQ=\"2030-01-01\" /></XMGLJGZC>"
-                + "<TBRJBQK ZLMC=\"营业执照\" ZLYXQ=\"\"><Guid Guid=\"g2\" /></TBRJBQK>"
-                + "<YJZL YeJiGuid=\"y1\" XMMC=\"某某中学\" PMName=\"王五\" YeJiType=\"1\"><Guid Guid=\"g3\" /></YJZL>"
-                + "<TBRInfor ZLMC=\"投标人信息\" />"
-                + "</NetBaseZiLiao></BiaoShu></XiangMuInfo>");
-            p._BasicInfo.网上资料_IsDown = true;
+            BidCheckFixture.选网上资料();
             new Create_QianZhang().Create_QianZhangFile();
             return p;
         }

@@ -16,7 +16,7 @@ namespace PrileRia.Tests
 {
     /// <summary>文件签章（Create_TB.Validate_PDFSign）和生成标书（Create_TB.CreateTBFile）</summary>
     [Collection("Global")]
-    public class SignTests : IDisposable
+    public class SignTests : IClassFixture<WebDataFixture>, IDisposable
     {
         private readonly string m_OldCaDir = Environment.GetEnvironmentVariable("PRILERIA_CA_DEVICE_DIR");
 
@@ -77,7 +77,7 @@ namespace PrileRia.Tests
             string[,] files = { { "FengMian", "封面.pdf" }, { "TouBiaoHan", "投标函.pdf" }, { "FRZhengMingAndSQWeiTuo", "授权委托书.pdf" },
                 { "TBBaoZhengJin", p._QianZhangFiles.投标保证金_PDFFileFullPath }, { "XMManager", "项目管理机构.pdf" }, { "FenBaoQingKuang", "拟分包.pdf" },
                 { "ZiGeShenCha", "资格审查.pdf" }, { "YeJiZiLiao", "业绩.pdf" }, { "JiShuBiao/TBFiles[1]", p.Lst_SGFiles[0].Input_FileFullPath },
-                { "JiShuBiao/TBFiles[2]", "施组附件.pdf" }, { "JiShuBiao/TBFiles[3]", p.Lst_SGFiles[1].Input_FileFullPath } };
+                { "JiShuBiao/TBFiles[2]", p.Lst_SGFiles[0].Lst_Attach[0].Input_FileFullPath }, { "JiShuBiao/TBFiles[3]", p.Lst_SGFiles[1].Input_FileFullPath } };
             for (int i = 0; i < files.GetLength(0); i++)
             {
                 XmlElement e = (XmlElement)bs.SelectSingleNode(files[i, 0]);
@@ -87,10 +87,10 @@ namespace PrileRia.Tests
                 Assert.True(DSVerifyCommon.FileVerify2(copy, null, e.GetAttribute("PbSignatureKey"), e.GetAttribute("FileSignature")), files[i, 0]);
                 Assert.NotNull(hash.SelectSingleNode("TBFile[@hashCode='" + CommonUtils.ComputeMD5(src) + "']"));
             }
-            Assert.Equal("1.01.1", bs.SelectSingleNode("JiShuBiao/TBFiles[2]/@FileCatalog").Value);
-            // 应急文件：生成签章文件时另存的未签章的项目管理机构、资格审查资料（没有选业绩，没有业绩资料应急文件）
-            Assert.Equal(2, bs.SelectNodes("YingJiFileList").Count);
-            string[,] 应急 = { { "XMManager", "项目管理机构.pdf" }, { "ZiGeShenCha", p._QianZhangFiles.资格审查资料不包含其他附件_FileFullPath } };
+            Assert.Equal("平面布置图 1.01.1", bs.SelectSingleNode("JiShuBiao/TBFiles[2]/@FileName").Value + " " + bs.SelectSingleNode("JiShuBiao/TBFiles[2]/@FileCatalog").Value);   // 施组第一章的附件
+            // 应急文件：生成签章文件时另存的未签章的项目管理机构、资格审查资料和（页面上选了业绩）业绩资料
+            Assert.Equal(3, bs.SelectNodes("YingJiFileList").Count);
+            string[,] 应急 = { { "XMManager", "项目管理机构.pdf" }, { "ZiGeShenCha", p._QianZhangFiles.资格审查资料不包含其他附件_FileFullPath }, { "YeJiZiLiao", "业绩.pdf" } };
             for (int i = 0; i < 应急.GetLength(0); i++)
             {
                 XmlElement e = (XmlElement)bs.SelectSingleNode("YingJiFileList[@YingJiFileName='" + 应急[i, 0] + "']");
@@ -100,7 +100,7 @@ namespace PrileRia.Tests
                 Assert.Equal(TestUtil.PdfText(SignFixture.Temp(应急[i, 1])), TestUtil.PdfText(copy));
             }
 
-            Assert.Equal("2030-01-01T00:00:00", bs.SelectSingleNode("NetBaseZiLiao/XMGLJGZC/ZGZM/@ZLYXQ").Value);
+            Assert.Equal("2030-12-31T00:00:00", bs.SelectSingleNode("NetBaseZiLiao/XMGLJGZC/ZGZM/@ZLYXQ").Value);   // 网上资料中证书的有效期，空的记为 9999-12-31
             Assert.Equal("9999-12-31T00:00:00", bs.SelectSingleNode("NetBaseZiLiao/TBRJBQK/@ZLYXQ").Value);
             Assert.NotNull(bs.SelectSingleNode("NetBaseZiLiao/XMJLZL"));
             Assert.Equal("77662.68", doc.SelectSingleNode("/XiangMuInfo/JingJiBiao/TouBiaoXx/@Tbzj").Value);
@@ -109,7 +109,7 @@ namespace PrileRia.Tests
             string rar = Path.Combine(folder, scan.GetAttribute("ScanFileListName"));
             Assert.True(DSVerifyCommon.FileVerify2(rar, null, scan.GetAttribute("PbSignatureKey"), scan.GetAttribute("FileSignature")));
             using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(rar))
-                Assert.Contains(zip.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>(), z => z.Name.EndsWith("营业执照.jpg"));
+                Assert.Contains(zip.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>(), z => z.Name == "A0/XY-A002.jpg");   // 下载的网上资料图片：营业执照
 
             Assert.Equal(CommonUtils.ComputeSHA1(pbtb), hash.Attributes["PBTBHash"].Value);
             Assert.Equal(hash.Attributes["PBTBHash"].Value, ht["PBTBHash"]);

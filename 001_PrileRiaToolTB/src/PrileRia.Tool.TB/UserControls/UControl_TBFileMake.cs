@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using PrileRia.Model;
@@ -13,7 +14,7 @@ namespace PrileRia.Tool.TB.UserControls
 {
     /// <summary>
     /// 投标正文：左边是章节目录树，右边是投标书表单页（TB\TBFileMake.html），上面导入已标价工程量清单。
-    /// 表单页通过 window.external 调用 SelectFile、ImportFile 导入保证金、编制说明、施组章节等PDF
+    /// 表单页通过 window.external 调用 SelectFile、ImportFile 导入保证金、编制说明、施组章节等PDF，AddAttach 给施组章节添加附件
     /// </summary>
     [ComVisible(true)]
     public class UControl_TBFileMake : UserControl
@@ -120,11 +121,8 @@ namespace PrileRia.Tool.TB.UserControls
         public bool ImportFile(string str控件ID, string strFilePath)
         {
             Project p = Global_TB._Project;
-            if (p.IsBuildTemplatePDF)
-            {
-                CommonMessageBox.ShowWarning("签章文件已生成，请先解除锁定！");
+            if (已锁定())
                 return false;
-            }
             switch (str控件ID)
             {
                 case "TBBZJ":
@@ -147,6 +145,33 @@ namespace PrileRia.Tool.TB.UserControls
                     break;
             }
             return true;
+        }
+
+        /// <summary>
+        /// 给施组章节（评审因素的标题）添加一个附件PDF：复制到工程临时目录，附件名为所选文件名（不含扩展名）；目录树随之重建。
+        /// 没有这个章节时返回 false
+        /// </summary>
+        public bool AddAttach(string strTitleName, string strFilePath)
+        {
+            SGZZSJ_ZW zw = Global_TB._Project.Lst_SGFiles.Find(o => o.TitleName == strTitleName);
+            if (已锁定() || zw == null)
+                return false;
+            SGZZSJ_Attach attach = new SGZZSJ_Attach { Input_FileName = Path.GetFileNameWithoutExtension(strFilePath) };
+            导入(ref attach.Input_FileFullPath, strFilePath);
+            zw.Lst_Attach.Add(attach);
+            new TBFileMake().Load(lbl_TBQDSrc, treeView_TouiaoFileZhiZuo);
+            SetIMKey_XorO();
+            return true;
+        }
+
+        /// <summary>
+        /// 签章文件已生成（锁定）时提示先解除锁定，不能再导入
+        /// </summary>
+        private static bool 已锁定()
+        {
+            if (Global_TB._Project.IsBuildTemplatePDF)
+                CommonMessageBox.ShowWarning("签章文件已生成，请先解除锁定！");
+            return Global_TB._Project.IsBuildTemplatePDF;
         }
 
         /// <summary>
@@ -207,11 +232,8 @@ namespace PrileRia.Tool.TB.UserControls
 
         private void btnImportQD_Click(object sender, EventArgs e)
         {
-            if (Global_TB._Project.IsBuildTemplatePDF)
-            {
-                CommonMessageBox.ShowWarning("签章文件已生成，请先解除锁定！");
+            if (已锁定())
                 return;
-            }
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = "已标价工程量清单(*.entf)|*.entf";
             if (dialog.ShowDialog() != DialogResult.OK) return;
