@@ -177,14 +177,20 @@ namespace PrileRia.Tests
         /// <summary>像投标正文页的导入按钮那样（UControl_TBFileMake.ImportFile）导入用户的一页PDF，内容为 text</summary>
         public static void 导入PDF(string str控件ID, string text)
         {
-            string pdf = Path.Combine(TestUtil.NewTempDir(), "导入.pdf");
+            using (UControl_TBFileMake control = new UControl_TBFileMake())
+                Assert.True(control.ImportFile(str控件ID, 写PDF("导入", text)), str控件ID);
+        }
+
+        /// <summary>用户的一页PDF（新目录下的 name.pdf），内容为 text；返回其路径</summary>
+        public static string 写PDF(string name, string text)
+        {
+            string pdf = Path.Combine(TestUtil.NewTempDir(), name + ".pdf");
             var doc = new Document();
             PdfWriter.GetInstance(doc, new FileStream(pdf, FileMode.Create));
             doc.Open();
             doc.Add(new Paragraph(text, ITextPdfHelper.GetFont(12)));
             doc.Close();
-            using (UControl_TBFileMake control = new UControl_TBFileMake())
-                Assert.True(control.ImportFile(str控件ID, pdf), str控件ID);
+            return pdf;
         }
     }
 }

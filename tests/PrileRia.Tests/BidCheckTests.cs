@@ -36,6 +36,14 @@ namespace PrileRia.Tests
         public void 完整的投标工程通过检查并生成签章文件()
         {
             Project p = BidCheckFixture.完整工程();
+            // 投标正文页上添加的：施组第一章的附件、其他内容、技术标横向打分附件（不采用横向打分）、资格审查其他扫描件
+            using (UControl_TBFileMake control = new UControl_TBFileMake())
+            {
+                Assert.True(control.AddAttach(BidCheckFixture.评审因素[0], BidCheckFixture.写PDF("平面布置图", "施组附件正文")));
+                Assert.True(control.ImportFile("其他内容", BidCheckFixture.写PDF("其他", "其他内容正文")));
+                Assert.True(control.AddAttach("6.2", BidCheckFixture.写PDF("横向打分附件", "技术标附件正文")));
+                Assert.True(control.AddAttach("ZGSCZL_5", BidCheckFixture.写PDF("扫描件", "其他扫描件正文")));
+            }
             Assert.True(BidCheckFixture.检查(), 列出(p._CheckMessage_Error) + 列出(p._CheckMessage_Warring));
 
             Assert.Equal(0, BidCheckFixture.生成签章文件());
@@ -53,7 +61,9 @@ namespace PrileRia.Tests
             Assert.Contains("柒万柒仟陆佰陆拾贰元陆角捌分", 投标函);
             string 施组 = TestUtil.PdfText(BidCheckFixture.路径(p.施工组织设计正文_FileFullPath));
             Assert.Contains("编制说明正文", 施组);
-            Assert.True(施组.IndexOf("施工方案与技术措施正文") < 施组.IndexOf("质量管理体系与措施正文"));
+            int[] 位置 = new[] { "施工方案与技术措施正文", "施组附件正文", "质量管理体系与措施正文", "其他内容正文" }.Select(o => 施组.IndexOf(o)).ToArray();
+            Assert.True(位置[0] > 0 && 位置.Zip(位置.Skip(1), (a, b) => a < b).All(o => o), 施组);   // 章节，其附件紧随其后，最后是其他内容
+            Assert.EndsWith("其他扫描件正文", TestUtil.PdfText(BidCheckFixture.路径(q.资格审查资料_FileFullPath)).TrimEnd());
             Assert.Contains(BidCheckFixture.项目负责人, TestUtil.PdfText(BidCheckFixture.路径(q.项目管理机构_FileFullPath)));
             Assert.Contains(BidCheckFixture.业绩工程, TestUtil.PdfText(BidCheckFixture.路径(q.业绩资料_FileFullPath)));
             var reader = new PdfReader(BidCheckFixture.路径(q.项目管理机构_FileFullPath));
@@ -70,6 +80,7 @@ namespace PrileRia.Tests
             XmlDocument pbtb = new XmlDocument();
             pbtb.Load((string)ht["PBTB_FileFullPath"]);
             Assert.Equal(new[] { "XMManager", "ZiGeShenCha", "YeJiZiLiao" }, pbtb.SelectNodes("//YingJiFileList/@YingJiFileName").Cast<XmlNode>().Select(n => n.Value));
+            Assert.Equal("横向打分附件.pdf", pbtb.SelectSingleNode("//JiShuBiao/TechFileTender/@TechFileTenderFileName").Value);
         }
 
         [Fact]
@@ -106,7 +117,7 @@ namespace PrileRia.Tests
         }
 
         [Fact]
-        public void 施组章节添加附件_目录树列在章节下_没有的章节不添加()
+        public void 添加附件_目录树列在施组章节_技术标横向打分附件和资格审查其他扫描件下_没有的章节不添加()
         {
             Project p = BidCheckFixture.完整工程();
             string pdf = Path.Combine(TestUtil.NewTempDir(), "平面布置图.pdf");
@@ -114,12 +125,15 @@ namespace PrileRia.Tests
             using (UControl_TBFileMake control = new UControl_TBFileMake())
             {
                 Assert.False(control.AddAttach("没有的章节", pdf));
-                Assert.True(control.AddAttach(BidCheckFixture.评审因素[1], pdf));
-                TreeNode 章节 = Common_Tree.GetTreeNodeByName("6.1.2.2", control.treeView_TouiaoFileZhiZuo.Nodes);
-                Assert.Equal(new[] { "平面布置图" }, 章节.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                foreach (string 节点 in new[] { "6.1.2.2", "6.2", "ZGSCZL_5" })
+                {
+                    Assert.True(control.AddAttach(节点 == "6.1.2.2" ? BidCheckFixture.评审因素[1] : 节点, pdf));
+                    TreeNode 章节 = Common_Tree.GetTreeNodeByName(节点, control.treeView_TouiaoFileZhiZuo.Nodes);
+                    Assert.Equal(new[] { "平面布置图" }, 章节.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                }
             }
-            SGZZSJ_Attach a = Assert.Single(p.Lst_SGFiles.SelectMany(o => o.Lst_Attach));
-            Assert.Equal(File.ReadAllBytes(pdf), File.ReadAllBytes(BidCheckFixture.路径(a.Input_FileFullPath)));
+            foreach (SGZZSJ_Attach a in new[] { Assert.Single(p.Lst_SGFiles.SelectMany(o => o.Lst_Attach)), Assert.Single(p.Lst_SGAttachFiles), Assert.Single(p.Lst_ZGSCZLAttachFiles) })
+                Assert.Equal(File.ReadAllBytes(pdf), File.ReadAllBytes(BidCheckFixture.路径(a.Input_FileFullPath)));
         }
 
         [Theory]

@@ -14,7 +14,7 @@ namespace PrileRia.Tool.TB.UserControls
 {
     /// <summary>
     /// 投标正文：左边是章节目录树，右边是投标书表单页（TB\TBFileMake.html），上面导入已标价工程量清单。
-    /// 表单页通过 window.external 调用 SelectFile、ImportFile 导入保证金、编制说明、施组章节等PDF，AddAttach 给施组章节添加附件
+    /// 表单页通过 window.external 调用 SelectFile、ImportFile 导入保证金、编制说明、施组章节、其他内容等PDF，AddAttach 给施组章节添加附件，添加技术标横向打分附件和资格审查其他扫描件
     /// </summary>
     [ComVisible(true)]
     public class UControl_TBFileMake : UserControl
@@ -116,7 +116,7 @@ namespace PrileRia.Tool.TB.UserControls
 
         /// <summary>
         /// 导入PDF：复制到工程临时目录，记到文件检查和生成标书读取的位置。
-        /// str控件ID：TBBZJ 投标保证金，编制说明，LianHeXieYiShu 联合体协议书，DBCL 定标材料，其他为施组章节（评审因素）的标题
+        /// str控件ID：TBBZJ 投标保证金，编制说明，其他内容（施组的三、其他内容），LianHeXieYiShu 联合体协议书，DBCL 定标材料，其他为施组章节（评审因素）的标题
         /// </summary>
         public bool ImportFile(string str控件ID, string strFilePath)
         {
@@ -130,6 +130,9 @@ namespace PrileRia.Tool.TB.UserControls
                     break;
                 case "编制说明":
                     导入(ref p.编制说明_FileFullPath, strFilePath);
+                    break;
+                case "其他内容":
+                    导入(ref p.其他内容_FileFullPath, strFilePath);
                     break;
                 case "LianHeXieYiShu":   //联合体各方盖章的协议书：以联合体投标
                     导入(ref p._QianZhangFiles.联合体协议书_FileFullPath, strFilePath);
@@ -148,17 +151,19 @@ namespace PrileRia.Tool.TB.UserControls
         }
 
         /// <summary>
-        /// 给施组章节（评审因素的标题）添加一个附件PDF：复制到工程临时目录，附件名为所选文件名（不含扩展名）；目录树随之重建。
-        /// 没有这个章节时返回 false
+        /// 添加一个附件PDF：复制到工程临时目录，附件名为所选文件名（不含扩展名）；目录树随之重建。
+        /// strTitleName：6.2 技术标横向打分附件，ZGSCZL_5 资格审查其他扫描件，其他为施组章节（评审因素）的标题，没有这个章节时返回 false
         /// </summary>
         public bool AddAttach(string strTitleName, string strFilePath)
         {
-            SGZZSJ_ZW zw = Global_TB._Project.Lst_SGFiles.Find(o => o.TitleName == strTitleName);
-            if (已锁定() || zw == null)
+            Project p = Global_TB._Project;
+            List<SGZZSJ_Attach> lst = strTitleName == "6.2" ? p.Lst_SGAttachFiles : strTitleName == "ZGSCZL_5" ? p.Lst_ZGSCZLAttachFiles
+                : p.Lst_SGFiles.Find(o => o.TitleName == strTitleName)?.Lst_Attach;
+            if (已锁定() || lst == null)
                 return false;
             SGZZSJ_Attach attach = new SGZZSJ_Attach { Input_FileName = Path.GetFileNameWithoutExtension(strFilePath) };
             导入(ref attach.Input_FileFullPath, strFilePath);
-            zw.Lst_Attach.Add(attach);
+            lst.Add(attach);
             new TBFileMake().Load(lbl_TBQDSrc, treeView_TouiaoFileZhiZuo);
             SetIMKey_XorO();
             return true;

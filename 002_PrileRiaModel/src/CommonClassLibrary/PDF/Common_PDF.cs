@@ -512,6 +512,7 @@ namespace PrileRia.Model
                     i++;
                 }
                 document.Close();
+                fs.Close();   //签章时要改写合并后的文件
                 return true;
             }
             catch (System.Exception ex)

@@ -78,7 +78,7 @@ namespace PrileRia.Model.TB
         }
 
         /// <summary>
-        /// 施工组织设计：目录页，其后依次是编制说明、各评审因素的章节和其他内容。
+        /// 施工组织设计：目录页，其后依次是编制说明、各评审因素的章节（各章之后是它的附件）和其他内容。
         /// 不要求编制（用内置文件）和技术标横向打分（按章节分别签章）时由 Create_PBTB 处理
         /// </summary>
         public bool Create_SGZZSJ()
@@ -88,7 +88,11 @@ namespace PrileRia.Model.TB
             节 x = 添加节("施工组织设计", null, "项目名称", V("input01001ProjectName"), "标段名称", P._ZBFile.BiaoDuanName);
             附加(x, "编制说明", P.编制说明_FileFullPath);
             foreach (SGZZSJ_ZW zw in P.Lst_SGFiles)
+            {
                 附加(x, zw.TitleName, zw.Input_FileFullPath);
+                foreach (SGZZSJ_Attach v_Attach in zw.Lst_Attach)
+                    附加(x, v_Attach.Input_FileName, v_Attach.Input_FileFullPath);
+            }
             附加(x, "其他内容", P.其他内容_FileFullPath);
             return 输出(ref P.施工组织设计正文_FileFullPath, "施工组织设计.pdf");
         }
