@@ -6,13 +6,10 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using CryptoKitLib;
-using iTextSharp.text;
-using iTextSharp.text.pdf;
 using PrileRia.Model;
 using PrileRia.Model.EntityTB;
 using PrileRia.Model.TB;
 using PrileRia.Model.TB.Async;
-using PrileRia.Pdf;
 using PrileRia.Tool.TB.UserControls;
 using Xunit;
 
@@ -185,11 +182,7 @@ namespace PrileRia.Tests
         public static string 写PDF(string name, string text)
         {
             string pdf = Path.Combine(TestUtil.NewTempDir(), name + ".pdf");
-            var doc = new Document();
-            PdfWriter.GetInstance(doc, new FileStream(pdf, FileMode.Create));
-            doc.Open();
-            doc.Add(new Paragraph(text, ITextPdfHelper.GetFont(12)));
-            doc.Close();
+            SignFixture.WritePdf(pdf, text);
             return pdf;
         }
     }

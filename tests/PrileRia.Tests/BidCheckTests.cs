@@ -120,8 +120,7 @@ namespace PrileRia.Tests
         public void 添加附件_目录树列在施组章节_技术标横向打分附件和资格审查其他扫描件下_没有的章节不添加()
         {
             Project p = BidCheckFixture.完整工程();
-            string pdf = Path.Combine(TestUtil.NewTempDir(), "平面布置图.pdf");
-            SignFixture.WritePdf(pdf, "附件");
+            string pdf = BidCheckFixture.写PDF("平面布置图", "附件");
             using (UControl_TBFileMake control = new UControl_TBFileMake())
             {
                 Assert.False(control.AddAttach("没有的章节", pdf));

@@ -9,6 +9,7 @@ using iTextSharp.text.pdf;
 using PrileRia.Model;
 using PrileRia.Model.EntityTB;
 using PrileRia.Model.TB;
+using PrileRia.Pdf;
 using PrileRia.Tool.TB.UserControls;
 using Xunit;
 
@@ -76,8 +77,7 @@ namespace PrileRia.Tests
             BidCheckFixture.导入PDF("施工方案", "施组1");
             BidCheckFixture.导入PDF("质量保证措施", "施组2");
             // 施组第一章的附件：像投标正文页的“添加附件”按钮那样（UControl_TBFileMake.AddAttach）
-            string 附件 = Path.Combine(TestUtil.NewTempDir(), "平面布置图.pdf");
-            WritePdf(附件, "施组附件");
+            string 附件 = BidCheckFixture.写PDF("平面布置图", "施组附件");
             using (UControl_TBFileMake control = new UControl_TBFileMake())
                 Assert.True(control.AddAttach("施工方案", 附件));
 
@@ -90,7 +90,7 @@ namespace PrileRia.Tests
             return p;
         }
 
-        /// <summary>一页的PDF</summary>
+        /// <summary>一页的PDF（中文字体）</summary>
         public static void WritePdf(string path, string text)
         {
             using (FileStream fs = new FileStream(path, FileMode.Create))
@@ -98,7 +98,7 @@ namespace PrileRia.Tests
                 Document doc = new Document(PageSize.A4);
                 PdfWriter.GetInstance(doc, fs);
                 doc.Open();
-                doc.Add(new Paragraph(text));
+                doc.Add(new Paragraph(text, ITextPdfHelper.GetFont(12)));
                 doc.Close();
             }
         }
