@@ -109,17 +109,24 @@ namespace PrileRia.Tool.TB
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        CommonMessageBox.ShowError(ex.Message, ex);
                     }
                 }
                 else
                 {
                     ProcessStartInfo startInfo = new ProcessStartInfo();
                     startInfo.FileName = Application.ExecutablePath;
-                    startInfo.Arguments = string.Join(" ", Args);
+                    startInfo.Arguments = string.Join(" ", Args.Select(a => "\"" + a + "\""));
                     startInfo.Verb = "runas";
-                    Process.Start(startInfo);
+                    try
+                    {
+                        Process.Start(startInfo);
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                    }
                     Application.Exit();
                 }
             }
