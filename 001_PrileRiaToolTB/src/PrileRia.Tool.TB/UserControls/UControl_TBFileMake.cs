@@ -185,8 +185,9 @@ namespace PrileRia.Tool.TB.UserControls
         private static void 导入(ref string strFileName, string strFilePath)
         {
             string strOld = strFileName;
-            strFileName = CommonUtils.NewGuid_Short() + ".pdf";
-            Common_File.FileCopy(strFilePath, CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, strFileName), true);
+            string strNew = CommonUtils.NewGuid_Short() + ".pdf";
+            Common_File.FileCopy(strFilePath, CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, strNew), true);
+            strFileName = strNew;
             if (!string.IsNullOrEmpty(strOld))
                 Common_File.FileDelete(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, strOld), true);
         }
