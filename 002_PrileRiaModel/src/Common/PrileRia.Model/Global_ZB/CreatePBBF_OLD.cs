@@ -330,7 +330,7 @@ namespace PrileRia.Model.ZB
                 int j = 1;
                 if (Global_ZB._Project._BasicInfo.PBFF == 2)
                 {
-                    if (sValue != "")
+                    if (sValue != "" && !string.IsNullOrEmpty(webBrowserMain.Document.All["inp2_2_4_2"].GetAttribute("value")))
                     {
                         List<SG_PingShenBiaoZhun> _sgInfoLst =
                             JsonConvert.DeserializeObject<List<SG_PingShenBiaoZhun>>(
