@@ -282,25 +282,31 @@ namespace PrileRia.Model
         /// <returns>Html文件路径</returns>
         public static string Word2Html(string wordPath, string htmlPath)
         {
-            var wordApplication = new Microsoft.Office.Interop.Word.ApplicationClass();
-            Type wdType = wordApplication.GetType();
-            var wordDocuments = wordApplication.Documents;
-            Type wdDocsType = wordDocuments.GetType();
-            //打开Word文档,参数作用请查询MSDN文档
-            object[] docParas = { wordPath, true, true };
+            Microsoft.Office.Interop.Word.Application wordApplication = null;
+            Microsoft.Office.Interop.Word.Document wordDocument = null;
+            try
+            {
+                wordApplication = new Microsoft.Office.Interop.Word.ApplicationClass();
+                var wordDocuments = wordApplication.Documents;
+                Type wdDocsType = wordDocuments.GetType();
+                //打开Word文档,参数作用请查询MSDN文档
+                object[] docParas = { wordPath, true, true };
 
-            Microsoft.Office.Interop.Word.Document wordDocument = (Microsoft.Office.Interop.Word.Document)wdDocsType.InvokeMember(
-                "Open", BindingFlags.InvokeMethod, null, wordDocuments, docParas);
+                wordDocument = (Microsoft.Office.Interop.Word.Document)wdDocsType.InvokeMember(
+                    "Open", BindingFlags.InvokeMethod, null, wordDocuments, docParas);
 
-            Type wdDocType = wordDocument.GetType();
+                Type wdDocType = wordDocument.GetType();
 
-            //通过时间确定文件名,避免文件覆盖
-            var strRnd = DateTime.Now.Year + "" + DateTime.Now.Month + DateTime.Now.Day + DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second;
+                //通过时间确定文件名,避免文件覆盖
+                var strRnd = DateTime.Now.Year + "" + DateTime.Now.Month + DateTime.Now.Day + DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second;
 
-            var saveParas = new object[] { htmlPath, Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatFilteredHTML };
-            wdDocType.InvokeMember("SaveAs", BindingFlags.InvokeMethod, null, wordDocument, saveParas);
-            wdDocType.InvokeMember("Close", BindingFlags.InvokeMethod, null, wordDocument, new object[3]);
-            wdType.InvokeMember("Quit", BindingFlags.InvokeMethod, null, wordApplication, null);
+                var saveParas = new object[] { htmlPath, Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatFilteredHTML };
+                wdDocType.InvokeMember("SaveAs", BindingFlags.InvokeMethod, null, wordDocument, saveParas);
+            }
+            finally
+            {
+                CloseWord(ref wordApplication, ref wordDocument, false);
+            }
             return htmlPath;
         }
         #endregion Word转换成Html,支持自定义宏插入
