@@ -26,7 +26,7 @@ namespace PrileRia.Model
             XmlNode nodeResults = null;
             foreach (XmlNode node in xmlNodeList)
             {
-                if (node.Attributes[str属性名称] != null)
+                if (node.Attributes != null && node.Attributes[str属性名称] != null)
                 {
                     XmlAttribute attribute = node.Attributes[str属性名称];
                     if (str属性值.Equals(attribute.Value.ToString()))
