@@ -301,8 +301,13 @@ namespace PrileRia.Model
                     process.StartInfo = processStartInfo;
                     process.Start();
                     process.WaitForExit();
+                    int exitCode = process.ExitCode;
                     process.Close();
                     process.Dispose();
+                    if (exitCode != 0 || !检测压缩文件是否正常(toRarFileName))
+                    {
+                        return false;
+                    }
                 }
                 catch (Exception ex)
                 {
