@@ -171,7 +171,7 @@ namespace PrileRia.Model
                     CommonMessageBox.ShowMessage("保存的文件名称过长，请重新输入文件名称，最长不可以超过80！");
                     return Common_File.SaveFileDlg(strTitle, strInitDir, strDefaultExt, strFilter, strFileName, bExtension);
                 }
-                strRet = Path.GetDirectoryName(saveFileDialog.FileName).Trim('\\') + "\\" + fileName;
+                strRet = Path.GetDirectoryName(saveFileDialog.FileName).TrimEnd('\\') + "\\" + fileName;
             }
             return strRet;
         }
@@ -187,7 +187,7 @@ namespace PrileRia.Model
         {
             try
             {
-                Directory.Delete(FolderName, true);
+                Directory.Delete(FolderName, rescurive);
             }
             catch
             {
