@@ -178,7 +178,7 @@ namespace PrileRia.Model
                 if (!NJCA.PrivoNiaCACommon.GetNJEptFileVersion())
                 {
                     RegistryKey LM = Registry.LocalMachine;
-                    RegistryKey jhKey = LM.OpenSubKey("SOFTWARE\\WOW6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{82602F27-0699-4B20-959E-AD4599B4CF30}", true);
+                    RegistryKey jhKey = LM.OpenSubKey("SOFTWARE\\WOW6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{82602F27-0699-4B20-959E-AD4599B4CF30}", false);
 
                     if (jhKey != null)
                     {
