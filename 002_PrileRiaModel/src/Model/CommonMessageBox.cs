@@ -88,6 +88,10 @@ namespace PrileRia.Model
                     }
                 }
             }
+
+            SplashScreen.EndDisplay();
+            MessageBox.Show(error, "错误信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            Common_File.WriteLog(DateTime.Now.ToString() + "\r\n" + sbuiler.ToString());
         }
 
         /// <summary>
