@@ -1880,7 +1880,7 @@ namespace PrileRia.Model.TB
 
 
             XmlNodeList xnls材料暂估明细 = xnGcxx.SelectNodes("Clzg/ClzgMx");
-            if (xnls材料暂估明细 == null || xnls材料暂估明细.Count == 0)
+            if (xnls材料暂估明细 == null)
             {
                 return;
             }
@@ -1915,7 +1915,7 @@ namespace PrileRia.Model.TB
             }
 
             XmlNodeList xnls发包人供应 =xnGcxx.SelectNodes("Fbrgycl/FbrgyclMx");
-            if (xnls发包人供应 == null || xnls发包人供应.Count == 0)
+            if (xnls发包人供应 == null)
             {
                 return;
             }
@@ -2176,11 +2176,11 @@ namespace PrileRia.Model.TB
             XmlNodeList xnls = xmlDoc.GetElementsByTagName("XiangMuInfo");
             if (xnls.Count == 0)
             {
-                return xmlDoc.SelectSingleNode("/JingJiBiao/Dxgcxx/Dwgcxx[@Dwgcbh='" + str单位工程编号 + "']");
+                return xmlDoc.SelectSingleNode("/JingJiBiao/Dxgcxx/Dwgcxx[@Dwgcbh='" + str单位工程编号 + "'] | /JingJiBiao/Gcxx[@Dwgcbh='" + str单位工程编号 + "']");
             }
             else
             {
-                return xmlDoc.SelectSingleNode("/XiangMuInfo/JingJiBiao/Dxgcxx/Dwgcxx[@Dwgcbh='" + str单位工程编号 + "']");
+                return xmlDoc.SelectSingleNode("/XiangMuInfo/JingJiBiao/Dxgcxx/Dwgcxx[@Dwgcbh='" + str单位工程编号 + "'] | /XiangMuInfo/JingJiBiao/Gcxx[@Dwgcbh='" + str单位工程编号 + "']");
             }
         }
 
