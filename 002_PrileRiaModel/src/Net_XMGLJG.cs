@@ -241,9 +241,9 @@ namespace PrileRia.Model.TB.NetInfo
             
             XmlNode pNode = xmlDocument.SelectSingleNode("/XiangMuInfo/GridView");
             XmlNodeList pNodeList = xmlDocument.SelectNodes("/XiangMuInfo/GridView/RyListInfo");
-            foreach (XmlNode xmlNode in pNodeList)
+            for (int i = pNodeList.Count - 1; i >= 0; i--)
             {
-                pNode.RemoveChild(xmlNode);
+                pNode.RemoveChild(pNodeList[i]);
             }
 
             foreach (var dataRow in Lst_RY)
@@ -343,9 +343,9 @@ namespace PrileRia.Model.TB.NetInfo
             else //二次修改项目清除原有资料
             {
                 XmlNodeList xnl = xmlDocument.SelectNodes("/XiangMuInfo/BiaoShu/NetBaseZiLiao/XMGLJGZC");
-                foreach (XmlNode x in xnl)
+                for (int i = xnl.Count - 1; i >= 0; i--)
                 {
-                    xmlBiaoShu.RemoveChild(x);
+                    xmlBiaoShu.RemoveChild(xnl[i]);
                 }
             }
 
