@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
@@ -14,6 +15,7 @@ namespace PrileRia.Model
         /// <summary>
         /// 总页数模板（关闭文档时写入总页数）
         /// </summary>
+        [ThreadStatic]
         public static PdfTemplate tpl;
 
         /// <summary>
@@ -22,8 +24,11 @@ namespace PrileRia.Model
         public static bool PAGE_NUMBER = false;
 
         private const float FONT_SIZE = 10f;
-        private static readonly List<PdfTemplate> m_Templates = new List<PdfTemplate>();
+        [ThreadStatic]
+        private static List<PdfTemplate> m_Templates;
+        [ThreadStatic]
         private static PdfWriter m_Writer;
+        [ThreadStatic]
         private static int m_Page;
 
         #endregion
@@ -33,6 +38,7 @@ namespace PrileRia.Model
         /// </summary>
         public override void OnEndPage(PdfWriter writer, Document document)
         {
+            if (m_Templates == null) m_Templates = new List<PdfTemplate>();
             if (writer == m_Writer && writer.PageNumber == m_Page) return;
             if (writer != m_Writer) m_Templates.Clear();
             m_Writer = writer;
@@ -67,6 +73,7 @@ namespace PrileRia.Model
         /// </summary>
         public override void OnCloseDocument(PdfWriter writer, Document document)
         {
+            if (m_Templates == null) m_Templates = new List<PdfTemplate>();
             if (tpl != null && !m_Templates.Contains(tpl)) m_Templates.Add(tpl);
             foreach (PdfTemplate t in m_Templates)
             {
