@@ -117,6 +117,7 @@ namespace PrileRia.Model.JudgeFile
 
                 //读取待验证文档  
                 myXmlTextReader = new System.Xml.XmlTextReader(ValidateXmlFilePath);
+                myXmlTextReader.DtdProcessing = System.Xml.DtdProcessing.Ignore;
                 myXmlValidatingReader = new System.Xml.XmlValidatingReader(myXmlTextReader);
 
                 //添加Schema验证文件  
@@ -207,9 +208,11 @@ namespace PrileRia.Model.JudgeFile
                 }
                 catch (System.Xml.XmlException)
                 {
+                    Success = false;
                 }
                 catch (System.Exception)
                 {
+                    Success = false;
                 }
             }
             catch (System.Exception)
