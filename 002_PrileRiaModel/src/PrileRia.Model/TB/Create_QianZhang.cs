@@ -44,6 +44,7 @@ namespace PrileRia.Model.TB
             {
                 PrileRia.Model.LogUtil.WriterExceptionLog("生成投标文件封面出错", ex);
                 SplashScreen.SetTitleString("生成投标文件封面出错");
+                CommonMessageBox.ShowWarning("生成投标文件封面出错");
                 return;
             }
 
