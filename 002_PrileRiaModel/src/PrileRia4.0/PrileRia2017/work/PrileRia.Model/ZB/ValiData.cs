@@ -408,7 +408,7 @@ namespace PrileRia.Model.ZB
                 {
                     if (string.IsNullOrEmpty(item.BLNR) || string.IsNullOrEmpty(item.TKMC) || string.IsNullOrEmpty(item.trID))
                     {
-                        dtList.Add("投标人须知" + item.trID + "其他条款填写错误！", "otherContent");
+                        dtList["投标人须知" + item.trID + "其他条款填写错误！"] = "otherContent";
                         _errorMessage.Append("投标人须知" + item.trID + "其他条款填写错误！| \r\n");
                         i++;
                         isValid = false;
