@@ -84,10 +84,18 @@ namespace PrileRia.Model.ZB
             SplashScreen.BeginDisplay();
             string SaveFullPathName = mySaveFileDialog.FileName;
 
-            if (SaveFile(SaveFullPathName))
+            bool saved;
+            try
+            {
+                saved = SaveFile(SaveFullPathName);
+            }
+            finally
+            {
+                SplashScreen.EndDisplay();
+            }
+            if (saved)
             {
                 Global_ZB._Project.FileFullPath = SaveFullPathName;
-                SplashScreen.EndDisplay();
                 CommonMessageBox.ShowInformation("保存成功！");
             }
             else { 
