@@ -108,7 +108,7 @@ namespace PrileRia.Model.ZB
                     {
                         CommonMessageBox.ShowWarning("当前上传的控制价文件的计税方式与工程所选择的计税方式不同，请检查！");
                         FilePath = "";
-                        Global_ZB._Project._GongChengLiangQD.IsImport = 0;
+                        Global_ZB._Project._ZhaoBiaoKongZhiJia.IsImport = 0;
                         return;
                     }
                 }
