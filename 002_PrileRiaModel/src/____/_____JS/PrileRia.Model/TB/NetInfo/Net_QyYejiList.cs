@@ -115,9 +115,9 @@ namespace PrileRia.Model.TB.NetInfo
             XmlNodeList xmlsOld = xmld_后台_Temp.SelectNodes("/XiangMuInfo/NetBaseZiLiao/" + strSave节点名称);
 
             #region 先删除 所有 旧节点
-            foreach (XmlNode xmln in xmlsOld)
+            for (int i = xmlsOld.Count - 1; i >= 0; i--)
             {
-                xml_root.RemoveChild(xmln);
+                xml_root.RemoveChild(xmlsOld[i]);
             }
             #endregion
 
@@ -165,9 +165,9 @@ namespace PrileRia.Model.TB.NetInfo
             XmlNode xml_root = XmlTemp.SelectSingleNode("/XiangMuInfo/BiaoShu/NetBaseZiLiao");
             XmlNodeList xmlsOld = XmlTemp.SelectNodes("/XiangMuInfo/BiaoShu/NetBaseZiLiao/" + str节点名称);
             //先删除 所有 旧节点
-            foreach (XmlNode xmln in xmlsOld)
+            for (int i = xmlsOld.Count - 1; i >= 0; i--)
             {
-                xml_root.RemoveChild(xmln);
+                xml_root.RemoveChild(xmlsOld[i]);
             }
 
             //提交每一题的数据
@@ -180,9 +180,9 @@ namespace PrileRia.Model.TB.NetInfo
                     //拆解 GridView
                     XmlNode xmlsMainNew_GridNode = XmlTemp.SelectSingleNode("/XiangMuInfo/GridView");
                     XmlNodeList xmlsNew_FirstNode = XmlTemp.SelectNodes("/XiangMuInfo/GridView/" + key);
-                    foreach (XmlNode xmln in xmlsNew_FirstNode)
+                    for (int i = xmlsNew_FirstNode.Count - 1; i >= 0; i--)
                     {
-                        xmlsMainNew_GridNode.RemoveChild(xmln);
+                        xmlsMainNew_GridNode.RemoveChild(xmlsNew_FirstNode[i]);
                     }
 
                     #region 增加新的 Grid节点
