@@ -754,6 +754,8 @@ namespace PrileRia.Model.ZB.DY
             }
             //1.5 本工程质量创建目标及按质论价费用计取标准-创建目标
             inputId = "inp0400083";
+            _Value1 = "";
+            _Value2 = "";
             _htmlobj_old = Global_ZB._Project.List_HtmlEVal_Old.Find((HtmlEVal o) => o.Html_Id == inputId);
             _htmlobj_new = Global_ZB._Project.List_HtmlEVal.Find((HtmlEVal o) => o.Html_Id == inputId);
             if (_htmlobj_old != null && _htmlobj_new != null && _htmlobj_old.Html_Value != _htmlobj_new.Html_Value)
@@ -1301,9 +1303,12 @@ namespace PrileRia.Model.ZB.DY
             if (_htmlobj_old != null && _htmlobj_new != null && _htmlobj_old.Html_Value != _htmlobj_new.Html_Value)
             {
                 AddCompareInfo(ContextId, TitleContext, _htmlobj_old.Html_Value, _htmlobj_new.Html_Value);
-
+                DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "red", inputId });
             }
-            DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "red", inputId });
+            else
+            {
+                DaYiWebBrowser?.Document?.InvokeScript("Sw_Color", new object[] { "reset", inputId });
+            }
             #endregion
         }
 
