@@ -252,6 +252,7 @@ namespace PrileRia.Model.ZB
                     if (el != null && bool.Parse(el.GetAttribute("checked"))) num += 32;//--保险公司担保
 
                     writerMain.WriteAttributeString("BZJAllowJiaoNa", num.ToString());
+                    HaveCheck = num;
 
                 }
 
@@ -1814,7 +1815,11 @@ namespace PrileRia.Model.ZB
                 Common_File.Copy_Folder(CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "Drawings"), str, true);
 
             string sXMLZBfilePath = CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "ZBContent_" + CommonUtils.NewGuid_Short() + ".xml");
-            CreateZBXml(sXMLZBfilePath, webBrowserMain);
+            if (!CreateZBXml(sXMLZBfilePath, webBrowserMain))
+            {
+                CommonMessageBox.ShowWarning("招标文件内容不完整，无法生成招标文件！");
+                return false;
+            }
             if (File.Exists(sXMLZBfilePath))
             {
                 Common_File.FileCopy(sXMLZBfilePath, CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "PBZB.xml"), true);
