@@ -91,7 +91,7 @@ namespace PrileRia.Pdf
             if (_xnJingJiBiao == null) return null;
             if (_is是否13清单)
             {
-                return _xnJingJiBiao.SelectSingleNode("Dxgcxx/Dwgcxx[@Dwgcbh=" + ToXPathLiteral(str单位工程编号) + "]");
+                return _xnJingJiBiao.SelectSingleNode("Dxgcxx/Dwgcxx[@Dwgcbh=" + ToXPathLiteral(str单位工程编号) + "] | Dwgcxx[@Dwgcbh=" + ToXPathLiteral(str单位工程编号) + "]");
             }
             else
                 return _xnJingJiBiao.SelectSingleNode("Gcxx[@Dwgcbh=" + ToXPathLiteral(str单位工程编号) + "]");
