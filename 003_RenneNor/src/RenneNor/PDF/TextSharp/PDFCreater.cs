@@ -44,7 +44,7 @@ namespace PrileRia.Pdf.TextSharp
                     stream.Close();
                     stream.Dispose();
                 }
-                return;
+                throw;
             }
 
             //创建文档
