@@ -91,7 +91,7 @@ namespace PrileRia.Pdf
                     XmlNode rl综合人工 = xnDwgc.SelectSingleNode("Fywj/FywjMx[@Fyxlb='3.2']");
 
                     drDwgc["金额"] = TableHeader.formateMoney(rl工程费用.Attributes["Je"].Value );
-                    drDwgc["暂估价"] = TableHeader.formateMoney(Convert.ToDecimal(rl工程费用.Attributes["Zgj"].Value));
+                    drDwgc["暂估价"] = TableHeader.formateMoney(rl工程费用.Attributes["Zgj"].Value);
                     
                     drDwgc["规费"] = TableHeader.formateMoney(xnDwgc.SelectSingleNode("Fywj/FywjMx[@Fyxlb='4']").Attributes["Je"].Value );
                 }
