@@ -137,7 +137,7 @@ namespace PrileRia.Pdf
                         rowCell.Colspan = 2;
                         rowCell.HorizontalAlignment = 1;
                         table.AddCell(rowCell);
-                        col = col + 2;
+                        col = col + 1;
                     }
                     else
                     {
