@@ -830,7 +830,7 @@ namespace PrileRia.Pdf
                 }
 
                 //补空行
-                int int需要补行数 = 1 - int已有行数;
+                int int需要补行数 = 3 - int已有行数;
                 for (int i = 0; i < int需要补行数; i++)
                 {
                     c = new PdfPCell(new Paragraph(" ", normalfont));
