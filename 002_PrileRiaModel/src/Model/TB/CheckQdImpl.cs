@@ -2169,18 +2169,19 @@ namespace PrileRia.Model.TB
         /// <returns></returns>
         private XmlNode 根据单位工程编号获取单位工程(XmlDocument xmlDoc, string str单位工程编号)
         {
-            if (xmlDoc == null || string.IsNullOrEmpty(str单位工程编号))
+            if (xmlDoc == null)
             {
                 return null;
             }
+            string str条件 = string.IsNullOrEmpty(str单位工程编号) ? "" : "[@Dwgcbh='" + str单位工程编号 + "']";
             XmlNodeList xnls = xmlDoc.GetElementsByTagName("XiangMuInfo");
             if (xnls.Count == 0)
             {
-                return xmlDoc.SelectSingleNode("/JingJiBiao/Dxgcxx/Dwgcxx[@Dwgcbh='" + str单位工程编号 + "'] | /JingJiBiao/Gcxx[@Dwgcbh='" + str单位工程编号 + "']");
+                return xmlDoc.SelectSingleNode("/JingJiBiao/Dxgcxx/Dwgcxx" + str条件 + " | /JingJiBiao/Gcxx" + str条件);
             }
             else
             {
-                return xmlDoc.SelectSingleNode("/XiangMuInfo/JingJiBiao/Dxgcxx/Dwgcxx[@Dwgcbh='" + str单位工程编号 + "'] | /XiangMuInfo/JingJiBiao/Gcxx[@Dwgcbh='" + str单位工程编号 + "']");
+                return xmlDoc.SelectSingleNode("/XiangMuInfo/JingJiBiao/Dxgcxx/Dwgcxx" + str条件 + " | /XiangMuInfo/JingJiBiao/Gcxx" + str条件);
             }
         }
 
