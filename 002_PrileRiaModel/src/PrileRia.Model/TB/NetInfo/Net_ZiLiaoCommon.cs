@@ -15,9 +15,10 @@ namespace PrileRia.Model.TB.NetInfo
         public static XmlNode 清空节点(XmlDocument xmlDoc, string strParentPath, string strName)
         {
             XmlNode parent = xmlDoc.SelectSingleNode(strParentPath);
-            foreach (XmlNode xmln in xmlDoc.SelectNodes(strParentPath + "/" + strName))
+            XmlNodeList xmlsOld = xmlDoc.SelectNodes(strParentPath + "/" + strName);
+            for (int i = xmlsOld.Count - 1; i >= 0; i--)
             {
-                parent.RemoveChild(xmln);
+                parent.RemoveChild(xmlsOld[i]);
             }
             return parent;
         }
@@ -43,10 +44,11 @@ namespace PrileRia.Model.TB.NetInfo
                 XmlNode root = xmld_Temp.CreateElement(strSaveName);
                 root.InnerXml = xmln_Net.InnerXml;
                 ArrayList Lst_RowID = CommonUtils.StringToArrayList(arr.Length > 1 ? arr[1] : "");
-                foreach (XmlNode xmln_Attach in root.SelectNodes("*[Row_ID]"))
+                XmlNodeList xmls_Attach = root.SelectNodes("*[Row_ID]");
+                for (int i = xmls_Attach.Count - 1; i >= 0; i--)
                 {
-                    if (Lst_RowID.Count > 0 && !Lst_RowID.Contains(UICommon.GetChildNodeInnerTextByName(xmln_Attach, "Row_ID")))
-                        root.RemoveChild(xmln_Attach);
+                    if (Lst_RowID.Count > 0 && !Lst_RowID.Contains(UICommon.GetChildNodeInnerTextByName(xmls_Attach[i], "Row_ID")))
+                        root.RemoveChild(xmls_Attach[i]);
                 }
                 xml_root.AppendChild(root);
             }

@@ -162,9 +162,9 @@ namespace PrileRia.Model.TB.NetInfo
             #region [XiangMuInfo] 节点覆盖重新赋值
             XmlNode xmlsMainNew_GridNode = xmlTemp.SelectSingleNode("/XiangMuInfo/GridView");
             XmlNodeList xmlsNew_FirstNode = xmlTemp.SelectNodes("/XiangMuInfo/GridView/QyZaiJianList");
-            foreach (XmlNode xmln in xmlsNew_FirstNode)
+            for (int i = xmlsNew_FirstNode.Count - 1; i >= 0; i--)
             {
-                xmlsMainNew_GridNode.RemoveChild(xmln);
+                xmlsMainNew_GridNode.RemoveChild(xmlsNew_FirstNode[i]);
             }
 
             QyZaiJian I企业在建 = new QyZaiJian();
@@ -228,9 +228,9 @@ namespace PrileRia.Model.TB.NetInfo
             #region [Project]节点覆盖重新赋值
             XmlNode root_404 = xmlTemp.SelectSingleNode("/XiangMuInfo/BiaoShu/NetBaseZiLiao");
             XmlNodeList xmls404 = xmlTemp.SelectNodes("/XiangMuInfo/BiaoShu/NetBaseZiLiao/SGCJQK");
-            foreach (XmlNode xmln in xmls404)
+            for (int i = xmls404.Count - 1; i >= 0; i--)
             {
-                root_404.RemoveChild(xmln);
+                root_404.RemoveChild(xmls404[i]);
             }
             if (Lst_RY.Count > 0)
             {
