@@ -61,6 +61,22 @@ namespace PrileRia.Tests
         }
 
         [Fact]
+        public void 投标报表_暂估价为空的单位工程_进度款合计行的总价在总价列()
+        {
+            XmlDocument doc = Sample(r =>
+            {
+                ((XmlElement)r.SelectSingleNode("//FywjMx[@Fyxlb='6']")).SetAttribute("Zgj", "");
+                XmlElement 合计 = (XmlElement)r.SelectSingleNode("//ZjxmjdkzffjMx").CloneNode(false);
+                合计.SetAttribute("Xh", "合计");
+                合计.SetAttribute("Zjje", "1523.65");
+                r.SelectSingleNode("//Zjxmjdkzffj").AppendChild(合计);
+            });
+            string pdf = Make(BidKind.投标, doc, out string result, out _);
+            Assert.Equal("", result);
+            Assert.Contains("1523.65", TestUtil.PdfText(pdf));
+        }
+
+        [Fact]
         public void 招标报表_从招标信息生成()
         {
             string pdf = Make(BidKind.招标, Sample(r => AddInfo(r, "ZhaoBiaoXx", 招标信息)), out string result, out List<string> titles);

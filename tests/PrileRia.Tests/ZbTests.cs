@@ -54,6 +54,17 @@ namespace PrileRia.Tests
             Assert.Empty(p.dtError);
             Assert.Equal("1250.00", p._ZhaoBiaoKongZhiJia.Zbkzj);
             Assert.Contains("招标控制价", TestUtil.PdfText(Temp(p._ZhaoBiaoKongZhiJia.PDFKZJFilePath)));
+
+            //计税方式与工程不同：不导入，清的是控制价的导入标志
+            string kzj = ZbFixture.QdFile(true);
+            File.WriteAllText(kzj, File.ReadAllText(kzj).Replace("Jsfs=\"1\"", "Jsfs=\"2\""));
+            p._ZhaoBiaoKongZhiJia.IsImport = 1;
+            using (DialogAnswers answers = new DialogAnswers("OK"))
+            {
+                new PDFOp().LoadKZJFile(kzj);
+                Assert.Equal(new[] { "当前上传的控制价文件的计税方式与工程所选择的计税方式不同，请检查！" }, answers.Messages);
+            }
+            Assert.Equal(0, p._ZhaoBiaoKongZhiJia.IsImport);
         }
 
         [Fact]
@@ -77,6 +88,20 @@ namespace PrileRia.Tests
             Assert.Contains("数量错误(600->500)", e.Prompt);
             e = Assert.Single(check("500", "1300.00"));
             Assert.Equal("控制价总价", e.Catalog);
+
+            //唯一的单位工程编号为空、控制价没有其他项目：照常与清单比对
+            Func<bool, XmlDocument> 无编号 = kzj =>
+            {
+                var x = new XmlDocument();
+                x.Load(ZbFixture.QdFile(kzj, "600"));
+                ((XmlElement)x.SelectSingleNode("//Dwgcxx")).SetAttribute("Dwgcbh", "");
+                if (kzj) x.SelectSingleNode("//Dwgcxx").RemoveChild(x.SelectSingleNode("//Qtxm"));
+                return x;
+            };
+            var errs = new List<XmlError>();
+            bool passed = true;
+            new ValiData_Xml().验证工程量清单2013(无编号(true), 无编号(false), ref errs, ref passed);
+            Assert.Empty(errs);
         }
 
         [Fact]
@@ -137,12 +162,16 @@ namespace PrileRia.Tests
             p._GongChengLiangQD.Xml_FilePath = "清单.enzf";
             p._BasicInfo.BZR_Name = "张三";
             ZbFixture.Val("inp0400001", "TEXTAREA", "暂列金额100万元");
+            ZbFixture.Val("inp0400082", "SELECT", "1");
+            ZbFixture.Val("inp0400083", "SELECT", "1");
             new FileOp().ZB2DY();
             p._BasicInfo.BZR_Name = "李四";
             ZbFixture.Val("inp0400001", "TEXTAREA", "暂列金额120万元");
+            ZbFixture.Val("inp0400082", "SELECT", "2");
 
             new DY_OP().GetCompareInfoResult(null);
-            Assert.Equal(new[] { "招标文件编制人姓名", "2.4 暂列金额的数量及拟用子目的说明" }, p.CompareInfoTable.Select(o => o.BiaoTi).ToArray());
+            Assert.Equal(new[] { "招标文件编制人姓名", "2.4 暂列金额的数量及拟用子目的说明", "1.5 本工程质量创建目标及按质论价费用计取标准-工程类别" },
+                p.CompareInfoTable.Select(o => o.BiaoTi).ToArray());
 
             p._DaYiSMWJ.PDFFilePath = "答疑说明.pdf";
             ZbFixture.OnePagePdf(Temp("答疑说明.pdf"), "答疑说明：第一次答疑");
