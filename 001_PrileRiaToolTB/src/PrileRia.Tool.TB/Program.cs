@@ -36,9 +36,9 @@ namespace PrileRia.Tool.TB
         static void Main(string[] Args)
         {
             Global_TB._Project = new PrileRia.Model.EntityTB.Project();
-            bool isAppRunning;
-            Mutex mutex = new Mutex(true, Application.ProductName, out isAppRunning);
-            if (isAppRunning)
+            bool isFirstInstance;
+            Mutex mutex = new Mutex(true, Application.ProductName, out isFirstInstance);
+            if (isFirstInstance)
             {
                 WindowsIdentity current = WindowsIdentity.GetCurrent();
                 Application.ThreadException += Application_ThreadException;

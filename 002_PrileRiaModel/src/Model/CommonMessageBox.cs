@@ -140,14 +140,14 @@ namespace PrileRia.Model
         /// </summary>
         public static void ShowMessage(string EInfo, Exception ex)
         {
-            string Eessage = "";
+            string strMessage = "";
             if (ex != null)
             {
-                Eessage = Eessage + "详细：" + ex.ToString();
+                strMessage = strMessage + "详细：" + ex.ToString();
             }
             SplashScreen.EndDisplay();
-            MessageBox.Show(EInfo + "。" + Eessage, "消息");
-            Common_File.WriteLog(DateTime.Now.ToString()+"\r\n"+ EInfo + "。" + Eessage);
+            MessageBox.Show(EInfo + "。" + strMessage, "消息");
+            Common_File.WriteLog(DateTime.Now.ToString()+"\r\n"+ EInfo + "。" + strMessage);
         }
 
 
@@ -166,14 +166,14 @@ namespace PrileRia.Model
         /// </summary>
         public static void ShowWarning(string EInfo, Exception ex)
         {
-            string Eessage = "";
+            string strMessage = "";
             if (ex != null)
             {
-                Eessage = Eessage + "详细：" + ex.ToString();
+                strMessage = strMessage + "详细：" + ex.ToString();
             }
             SplashScreen.EndDisplay();
-            MessageBox.Show(EInfo + "。" + Eessage.ToString(), "警告信息", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            Common_File.WriteLog(DateTime.Now.ToString() + "\r\n" + EInfo + "。" + Eessage);
+            MessageBox.Show(EInfo + "。" + strMessage.ToString(), "警告信息", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            Common_File.WriteLog(DateTime.Now.ToString() + "\r\n" + EInfo + "。" + strMessage);
 
         }
     }

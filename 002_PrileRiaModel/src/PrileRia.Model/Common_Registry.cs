@@ -12,19 +12,19 @@ namespace PrileRia.Model
         private bool IsRegistryKeyExist(string sKeyName)
         {
             string[] rKeyNames;
-            RegistryKey hkml = Registry.LocalMachine;
-            RegistryKey software = hkml.OpenSubKey("SOFTWARE");//在HKEY_LOCAL_MACHINE\\software下查找
+            RegistryKey hklm = Registry.LocalMachine;
+            RegistryKey software = hklm.OpenSubKey("SOFTWARE");//在HKEY_LOCAL_MACHINE\\software下查找
             rKeyNames = software.GetSubKeyNames();//取得该项下所有键值的名称的序列，并返回到字符串数组中
             foreach (string keyName in rKeyNames)//遍历整个数组
             {
                 if (keyName == sKeyName)//判断子项的名称
                 {
-                    hkml.Close();
+                    hklm.Close();
                     software.Close();
                     return true;//存在
                 }
             }
-            hkml.Close();
+            hklm.Close();
             software.Close();
             return false;
         }
@@ -36,19 +36,19 @@ namespace PrileRia.Model
         private bool IsRegistryValueNameExist(string sValueName)
         {
             string[] rValueName;
-            RegistryKey hkml = Registry.LocalMachine;
-            RegistryKey sKeyName = hkml.OpenSubKey("SOFTWARE\\test");//OpenSubKey带一个参数
+            RegistryKey hklm = Registry.LocalMachine;
+            RegistryKey sKeyName = hklm.OpenSubKey("SOFTWARE\\test");//OpenSubKey带一个参数
             rValueName = sKeyName.GetValueNames();//返回该主子项下的所有键项
             foreach (string valueName in rValueName)//遍历整个数组
             {
                 if (valueName == sValueName)//判断键项名称
                 {
-                    hkml.Close();
+                    hklm.Close();
                     sKeyName.Close();//关闭
                     return true;//存在
                 }
             }
-            hkml.Close();
+            hklm.Close();
             sKeyName.Close();
             return false;
         }

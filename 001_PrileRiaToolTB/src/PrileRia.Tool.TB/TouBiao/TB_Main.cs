@@ -271,16 +271,16 @@ namespace PrileRia.Tool.TB.TouBiao
                 QualientInfo qInfo = Newtonsoft.Json.JsonConvert.DeserializeObject<QualientInfo>(File.ReadAllText(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, Global_TB._Project._BasicInfo.Str企业资质路径), Encoding.Default));
                 if (qInfo != null && qInfo.data.Count > 0)
                 {
-                    Dictionary<string, string> pagram = new Dictionary<string, string>();
-                    pagram.Add("bid_section_code", Global_TB._Project._ZBFile.BiaoDuanNo);
+                    Dictionary<string, string> param = new Dictionary<string, string>();
+                    param.Add("bid_section_code", Global_TB._Project._ZBFile.BiaoDuanNo);
                     string strVal = File_TBTemp.LstVal_Get("TBSYZZ_ROWGUID");
                     if (!string.IsNullOrEmpty(strVal) && strVal.Contains(qInfo.data[0].ROWGUID))
                     {
-                        pagram.Add("isflag", "1");
+                        param.Add("isflag", "1");
                     }
                     else
                     {
-                        pagram.Add("isflag", "0");
+                        param.Add("isflag", "0");
                     }
 
                     string url = "";
@@ -289,7 +289,7 @@ namespace PrileRia.Tool.TB.TouBiao
                     else
                         url = string.Format(System.Configuration.ConfigurationManager.AppSettings["RecordServiceHost"] + "/projectregservice/receive_record/v2/update?info_guid={0}&apikey=API_KEY", qInfo.data[0].ROWGUID);
 
-                    string post_reVal = WebServiceHelper.Post(url, pagram);
+                    string post_reVal = WebServiceHelper.Post(url, param);
                 }
 
                 //更新营业执照网上下载记录
@@ -298,16 +298,16 @@ namespace PrileRia.Tool.TB.TouBiao
                 {
                     for (int j = 0; j < bInfo.data.Count; j++)
                     {
-                        Dictionary<string, string> pagram = new Dictionary<string, string>();
-                        pagram.Add("bid_section_code", Global_TB._Project._ZBFile.BiaoDuanNo);
+                        Dictionary<string, string> param = new Dictionary<string, string>();
+                        param.Add("bid_section_code", Global_TB._Project._ZBFile.BiaoDuanNo);
                         string businessLicenceVal = File_TBTemp.LstVal_Get("YYZZ_ROWGUID");
                         if (!string.IsNullOrEmpty(businessLicenceVal) && businessLicenceVal.Contains(bInfo.data[j].ROWGUID))
                         {
-                            pagram.Add("isflag", "1");
+                            param.Add("isflag", "1");
                         }
                         else
                         {
-                            pagram.Add("isflag", "0");
+                            param.Add("isflag", "0");
                         }
 
 
@@ -317,7 +317,7 @@ namespace PrileRia.Tool.TB.TouBiao
                         else
                             url = string.Format(System.Configuration.ConfigurationManager.AppSettings["RecordServiceHost"] + "/projectregservice/receive_record/v2/update?info_guid={0}&apikey=API_KEY", bInfo.data[j].ROWGUID);
 
-                        string post_reVal = WebServiceHelper.Post(url, pagram);
+                        string post_reVal = WebServiceHelper.Post(url, param);
                     }
                 }
             }
@@ -622,8 +622,8 @@ namespace PrileRia.Tool.TB.TouBiao
                             {
                                 if (Global_TB._Project._XiangMuInfo._BiaoShu.Str是否零提供)
                                 {
-                                    string NetData22 = "";
-                                    if (!TBR_Info.GetNamQuInfo(ref NetData22, true))
+                                    string NetData = "";
+                                    if (!TBR_Info.GetNamQuInfo(ref NetData, true))
                                     {
                                         Global_TB._Project._XiangMuInfo._BiaoShu.Str零提供获取状态 = false;
                                         CommonMessageBox.ShowInformation("全国库本次调用不成功，请在“全国库选择营业执照信息”和“全国库选择资质信息”中选择“数据有误自行上传”，并按招标文件要求将相应证照上传至指定位置");

@@ -1509,21 +1509,21 @@ namespace PrileRia.Model.TB
             if (xnlsGCGF != null && xnlsGCGF.Count > 0)
             {
                 decimal decHJ = 0.0m;
-                decimal dec501 = 0.0m;
+                decimal dec规费合计 = 0.0m;
                 string str类别 = string.Empty;
                 foreach (XmlNode xnFY in xnlsGCGF)
                 {
                     str类别 = xnFY.Attributes["Fyxlb"].Value;
                     if (str类别 == "1")
                     {
-                        dec501 = Convert.ToDecimal(xnFY.Attributes["Je"].Value);
+                        dec规费合计 = Convert.ToDecimal(xnFY.Attributes["Je"].Value);
                     }
                     if (str类别 == "1.1" || str类别 == "1.2" || str类别 == "1.3" || str类别 =="1.4")
                     {
                         decHJ += Convert.ToDecimal(xnFY.Attributes["Je"].Value);
                     }
                 }
-                if (!decHJ.Equals(dec501))
+                if (!decHJ.Equals(dec规费合计))
                 {
                     添加错误信息(str工程编号, "规费、税金明细", "计算错误", "单位工程编号：" + xnGcxx.Attributes["Dwgcbh"].Value, "规费计算合计错误");
                 }
@@ -1701,7 +1701,7 @@ namespace PrileRia.Model.TB
                 }
                 #endregion
                 decimal decHJ = 0.0m;
-                decimal dec501 = 0.0m;
+                decimal dec规费合计 = 0.0m;
                 string str类别 = string.Empty;
                 #region 投标规费计算
                 foreach (XmlNode xnFY in xnlsGCGF)
@@ -1709,7 +1709,7 @@ namespace PrileRia.Model.TB
                     str类别 = xnFY.Attributes["Fyxlb"].Value;
                     if (str类别 == "1")
                     {
-                        dec501 = Convert.ToDecimal(xnFY.Attributes["Je"].Value);
+                        dec规费合计 = Convert.ToDecimal(xnFY.Attributes["Je"].Value);
                     }
                     if (str类别 == "1.1" || str类别 == "1.2" || str类别 == "1.3")
                     {
@@ -1727,7 +1727,7 @@ namespace PrileRia.Model.TB
                         }
                     }
                 }
-                if (!decHJ.Equals(dec501))
+                if (!decHJ.Equals(dec规费合计))
                 {
                     添加错误信息(str工程编号, "规费、税金明细", "计算错误", "单位工程编号：" + xnGcxx.Attributes["Dwgcbh"].Value, "规费计算合计错误");
                 }

@@ -216,21 +216,21 @@ namespace PrileRia.Model.TB
         private static bool XmlTextWriteToJSBTBFiles_Sub(XmlTextWriter xtw, int num, string Input_FileName, string path, 
             string str签名证书, string strParentCatalog, XmlNode xnTBFileHash, CryptoAgent Sc)
         {
-            string strAA = "";
+            string str签名值 = "";
             xtw.WriteStartElement("TBFiles");
 
             UICommon.生成Xml属性(xtw, "Xh", num.ToString());
             UICommon.生成Xml属性(xtw, "FileName", Input_FileName);
             UICommon.生成Xml属性(xtw, "TBFileLx", "7");//7代表施组文件
             UICommon.生成Xml属性(xtw, "FileType", System.IO.Path.GetExtension(path).ToLower().Contains("dwg") ? "2" : "1");
-            DigitalSignCommon.SignFile2(path, Sc, out strAA);
-            bool blv = DSVerifyCommon.FileVerify2(path, Sc, str签名证书, strAA);
+            DigitalSignCommon.SignFile2(path, Sc, out str签名值);
+            bool blv = DSVerifyCommon.FileVerify2(path, Sc, str签名证书, str签名值);
             if (!blv)
             {
                 CommonMessageBox.ShowWarning(Input_FileName + "验证失败，无法生成投标文件！");
                 return false;
             }
-            UICommon.生成Xml属性(xtw, "FileSignature", strAA);
+            UICommon.生成Xml属性(xtw, "FileSignature", str签名值);
             UICommon.生成Xml属性(xtw, "PbSignatureKey", str签名证书);
 
             string fileCatalog = string.Empty;
@@ -389,8 +389,8 @@ namespace PrileRia.Model.TB
                 {
                     eDoc = xmldTemp.CreateElement("ZCQK");
                     eDoc.SetAttribute("ZLMC", UICommon.GetChildNodeInnerTextByName(xn, "ZLMC"));
-                    string strMMM = UICommon.GetChildNodeInnerTextByName(xn, "ZLYXQ");
-                    eDoc.SetAttribute("ZLYXQ", string.IsNullOrEmpty(strMMM) ? "9999-12-31T00:00:00+08:00" : Convert.ToDateTime(strMMM).ToString("yyyy-MM-ddTHH:mm:ss"));
+                    string str资料有效期 = UICommon.GetChildNodeInnerTextByName(xn, "ZLYXQ");
+                    eDoc.SetAttribute("ZLYXQ", string.IsNullOrEmpty(str资料有效期) ? "9999-12-31T00:00:00+08:00" : Convert.ToDateTime(str资料有效期).ToString("yyyy-MM-ddTHH:mm:ss"));
 
                     XmlElement eDoc_CS = xmldTemp.CreateElement("Guid");
                     eDoc.AppendChild(eDoc_CS);
@@ -403,8 +403,8 @@ namespace PrileRia.Model.TB
                 {
                     eDoc = xmldTemp.CreateElement("ZCQK");
                     eDoc.SetAttribute("ZLMC", UICommon.GetChildNodeInnerTextByName(xn, "ZLMC"));
-                    string strMMM = UICommon.GetChildNodeInnerTextByName(xn, "ZLYXQ");
-                    eDoc.SetAttribute("ZLYXQ", string.IsNullOrEmpty(strMMM) ? "9999-12-31T00:00:00+08:00" : Convert.ToDateTime(strMMM).ToString("yyyy-MM-ddTHH:mm:ss"));
+                    string str资料有效期 = UICommon.GetChildNodeInnerTextByName(xn, "ZLYXQ");
+                    eDoc.SetAttribute("ZLYXQ", string.IsNullOrEmpty(str资料有效期) ? "9999-12-31T00:00:00+08:00" : Convert.ToDateTime(str资料有效期).ToString("yyyy-MM-ddTHH:mm:ss"));
 
                     XmlElement eDoc_CS = xmldTemp.CreateElement("Guid");
                     eDoc.AppendChild(eDoc_CS);
@@ -1039,16 +1039,16 @@ namespace PrileRia.Model.TB
                 UICommon.生成Xml属性(tbXmlTextWriter, "PbSignatureKey", strTBZCert);
                 tbXmlTextWriter.WriteStartAttribute("FileContent");
                 fs读数据流 = new FileStream(strOutFilePath, FileMode.Open);
-                int ress = 1; buf = new byte[1024];
-                while (ress != 0)
+                int 读取字节数 = 1; buf = new byte[1024];
+                while (读取字节数 != 0)
                 {
-                    ress = fs读数据流.Read(buf, 0, 1024);
-                    if (ress == 0)
+                    读取字节数 = fs读数据流.Read(buf, 0, 1024);
+                    if (读取字节数 == 0)
                     {
                         break;
                     }
-                    if (ress < 1024)
-                        tbXmlTextWriter.WriteBase64(buf, 0, ress);
+                    if (读取字节数 < 1024)
+                        tbXmlTextWriter.WriteBase64(buf, 0, 读取字节数);
                     else
                         tbXmlTextWriter.WriteBase64(buf, 0, 1024);
                 }
@@ -1079,16 +1079,16 @@ namespace PrileRia.Model.TB
                 UICommon.生成Xml属性(tbXmlTextWriter, "PbSignatureKey", strTBZCert);
                 tbXmlTextWriter.WriteStartAttribute("FileContent");
                 fs读数据流 = new FileStream(strOutFilePath, FileMode.Open);
-                int resss = 1; buf = new byte[1024];
-                while (resss != 0)
+                int 读取字节数 = 1; buf = new byte[1024];
+                while (读取字节数 != 0)
                 {
-                    resss = fs读数据流.Read(buf, 0, 1024);
-                    if (resss == 0)
+                    读取字节数 = fs读数据流.Read(buf, 0, 1024);
+                    if (读取字节数 == 0)
                     {
                         break;
                     }
-                    if (resss < 1024)
-                        tbXmlTextWriter.WriteBase64(buf, 0, resss);
+                    if (读取字节数 < 1024)
+                        tbXmlTextWriter.WriteBase64(buf, 0, 读取字节数);
                     else
                         tbXmlTextWriter.WriteBase64(buf, 0, 1024);
                 }

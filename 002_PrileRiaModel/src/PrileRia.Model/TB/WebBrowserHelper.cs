@@ -157,15 +157,15 @@ namespace PrileRia.Model.TB
         /// </summary>
         public void SaveXMFZR()
         {
-            string strCryGuid = "";
+            string strPMGuid = "";
             string PMZhengNO = ""; 
             string strZSBH = "";
             string strZYDJ = "";
             string strQYZZDJ = "";
             string strBZZZ = "";
             string strBZZZBH = "";
-            strCryGuid = File_TBTemp.LstVal_Get("PeoID");
-            if (strCryGuid == null) strCryGuid = "";            
+            strPMGuid = File_TBTemp.LstVal_Get("PeoID");
+            if (strPMGuid == null) strPMGuid = "";            
 
             strZYDJ = File_TBTemp.LstVal_Get("ZYDJ");
             if (strZYDJ == null) strZYDJ = "";
@@ -193,10 +193,10 @@ namespace PrileRia.Model.TB
             strBZZZBH = File_TBTemp.LstVal_Get("TBSYZZ_Code");
             if (strBZZZBH == null) strBZZZBH = "";
 
-            if (strCryGuid!="")
+            if (strPMGuid!="")
             {
 
-                new PrileRia.Model.TB.NetInfo.Net_PMListInfo().保存项目负责人信息(strCryGuid,
+                new PrileRia.Model.TB.NetInfo.Net_PMListInfo().保存项目负责人信息(strPMGuid,
                                                                               PMZhengNO,
                                                                               strZSBH,
                                                                               strZYDJ,
@@ -410,7 +410,7 @@ namespace PrileRia.Model.TB
         public void SaveQYWC10()
         {
             List<string> lstRowGuid = new List<string>();
-            Dictionary<string, List<EntityTB.NetBaseZiLiao.QyYejiList_Table>> Lst_Kubie = new Dictionary<string, List<EntityTB.NetBaseZiLiao.QyYejiList_Table>>();
+            Dictionary<string, List<EntityTB.NetBaseZiLiao.QyYejiList_Table>> dicRows = new Dictionary<string, List<EntityTB.NetBaseZiLiao.QyYejiList_Table>>();
 
             string strQYYeJiJson = File_TBTemp.LstVal_Get("QYWCEdit10");
             List<EntityTB.NetBaseZiLiao.QyYejiList_Table> lst_qyyj_tab = new List<EntityTB.NetBaseZiLiao.QyYejiList_Table>();
@@ -424,7 +424,7 @@ namespace PrileRia.Model.TB
                 }
             }
 
-            Lst_Kubie.Add("YJYQPSYeJi", lst_qyyj_tab);
+            dicRows.Add("YJYQPSYeJi", lst_qyyj_tab);
 
             new TB.NetInfo.Net_QyYejiList().SaveToTmpFile("YJYQPSYeJi", lstRowGuid);
             lstRowGuid.Clear();
@@ -441,10 +441,10 @@ namespace PrileRia.Model.TB
                 }
             }
 
-            Lst_Kubie.Add("XmjlYJYQPSYeJi", lst_xmjlyj_tab);
+            dicRows.Add("XmjlYJYQPSYeJi", lst_xmjlyj_tab);
 
             new TB.NetInfo.Net_QyYejiList().SaveToTmpFile("XmjlYJYQPSYeJi", lstRowGuid);
-            new TB.NetInfo.Net_QyYejiList().保存业绩数据到临时文件(Lst_Kubie, "YJZL");
+            new TB.NetInfo.Net_QyYejiList().保存业绩数据到临时文件(dicRows, "YJZL");
         }
 
         /// <summary>
@@ -453,7 +453,7 @@ namespace PrileRia.Model.TB
         public void SaveQYHJ10()
         {
             List<string> lstRowGuid = new List<string>();
-            Dictionary<string, List<EntityTB.NetBaseZiLiao.QYHuoJiangList_Table>> Lst_Kubie = new Dictionary<string, List<EntityTB.NetBaseZiLiao.QYHuoJiangList_Table>>();
+            Dictionary<string, List<EntityTB.NetBaseZiLiao.QYHuoJiangList_Table>> dicRows = new Dictionary<string, List<EntityTB.NetBaseZiLiao.QYHuoJiangList_Table>>();
 
             string strQYHuoJiangJson = File_TBTemp.LstVal_Get("QYHJEdit10");
             List<EntityTB.NetBaseZiLiao.QYHuoJiangList_Table> lst_qyhuojiang_tab = new List<EntityTB.NetBaseZiLiao.QYHuoJiangList_Table>();
@@ -467,7 +467,7 @@ namespace PrileRia.Model.TB
                 }
             }
 
-            Lst_Kubie.Add("QYHuoJiangYeji", lst_qyhuojiang_tab);
+            dicRows.Add("QYHuoJiangYeji", lst_qyhuojiang_tab);
 
             new TB.NetInfo.Net_QYHuoJiangList().SaveToTmpFile("QYHuoJiangYeji", lstRowGuid);
             lstRowGuid.Clear();
@@ -484,10 +484,10 @@ namespace PrileRia.Model.TB
                 }
             }
 
-            Lst_Kubie.Add("XmjlHuoJiangYeji", lst_xmjlhuojiang_tab);
+            dicRows.Add("XmjlHuoJiangYeji", lst_xmjlhuojiang_tab);
 
             new TB.NetInfo.Net_QYHuoJiangList().SaveToTmpFile("XmjlHuoJiangYeji", lstRowGuid);
-            new TB.NetInfo.Net_QYHuoJiangList().保存获奖情况到临时文件(Lst_Kubie, "HJZL");
+            new TB.NetInfo.Net_QYHuoJiangList().保存获奖情况到临时文件(dicRows, "HJZL");
         }
         #endregion
 

@@ -1091,40 +1091,40 @@ namespace PrileRia.Model.ZB
                     writerMain.WriteAttributeString("CLYQ", "");
                 }
 
-                int monster = 0;
+                int 材料要求标志 = 0;
                 el = webBrowserMain.Document.GetElementById("inp010031");
-                if (bool.Parse(el.GetAttribute("checked").ToString()) && Global_ZB._Project._BasicInfo.ZiGeShenChaFS != 1) monster++; //--监理或建设单位应当选派项目负责人的公函
+                if (bool.Parse(el.GetAttribute("checked").ToString()) && Global_ZB._Project._BasicInfo.ZiGeShenChaFS != 1) 材料要求标志++; //--监理或建设单位应当选派项目负责人的公函
                 el = webBrowserMain.Document.GetElementById("inp0900023");
-                if (bool.Parse(el.GetAttribute("checked").ToString())) monster += 2;   //--其他对项目负责人材料的要求
+                if (bool.Parse(el.GetAttribute("checked").ToString())) 材料要求标志 += 2;   //--其他对项目负责人材料的要求
 
-                writerMain.WriteAttributeString("ZXKCL", monster.ToString());
-                monster = 0;
+                writerMain.WriteAttributeString("ZXKCL", 材料要求标志.ToString());
+                材料要求标志 = 0;
 
 
                 el = webBrowserMain.Document.All["inp010033"]; //--1、项目经理执业资格证书
                 if (bool.Parse(el.GetAttribute("checked")))
                 {
-                    monster += 1;
+                    材料要求标志 += 1;
                 }
                 el = webBrowserMain.Document.All["inp010038"]; //--1、安全生产考核合格证
                 if (bool.Parse(el.GetAttribute("checked")))
                 {
-                    monster += 2;
+                    材料要求标志 += 2;
                 }
                 el = webBrowserMain.Document.All["inp010039"]; //--2、项目经理未担任其他项目经理的承诺
                 if (bool.Parse(el.GetAttribute("checked")))
                 {
-                    monster += 4;
+                    材料要求标志 += 4;
                 }
                 el = webBrowserMain.Document.All["inp010040"]; //--3、企业与项目经理的劳动合同和缴纳社会保险的减发
                 if (bool.Parse(el.GetAttribute("checked")))
                 {
-                    monster += 8;
+                    材料要求标志 += 8;
                 }
                 el = webBrowserMain.Document.All["inp010041"]; //--4、其他材料要求
                 if (bool.Parse(el.GetAttribute("checked")))
                 {
-                    monster += 16;
+                    材料要求标志 += 16;
                     el = webBrowserMain.Document.All["inp010042"];    //--4、其他材料要求
                     writerMain.WriteAttributeString("QTCLMC", el.GetAttribute("value").ToString());
                 }
@@ -1133,7 +1133,7 @@ namespace PrileRia.Model.ZB
                     writerMain.WriteAttributeString("QTCLMC", "");
                 }
 
-                writerMain.WriteAttributeString("TBRKCL", monster.ToString());
+                writerMain.WriteAttributeString("TBRKCL", 材料要求标志.ToString());
                 writerMain.WriteEndElement();
                 writerMain.WriteEndElement();
 
@@ -1179,23 +1179,23 @@ namespace PrileRia.Model.ZB
                         writerMain.WriteAttributeString("LSXMYQ", webBrowserMain.Document.All["inp20103010"].GetAttribute("value").ToString());   //--类似项目要求
                         writerMain.WriteAttributeString("NFYQ", webBrowserMain.Document.All["inp20103011"].GetAttribute("value").ToString());   //--年份要求
 
-                        monster = 0;
+                        材料要求标志 = 0;
                         el = webBrowserMain.Document.All["inp010045"]; //--类似项目要求
                         if (bool.Parse(el.GetAttribute("checked")))
                         {
-                            monster++;
+                            材料要求标志++;
                         }
                         el = webBrowserMain.Document.All["inp010046"]; //--年份要求
                         if (bool.Parse(el.GetAttribute("checked")))
                         {
-                            monster += 2;
+                            材料要求标志 += 2;
                         }
                         el = webBrowserMain.Document.All["inp010047"]; //--分配比例要求
                         if (bool.Parse(el.GetAttribute("checked")))
                         {
-                            monster += 4;
+                            材料要求标志 += 4;
                         }
-                        writerMain.WriteAttributeString("ZXKCL", monster.ToString());
+                        writerMain.WriteAttributeString("ZXKCL", 材料要求标志.ToString());
                         el = webBrowserMain.Document.All["inp010048"];
                         if (bool.Parse(el.GetAttribute("checked")))  //--其他
                         {
@@ -1403,7 +1403,7 @@ namespace PrileRia.Model.ZB
         }
         #endregion 创建ZBContent.xml
         #region 创建四种电子文件
-        public static bool CreateNZF(string strNZF, string strrar, string outBstrCert, string str70, string outBstrSignData, string outBstrCertOU, EntityZB.BasicInfo _baseInfo)
+        public static bool CreateNZF(string strNZF, string strrar, string outBstrCert, string str加密证书, string outBstrSignData, string outBstrCertOU, EntityZB.BasicInfo _baseInfo)
         {
             XmlTextWriter writer = new XmlTextWriter(strNZF, Encoding.UTF8);
             writer.WriteStartDocument();
@@ -1473,7 +1473,7 @@ namespace PrileRia.Model.ZB
             writer.WriteEndElement();
 
             writer.WriteStartElement("ZBREncryptPublicKey");
-            writer.WriteString(str70); //加密证书
+            writer.WriteString(str加密证书); //加密证书
             writer.WriteEndElement();
 
             writer.WriteStartElement("ZBFileDigitalSignal");
@@ -1517,7 +1517,7 @@ namespace PrileRia.Model.ZB
 
             return true;
         }
-        public static bool CreateDYF(string strNZF, string strrar, string outBstrCert, string str70, string outBstrSignData, string outBstrCertOU, EntityZB.BasicInfo _baseInfo)
+        public static bool CreateDYF(string strNZF, string strrar, string outBstrCert, string str加密证书, string outBstrSignData, string outBstrCertOU, EntityZB.BasicInfo _baseInfo)
         {
             XmlTextWriter writer = new XmlTextWriter(strNZF, Encoding.UTF8);
             writer.WriteStartDocument();
@@ -1599,7 +1599,7 @@ namespace PrileRia.Model.ZB
             writer.WriteEndElement();
 
             writer.WriteStartElement("ZBREncryptPublicKey");
-            writer.WriteString(str70);
+            writer.WriteString(str加密证书);
             writer.WriteEndElement();
 
             writer.WriteStartElement("BiaoDuanNo");
@@ -1643,7 +1643,7 @@ namespace PrileRia.Model.ZB
             return true;
         }
 
-        public static bool CreateNBF(string strNBF, string outBstrCert, string str70, string outBstrSignData, string outBstrCertOU, EntityZB.BasicInfo _baseInfo, CryptoKitLib.CryptoAgent signSC)
+        public static bool CreateNBF(string strNBF, string outBstrCert, string str加密证书, string outBstrSignData, string outBstrCertOU, EntityZB.BasicInfo _baseInfo, CryptoKitLib.CryptoAgent signSC)
         {
             string strOutputPath2007 = strNBF;
             string kzjExcelFileName = CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, Global_ZB._Project._ZhaoBiaoKongZhiJia.XmlKZJFilePath);
@@ -1862,8 +1862,8 @@ namespace PrileRia.Model.ZB
                 string outBstrCertOU = "";
                 NJCA.DigitalSignCommon.GetSelCertUnitName2(signSC, out outBstrCertOU);
 
-                bool IsCompanentFle = NJCA.DSVerifyCommon.FileVerify2(CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "ZB.rar"), signSC, outBstrCert, strSignAlgInfo);
-                if (!IsCompanentFle)
+                bool IsFileVerified = NJCA.DSVerifyCommon.FileVerify2(CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "ZB.rar"), signSC, outBstrCert, strSignAlgInfo);
+                if (!IsFileVerified)
                 {
                     CommonMessageBox.ShowWarning("招标文件验证失败，无法生成招标文件！");
                     return false;

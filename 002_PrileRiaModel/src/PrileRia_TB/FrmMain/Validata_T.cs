@@ -307,16 +307,16 @@ namespace PrileRia.Model.TB
             try
             {
                 //核对清单版本、项目编号和标段编号
-                XmlNode xndXiaoMuInfo = xmlDoc投标清单.SelectSingleNode("/XiangMuInfo/JingJiBiao");
+                XmlNode xnJingJiBiao = xmlDoc投标清单.SelectSingleNode("/XiangMuInfo/JingJiBiao");
                 #region 旧版投标清单
-                if (xndXiaoMuInfo.Attributes["BiaoDuanNO"] == null)
+                if (xnJingJiBiao.Attributes["BiaoDuanNO"] == null)
                 {
                     v_IsCorrect = false;
                     errorInfo.Append("项目编号节点不存在！\n");
                 }
                 else
                 {
-                    if (!str标段编号.Trim().Equals(xndXiaoMuInfo.Attributes["BiaoDuanNO"].InnerText.Trim()))
+                    if (!str标段编号.Trim().Equals(xnJingJiBiao.Attributes["BiaoDuanNO"].InnerText.Trim()))
                     {
                         v_IsCorrect = false;
                         errorInfo.Append("清单项目编号与招标文件项目编号不一致！\n");
@@ -329,76 +329,76 @@ namespace PrileRia.Model.TB
                 {
                     #region 新版投标清单
 
-                    XmlNode xjg = xndXiaoMuInfo.SelectSingleNode("TouBiaoXx");
+                    XmlNode xnTouBiaoXx = xnJingJiBiao.SelectSingleNode("TouBiaoXx");
 
-                    if (xjg.Attributes["TbrDb"] == null)
+                    if (xnTouBiaoXx.Attributes["TbrDb"] == null)
                     {
                         v_IsCorrect = false;
                         errorInfo.Append("投标人法定代表或其授权人节点不存在！\n");
                     }
 
-                    if (xndXiaoMuInfo.SelectSingleNode("Dxgcxx") == null)
+                    if (xnJingJiBiao.SelectSingleNode("Dxgcxx") == null)
                     {
                         v_IsCorrect = false;
                         errorInfo.Append("单项工程节点不存在！\n");
                     }
 
-                    if (xjg.Attributes["Tbr"] == null)
+                    if (xnTouBiaoXx.Attributes["Tbr"] == null)
                     {
                         v_IsCorrect = false;
                         errorInfo.Append("投标人节点不存在！\n");
                     }
 
 
-                    if (xjg.Attributes["Zbdlf"] == null)
+                    if (xnTouBiaoXx.Attributes["Zbdlf"] == null)
                     {
                         errorInfo.Append("招标代理费节点不存在！\n");
                         v_IsCorrect = false;
                     }
 
-                    XmlNodeList xnlDxgcxx = xndXiaoMuInfo.SelectNodes("Dxgcxx/Dwgcxx");
-                    foreach (XmlNode xgjj in xnlDxgcxx)
+                    XmlNodeList xnlDxgcxx = xnJingJiBiao.SelectNodes("Dxgcxx/Dwgcxx");
+                    foreach (XmlNode xn单位工程 in xnlDxgcxx)
                     {
 
-                        if (xgjj.Attributes["DogNum"] == null)
+                        if (xn单位工程.Attributes["DogNum"] == null)
                         {
-                            errorInfo.Append("单位工程名称[" + xgjj.Attributes["Dwgcmc"].Value.ToString()
+                            errorInfo.Append("单位工程名称[" + xn单位工程.Attributes["Dwgcmc"].Value.ToString()
                                 + "]DogNum节点不存在！\n");
                             v_IsCorrect = false;
                         }
-                        else if (string.IsNullOrEmpty(xgjj.Attributes["DogNum"].Value.Trim()))
+                        else if (string.IsNullOrEmpty(xn单位工程.Attributes["DogNum"].Value.Trim()))
                         {
-                            errorInfo.Append("单位工程名称[" + xgjj.Attributes["Dwgcmc"].Value.ToString()
+                            errorInfo.Append("单位工程名称[" + xn单位工程.Attributes["Dwgcmc"].Value.ToString()
                                + "]未检测到加密锁号码！\n");
                             v_IsCorrect = false;
                         }
                         else
                         {
-                            if (xgjj.Attributes["DogNum"].Value.Trim() == "未检测到加密锁号码")
+                            if (xn单位工程.Attributes["DogNum"].Value.Trim() == "未检测到加密锁号码")
                             {
-                                errorInfo.Append("单位工程名称[" + xgjj.Attributes["Dwgcmc"].Value.ToString()
+                                errorInfo.Append("单位工程名称[" + xn单位工程.Attributes["Dwgcmc"].Value.ToString()
                                + "]未检测到加密锁号码！\n");
                                 v_IsCorrect = false;
                             }
                         }
 
-                        if (xgjj.Attributes["MachineKey"] == null)
+                        if (xn单位工程.Attributes["MachineKey"] == null)
                         {
-                            errorInfo.Append("单位工程名称[" + xgjj.Attributes["Dwgcmc"].Value.ToString()
+                            errorInfo.Append("单位工程名称[" + xn单位工程.Attributes["Dwgcmc"].Value.ToString()
                               + "]MachineKey节点不存在！\n");
                             v_IsCorrect = false;
                         }
-                        else if (string.IsNullOrEmpty(xgjj.Attributes["MachineKey"].Value.Trim()))
+                        else if (string.IsNullOrEmpty(xn单位工程.Attributes["MachineKey"].Value.Trim()))
                         {
-                            errorInfo.Append("单位工程名称[" + xgjj.Attributes["Dwgcmc"].Value.ToString()
+                            errorInfo.Append("单位工程名称[" + xn单位工程.Attributes["Dwgcmc"].Value.ToString()
                               + "]未检测到Mac地址的！\n");
                             v_IsCorrect = false;
                         }
                         else
                         {
-                            if (xgjj.Attributes["MachineKey"].Value.Trim() == "未检测到Mac地址")
+                            if (xn单位工程.Attributes["MachineKey"].Value.Trim() == "未检测到Mac地址")
                             {
-                                errorInfo.Append("单位工程名称[" + xgjj.Attributes["Dwgcmc"].Value.ToString()
+                                errorInfo.Append("单位工程名称[" + xn单位工程.Attributes["Dwgcmc"].Value.ToString()
                               + "]未检测到Mac地址的！\n");
                                 v_IsCorrect = false;
                             }
@@ -410,72 +410,72 @@ namespace PrileRia.Model.TB
                 else 
                 {
                     #region 旧版投标清单
-                    if (xndXiaoMuInfo.Attributes["TbrDb"] == null)
+                    if (xnJingJiBiao.Attributes["TbrDb"] == null)
                     {
                         v_IsCorrect = false;
                         errorInfo.Append("投标人法定代表或其授权人节点不存在！\n");
                     }
 
-                    if (xndXiaoMuInfo.Attributes["Dxgcmc"] == null)
+                    if (xnJingJiBiao.Attributes["Dxgcmc"] == null)
                     {
                         v_IsCorrect = false;
                         errorInfo.Append("单项工程名称节点不存在！\n");
                     }
 
-                    if (xndXiaoMuInfo.Attributes["Tbr"] == null)
+                    if (xnJingJiBiao.Attributes["Tbr"] == null)
                     {
                         v_IsCorrect = false;
                         errorInfo.Append("投标人节点不存在！\n");
                     }
-                    XmlNode xjg = xmlDoc投标清单.SelectSingleNode("/XiangMuInfo/JingJiBiao/TouBiaoXx");
-                    if (xjg.Attributes["Zbdlf"] == null)
+                    XmlNode xnTouBiaoXx = xmlDoc投标清单.SelectSingleNode("/XiangMuInfo/JingJiBiao/TouBiaoXx");
+                    if (xnTouBiaoXx.Attributes["Zbdlf"] == null)
                     {
                         errorInfo.Append("招标代理费节点不存在！\n");
                         v_IsCorrect = false;
                     }
                     XmlNodeList xnlDxgcxx = xmlDoc投标清单.SelectNodes("/XiangMuInfo/JingJiBiao/Gcxx");
-                    foreach (XmlNode xgjj in xnlDxgcxx)
+                    foreach (XmlNode xn单位工程 in xnlDxgcxx)
                     {
 
-                        if (xgjj.Attributes["DogNum"] == null)
+                        if (xn单位工程.Attributes["DogNum"] == null)
                         {
-                            errorInfo.Append("单位工程名称[" + xgjj.Attributes["Dwgcmc"].Value.ToString()
+                            errorInfo.Append("单位工程名称[" + xn单位工程.Attributes["Dwgcmc"].Value.ToString()
                                 + "]DogNum节点不存在！\n");
                             v_IsCorrect = false;
                         }
-                        else if (string.IsNullOrEmpty(xgjj.Attributes["DogNum"].Value.Trim()))
+                        else if (string.IsNullOrEmpty(xn单位工程.Attributes["DogNum"].Value.Trim()))
                         {
-                            errorInfo.Append("单位工程名称[" + xgjj.Attributes["Dwgcmc"].Value.ToString()
+                            errorInfo.Append("单位工程名称[" + xn单位工程.Attributes["Dwgcmc"].Value.ToString()
                                + "]未检测到加密锁号码！\n");
                             v_IsCorrect = false;
                         }
                         else
                         {
-                            if (xgjj.Attributes["DogNum"].Value.Trim() == "未检测到加密锁号码")
+                            if (xn单位工程.Attributes["DogNum"].Value.Trim() == "未检测到加密锁号码")
                             {
-                                errorInfo.Append("单位工程名称[" + xgjj.Attributes["Dwgcmc"].Value.ToString()
+                                errorInfo.Append("单位工程名称[" + xn单位工程.Attributes["Dwgcmc"].Value.ToString()
                                + "]未检测到加密锁号码！\n");
                                 v_IsCorrect = false;
                             }
                         }
 
-                        if (xgjj.Attributes["MachineKey"] == null)
+                        if (xn单位工程.Attributes["MachineKey"] == null)
                         {
-                            errorInfo.Append("单位工程名称[" + xgjj.Attributes["Dwgcmc"].Value.ToString()
+                            errorInfo.Append("单位工程名称[" + xn单位工程.Attributes["Dwgcmc"].Value.ToString()
                               + "]MachineKey节点不存在！\n");
                             v_IsCorrect = false;
                         }
-                        else if (string.IsNullOrEmpty(xgjj.Attributes["MachineKey"].Value.Trim()))
+                        else if (string.IsNullOrEmpty(xn单位工程.Attributes["MachineKey"].Value.Trim()))
                         {
-                            errorInfo.Append("单位工程名称[" + xgjj.Attributes["Dwgcmc"].Value.ToString()
+                            errorInfo.Append("单位工程名称[" + xn单位工程.Attributes["Dwgcmc"].Value.ToString()
                               + "]未检测到Mac地址的！\n");
                             v_IsCorrect = false;
                         }
                         else
                         {
-                            if (xgjj.Attributes["MachineKey"].Value.Trim() == "未检测到Mac地址")
+                            if (xn单位工程.Attributes["MachineKey"].Value.Trim() == "未检测到Mac地址")
                             {
-                                errorInfo.Append("单位工程名称[" + xgjj.Attributes["Dwgcmc"].Value.ToString()
+                                errorInfo.Append("单位工程名称[" + xn单位工程.Attributes["Dwgcmc"].Value.ToString()
                               + "]未检测到Mac地址的！\n");
                                 v_IsCorrect = false;
                             }
@@ -1045,8 +1045,8 @@ namespace PrileRia.Model.TB
                     }
                     else
                     {
-                        string str_aaa = CommonUtils.GetBinaryNumber(Convert.ToString(CommonUtils.ConvertToInt(Global_TB._Project._XiangMuInfo._BiaoShu.Str项目管理机构组成所需投标人企业资料库材料), 2).PadLeft(2, '0'));
-                        if (str_aaa.Substring(0, 1) == "1")
+                        string str_材料位串 = CommonUtils.GetBinaryNumber(Convert.ToString(CommonUtils.ConvertToInt(Global_TB._Project._XiangMuInfo._BiaoShu.Str项目管理机构组成所需投标人企业资料库材料), 2).PadLeft(2, '0'));
+                        if (str_材料位串.Substring(0, 1) == "1")
                         {
                             foreach (XmlNode v_xmln in xnlZJY)
                             {
@@ -1059,7 +1059,7 @@ namespace PrileRia.Model.TB
                                 }
                             }
                         }
-                        else if (str_aaa.Substring(1, 1) == "1")
+                        else if (str_材料位串.Substring(1, 1) == "1")
                         {
                             foreach (XmlNode v_xmln in xnlZJY)
                             {
@@ -1084,8 +1084,8 @@ namespace PrileRia.Model.TB
                     }
                     else
                     {
-                        string str_aaa = CommonUtils.GetBinaryNumber(Convert.ToString(CommonUtils.ConvertToInt(Global_TB._Project._XiangMuInfo._BiaoShu.Str项目管理机构组成所需投标人企业资料库材料), 2).PadLeft(2, '0'));
-                        if (str_aaa.Substring(0, 1) == "1")
+                        string str_材料位串 = CommonUtils.GetBinaryNumber(Convert.ToString(CommonUtils.ConvertToInt(Global_TB._Project._XiangMuInfo._BiaoShu.Str项目管理机构组成所需投标人企业资料库材料), 2).PadLeft(2, '0'));
+                        if (str_材料位串.Substring(0, 1) == "1")
                         {
                             foreach (XmlNode v_xmln in xnlCLY)
                             {
@@ -1096,7 +1096,7 @@ namespace PrileRia.Model.TB
                                 }
                             }
                         }
-                        else if (str_aaa.Substring(1, 1) == "1")
+                        else if (str_材料位串.Substring(1, 1) == "1")
                         {
                             foreach (XmlNode v_xmln in xnlCLY)
                             {
@@ -1118,8 +1118,8 @@ namespace PrileRia.Model.TB
                     }
                     else
                     {
-                        string str_aaa = CommonUtils.GetBinaryNumber(Convert.ToString(CommonUtils.ConvertToInt(Global_TB._Project._XiangMuInfo._BiaoShu.Str项目管理机构组成所需投标人企业资料库材料), 2).PadLeft(2, '0'));
-                        if (str_aaa.Substring(0, 1) == "1")
+                        string str_材料位串 = CommonUtils.GetBinaryNumber(Convert.ToString(CommonUtils.ConvertToInt(Global_TB._Project._XiangMuInfo._BiaoShu.Str项目管理机构组成所需投标人企业资料库材料), 2).PadLeft(2, '0'));
+                        if (str_材料位串.Substring(0, 1) == "1")
                         {
                             foreach (XmlNode v_xmln in xnlAQY)
                             {
@@ -1130,7 +1130,7 @@ namespace PrileRia.Model.TB
                                 }
                             }
                         }
-                        else if (str_aaa.Substring(1, 1) == "1")
+                        else if (str_材料位串.Substring(1, 1) == "1")
                         {
                             foreach (XmlNode v_xmln in xnlAQY)
                             {
@@ -1153,8 +1153,8 @@ namespace PrileRia.Model.TB
                     }
                     else
                     {
-                        string str_aaa = CommonUtils.GetBinaryNumber(Convert.ToString(CommonUtils.ConvertToInt(Global_TB._Project._XiangMuInfo._BiaoShu.Str项目管理机构组成所需投标人企业资料库材料), 2).PadLeft(2, '0'));
-                        if (str_aaa.Substring(0, 1) == "1")
+                        string str_材料位串 = CommonUtils.GetBinaryNumber(Convert.ToString(CommonUtils.ConvertToInt(Global_TB._Project._XiangMuInfo._BiaoShu.Str项目管理机构组成所需投标人企业资料库材料), 2).PadLeft(2, '0'));
+                        if (str_材料位串.Substring(0, 1) == "1")
                         {
                             foreach (XmlNode v_xmln in xnlYSY)
                             {
@@ -1165,7 +1165,7 @@ namespace PrileRia.Model.TB
                                 }
                             }
                         }
-                        else if (str_aaa.Substring(1, 1) == "1")
+                        else if (str_材料位串.Substring(1, 1) == "1")
                         {
                             foreach (XmlNode v_xmln in xnlYSY)
                             {
@@ -1188,8 +1188,8 @@ namespace PrileRia.Model.TB
                     }
                     else
                     {
-                        string str_aaa = CommonUtils.GetBinaryNumber(Convert.ToString(CommonUtils.ConvertToInt(Global_TB._Project._XiangMuInfo._BiaoShu.Str项目管理机构组成所需投标人企业资料库材料), 2).PadLeft(2, '0'));
-                        if (str_aaa.Substring(0, 1) == "1")
+                        string str_材料位串 = CommonUtils.GetBinaryNumber(Convert.ToString(CommonUtils.ConvertToInt(Global_TB._Project._XiangMuInfo._BiaoShu.Str项目管理机构组成所需投标人企业资料库材料), 2).PadLeft(2, '0'));
+                        if (str_材料位串.Substring(0, 1) == "1")
                         {
                             foreach (XmlNode v_xmln in xnlSGY)
                             {
@@ -1200,7 +1200,7 @@ namespace PrileRia.Model.TB
                                 }
                             }
                         }
-                        else if (str_aaa.Substring(1, 1) == "1")
+                        else if (str_材料位串.Substring(1, 1) == "1")
                         {
                             foreach (XmlNode v_xmln in xnlSGY)
                             {

@@ -122,23 +122,23 @@ namespace PrileRia.Pdf
         {
 
 
-            PdfPTable tableCede = new PdfPTable(col报表_列宽.Length);
-            tableCede.SpacingBefore = 3f;
-            tableCede.SpacingAfter = 3f;
-            tableCede.WidthPercentage = 98;
-            tableCede.SplitLate = false;
-            tableCede.SplitRows = true;
-            tableCede.SetTotalWidth(col报表_列宽);
+            PdfPTable table = new PdfPTable(col报表_列宽.Length);
+            table.SpacingBefore = 3f;
+            table.SpacingAfter = 3f;
+            table.WidthPercentage = 98;
+            table.SplitLate = false;
+            table.SplitRows = true;
+            table.SetTotalWidth(col报表_列宽);
 
 
             //汇总表列头
             Font fnt = ITextPdfHelper.GetFont(10.5f);
             for (int i = 0; i < col报表_列宽.Length; i++)
             {
-                tableCede.AddCell(new PdfPCell(new Paragraph(col报表_标题[i].ToString(), fnt)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, MinimumHeight = 25 });
+                table.AddCell(new PdfPCell(new Paragraph(col报表_标题[i].ToString(), fnt)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, MinimumHeight = 25 });
             }
             // 表格Header头部
-            tableCede.HeaderRows = 1; //Table的页首设置
+            table.HeaderRows = 1; //Table的页首设置
             //对单位工程项目进行循环
             fnt = ITextPdfHelper.GetFont(10.5f);
 
@@ -159,12 +159,12 @@ namespace PrileRia.Pdf
                     {
                         cellText.Colspan = 5;
                         cellText.HorizontalAlignment = Element.ALIGN_CENTER;
-                        tableCede.AddCell(cellText);
+                        table.AddCell(cellText);
                         ii += 4;
                     }
                     else
                     {
-                        tableCede.AddCell(cellText);
+                        table.AddCell(cellText);
                     }
                 }
             }
@@ -180,7 +180,7 @@ namespace PrileRia.Pdf
                 cellBzr.MinimumHeight = 20;
                 cellBzr.SetLeading(cellBzr.Leading, 1);
                 cellBzr.Border = 0;
-                tableCede.AddCell(cellBzr);
+                table.AddCell(cellBzr);
             }
             else
             {
@@ -193,7 +193,7 @@ namespace PrileRia.Pdf
                 cellBzr.MinimumHeight = 20;
                 cellBzr.SetLeading(cellBzr.Leading, 1);
                 cellBzr.Border = 0;
-                tableCede.AddCell(cellBzr);
+                table.AddCell(cellBzr);
 
                 cellBzr = new PdfPCell(new Paragraph(" ", fnt));
                 cellBzr.HorizontalAlignment = Element.ALIGN_LEFT;
@@ -203,7 +203,7 @@ namespace PrileRia.Pdf
                 cellBzr.MinimumHeight = 20;
                 cellBzr.SetLeading(cellBzr.Leading, 1);
                 cellBzr.Border = 0;
-                tableCede.AddCell(cellBzr);
+                table.AddCell(cellBzr);
 
                 //复核人
                 PdfPCell cellFhr = new PdfPCell(new Paragraph("复核人(造价工程师):" + this.str复核人, fnt));
@@ -214,10 +214,10 @@ namespace PrileRia.Pdf
                 cellFhr.MinimumHeight = 20;
                 cellFhr.SetLeading(cellFhr.Leading, 1);
                 cellFhr.Border = 0;
-                tableCede.AddCell(cellFhr);
+                table.AddCell(cellFhr);
             }
 
-            return tableCede;
+            return table;
         }
     }
 }

@@ -144,23 +144,23 @@ namespace PrileRia.Pdf
         private PdfPTable Generate(DataSet ds数据源)
         {
 
-            PdfPTable tableCede = new PdfPTable(col报表_列宽.Length);
-            tableCede.SpacingBefore = 3f;
-            tableCede.SpacingAfter = 3f;
-            tableCede.WidthPercentage = 98;
-            tableCede.SplitLate = false;
-            tableCede.SplitRows = true;
-            tableCede.SetTotalWidth(col报表_列宽);
+            PdfPTable table = new PdfPTable(col报表_列宽.Length);
+            table.SpacingBefore = 3f;
+            table.SpacingAfter = 3f;
+            table.WidthPercentage = 98;
+            table.SplitLate = false;
+            table.SplitRows = true;
+            table.SetTotalWidth(col报表_列宽);
 
 
             //汇总表列头
             Font fnt = ITextPdfHelper.GetFont(10.5f);
             for (int i = 0; i < col报表_列宽.Length; i++)
             {
-                tableCede.AddCell(new PdfPCell(new Paragraph(col报表_标题[i].ToString(), fnt)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, MinimumHeight = 25 });
+                table.AddCell(new PdfPCell(new Paragraph(col报表_标题[i].ToString(), fnt)) { HorizontalAlignment = Element.ALIGN_CENTER, VerticalAlignment = Element.ALIGN_MIDDLE, BorderColor = BaseColor.Gray, MinimumHeight = 25 });
             }
             // 表格Header头部
-            tableCede.HeaderRows = 1; //Table的页首设置
+            table.HeaderRows = 1; //Table的页首设置
             //对单位工程项目进行循环
             fnt = ITextPdfHelper.GetFont(10.5f);
 
@@ -182,7 +182,7 @@ namespace PrileRia.Pdf
                         cellText.Colspan = 5;
                         cellText.HorizontalAlignment = Element.ALIGN_CENTER;
                         cellText.VerticalAlignment = Element.ALIGN_MIDDLE;
-                        tableCede.AddCell(cellText);
+                        table.AddCell(cellText);
                         ii += 4;
                     }
                     else
@@ -191,18 +191,18 @@ namespace PrileRia.Pdf
                         {
                             cellText.Colspan = 5;
                             cellText.HorizontalAlignment = Element.ALIGN_LEFT;
-                            tableCede.AddCell(cellText);
+                            table.AddCell(cellText);
                             ii += 4;
                         }
                         else
                         {
-                            tableCede.AddCell(cellText);
+                            table.AddCell(cellText);
                         }
                     }
                 }
             }
 
-            return tableCede;
+            return table;
         }
     }
 }

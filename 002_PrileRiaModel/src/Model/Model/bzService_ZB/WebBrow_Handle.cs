@@ -92,12 +92,12 @@ namespace PrileRia.Model.ZB
                          break;
                  }
              }
-             HtmlEVal _Cod = Global_ZB._Project.List_HtmlEVal.Find(o => o.Html_Id == "inp010007");
-             if (_Cod != null)
+             HtmlEVal bankCode = Global_ZB._Project.List_HtmlEVal.Find(o => o.Html_Id == "inp010007");
+             if (bankCode != null)
              {
-                 if (!string.IsNullOrEmpty(_Cod.Html_Value))
+                 if (!string.IsNullOrEmpty(bankCode.Html_Value))
                  {
-                     elem = WebBrowserMain.Document.GetElementById("bank" + _Cod.Html_Value);
+                     elem = WebBrowserMain.Document.GetElementById("bank" + bankCode.Html_Value);
                      if (elem != null)
                      {
                          WebBrow_Handle.LstVal_Set("bankdsdt", "DIV", elem.InnerText, "");

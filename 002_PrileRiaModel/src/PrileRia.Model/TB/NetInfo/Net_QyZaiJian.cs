@@ -226,11 +226,11 @@ namespace PrileRia.Model.TB.NetInfo
             #endregion
 
             #region [Project]节点覆盖重新赋值
-            XmlNode root_404 = xmlTemp.SelectSingleNode("/XiangMuInfo/BiaoShu/NetBaseZiLiao");
-            XmlNodeList xmls404 = xmlTemp.SelectNodes("/XiangMuInfo/BiaoShu/NetBaseZiLiao/SGCJQK");
-            for (int i = xmls404.Count - 1; i >= 0; i--)
+            XmlNode xnNetBaseZiLiao = xmlTemp.SelectSingleNode("/XiangMuInfo/BiaoShu/NetBaseZiLiao");
+            XmlNodeList xnlSGCJQK = xmlTemp.SelectNodes("/XiangMuInfo/BiaoShu/NetBaseZiLiao/SGCJQK");
+            for (int i = xnlSGCJQK.Count - 1; i >= 0; i--)
             {
-                root_404.RemoveChild(xmls404[i]);
+                xnNetBaseZiLiao.RemoveChild(xnlSGCJQK[i]);
             }
             if (Lst_RY.Count > 0)
             {
@@ -238,7 +238,7 @@ namespace PrileRia.Model.TB.NetInfo
                 {
                     string xmguid = dataRow.XMGuid;
                     XmlElement root = xmlTemp.CreateElement("SGCJQK");
-                    root_404.AppendChild(root);
+                    xnNetBaseZiLiao.AppendChild(root);
                     root.SetAttribute("XMGuid", xmguid);         //XMGuid
                     root.SetAttribute("XMMC", dataRow.XMName);   //XMName
 
@@ -269,7 +269,7 @@ namespace PrileRia.Model.TB.NetInfo
             {
 
                 XmlElement root = xmlTemp.CreateElement("SGCJQK");
-                root_404.AppendChild(root);
+                xnNetBaseZiLiao.AppendChild(root);
                 root.SetAttribute("XMGuid", "");         //XMGuid
                 root.SetAttribute("XMMC", "");   //XMName
 

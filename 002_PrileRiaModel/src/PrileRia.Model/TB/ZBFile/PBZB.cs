@@ -264,10 +264,10 @@ namespace PrileRia.Model.TB.ZBFile
 
                 //2.查询Lst_SGFiles集合中是否有已经存在标书中的，如果没有就删掉
                 List<PrileRia.Model.EntityTB.SGZZSJ_ZW> list_delete_zw = new List<EntityTB.SGZZSJ_ZW>();
-                foreach (PrileRia.Model.EntityTB.SGZZSJ_ZW lon in list_sgzzsj_zw)
+                foreach (PrileRia.Model.EntityTB.SGZZSJ_ZW zw in list_sgzzsj_zw)
                 {
-                    if (!Global_TB._Project._XiangMuInfo._BiaoShu.List评审因素列表.Contains(lon.TitleName))
-                        list_delete_zw.Add(lon);
+                    if (!Global_TB._Project._XiangMuInfo._BiaoShu.List评审因素列表.Contains(zw.TitleName))
+                        list_delete_zw.Add(zw);
                 }
 
                 //3.删除Lst_SGFiles集合中的数据

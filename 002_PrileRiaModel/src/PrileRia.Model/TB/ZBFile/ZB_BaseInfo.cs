@@ -37,13 +37,13 @@ namespace PrileRia.Model.TB.ZBFile
                 if (bs.Str资格审查方式 == "1") str_resultstring = "资格后审";
             }
             dt_ZBSM.Rows.Add(new object[] { "资 格 审 查 方 式：", str_resultstring });
-            string stradf = "公开招标";
+            string str招标方式 = "公开招标";
             if (bs.Str招标方式 != null)
             {
-                if (bs.Str招标方式 == "G") stradf = "公开招标";
-                if (bs.Str招标方式 == "Q") stradf = "邀请招标";
+                if (bs.Str招标方式 == "G") str招标方式 = "公开招标";
+                if (bs.Str招标方式 == "Q") str招标方式 = "邀请招标";
             }
-            dt_ZBSM.Rows.Add(new object[] { "招 标 方 式：", stradf });
+            dt_ZBSM.Rows.Add(new object[] { "招 标 方 式：", str招标方式 });
             string str_pbbf_var = string.Empty;
             switch (bs.Str评标办法)
             {
