@@ -333,19 +333,19 @@ namespace PrileRia.Model.TB.NetInfo
  
              
             //***保存到临时文件的标书-NetBaseZiLiao节点中***
-            XmlNode xmlNetBaseZiLiao = xmlDocument.SelectSingleNode("/XiangMuInfo/BiaoShu");
-            XmlNode xmlBiaoShu = xmlDocument.SelectSingleNode("/XiangMuInfo/BiaoShu/NetBaseZiLiao");
-            if (xmlBiaoShu == null)
+            XmlNode xmlBiaoShu = xmlDocument.SelectSingleNode("/XiangMuInfo/BiaoShu");
+            XmlNode xmlNetBaseZiLiao = xmlDocument.SelectSingleNode("/XiangMuInfo/BiaoShu/NetBaseZiLiao");
+            if (xmlNetBaseZiLiao == null)
             {
-                xmlBiaoShu = xmlDocument.CreateElement("NetBaseZiLiao");
-                xmlNetBaseZiLiao.AppendChild(xmlBiaoShu);
+                xmlNetBaseZiLiao = xmlDocument.CreateElement("NetBaseZiLiao");
+                xmlBiaoShu.AppendChild(xmlNetBaseZiLiao);
             }
             else //二次修改项目清除原有资料
             {
                 XmlNodeList xnl = xmlDocument.SelectNodes("/XiangMuInfo/BiaoShu/NetBaseZiLiao/XMGLJGZC");
                 for (int i = xnl.Count - 1; i >= 0; i--)
                 {
-                    xmlBiaoShu.RemoveChild(xnl[i]);
+                    xmlNetBaseZiLiao.RemoveChild(xnl[i]);
                 }
             }
 
@@ -382,7 +382,7 @@ namespace PrileRia.Model.TB.NetInfo
                     }
                 }
 
-                xmlBiaoShu.AppendChild(ryxx);
+                xmlNetBaseZiLiao.AppendChild(ryxx);
             }
         }
 

@@ -21,7 +21,7 @@ namespace PrileRia.Model
         /// <summary>
         /// 是否给页码加边框
         /// </summary>
-        public static bool PAGE_NUMBER = false;
+        public static bool PAGE_NUMBER_BORDER = false;
 
         private const float FONT_SIZE = 10f;
         [ThreadStatic]
@@ -61,7 +61,7 @@ namespace PrileRia.Model
             cb.ShowText(strLeft);
             cb.EndText();
             cb.AddTemplate(tpl, x + wLeft, y);
-            if (PAGE_NUMBER)
+            if (PAGE_NUMBER_BORDER)
             {
                 cb.Rectangle(x - 4, y - 4, wAll + 8, FONT_SIZE + 8);
                 cb.Stroke();

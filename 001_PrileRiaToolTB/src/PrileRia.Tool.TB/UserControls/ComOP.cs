@@ -12,26 +12,26 @@ namespace PrileRia.Tool.TB.UserControls
         /// <param name="Html_Value"></param>
         public static void SetControlVal(HtmlDocument _HtmlDocument, string Html_Id,string Html_Value)
         {
-            var winBody = _HtmlDocument.GetElementById(Html_Id);
-            if (winBody != null)
+            var element = _HtmlDocument.GetElementById(Html_Id);
+            if (element != null)
             {
-                switch (winBody.TagName)
+                switch (element.TagName)
                 {
                     case "TEXTAREA":
-                        winBody.InnerText =Html_Value; //直接进行赋值
+                        element.InnerText =Html_Value; //直接进行赋值
                         break;
                     case "DIV":
                         break;
                     case "SPAN":
-                        winBody.InnerText = Html_Value;
+                        element.InnerText = Html_Value;
                         break;
                     case "SELECT":
-                        winBody.SetAttribute("value", Html_Value);
+                        element.SetAttribute("value", Html_Value);
                         break;
                     case "TBODY":
                         break;
                     case "INPUT":
-                        winBody.SetAttribute("value", Html_Value);
+                        element.SetAttribute("value", Html_Value);
                         break;
                 }
             }

@@ -106,12 +106,12 @@ namespace PrileRia.Model
                     if (pageIndex == 1||pageIndex == 2)
                     {
                         First(needPath, writer1);
-                        Common_PDF_HeaderAndFooterEvent.PAGE_NUMBER = false;//封面不添加代表页号的边框
+                        Common_PDF_HeaderAndFooterEvent.PAGE_NUMBER_BORDER = false;//封面不添加代表页号的边框
                     }
                     else
                     {
                         PdfHeader(needPath, writer1);
-                        Common_PDF_HeaderAndFooterEvent.PAGE_NUMBER = false;
+                        Common_PDF_HeaderAndFooterEvent.PAGE_NUMBER_BORDER = false;
                     }
                     PdfImportedPage newPage = writer1.GetImportedPage(reader1, pageIndex);//iTextSharp.text.pdf.PdfImportedPage
                     float scaleFactor = needPath.PageSize.Width / pageSize1.Width;

@@ -275,18 +275,18 @@ namespace PrileRia.Model.TB
         {
             //得到正签文件的相对路径
             string StrPdfFullFileName = StrPdf文件名称;
-            string strhashCode = string.Empty;
+            string str签名值 = string.Empty;
             xtw.WriteStartElement(strStartName);
             UICommon.生成Xml属性(xtw, "FileType", "1");
 
-            DigitalSignCommon.SignFile2(StrPdfFullFileName, Sc, out strhashCode);
-            bool blv = DSVerifyCommon.FileVerify2(StrPdfFullFileName, Sc, str签名证书, strhashCode);
+            DigitalSignCommon.SignFile2(StrPdfFullFileName, Sc, out str签名值);
+            bool blv = DSVerifyCommon.FileVerify2(StrPdfFullFileName, Sc, str签名证书, str签名值);
             if (!blv)
             {
                 CommonMessageBox.ShowWarning(strCommentary + "验证失败，无法生成投标文件！");
                 return false;
             }
-            UICommon.生成Xml属性(xtw, "FileSignature", strhashCode);
+            UICommon.生成Xml属性(xtw, "FileSignature", str签名值);
             UICommon.生成Xml属性(xtw, "PbSignatureKey", str签名证书);//证书对应项目经理
             DateTime dtStart = Global_TB._Project.StartTime;
             DateTime dtEnd = DateTime.Now;

@@ -42,13 +42,13 @@ namespace PrileRia.Model.TB
             SplashScreen.SetCommentaryString("40%");
             SplashScreen.BeginDisplay();
             SplashScreen.EndDisplay();
-            string CachedSystemFolder = "HPTB";
+            string strExtension = "HPTB";
 
             SaveFileDialog sfg = new SaveFileDialog();
             ;
-            sfg.DefaultExt = CachedSystemFolder;
-            sfg.Filter = "投标工程文件(*." + CachedSystemFolder + ")|*." +
-                         CachedSystemFolder;
+            sfg.DefaultExt = strExtension;
+            sfg.Filter = "投标工程文件(*." + strExtension + ")|*." +
+                         strExtension;
             if (sfg.ShowDialog() != DialogResult.OK)
                 return;
 

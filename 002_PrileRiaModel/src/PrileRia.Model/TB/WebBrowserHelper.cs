@@ -88,12 +88,12 @@ namespace PrileRia.Model.TB
             List<PrileRia.Model.EntityTB.NetBaseZiLiao.RyListInfo> RyListInfoOfRes = new List<PrileRia.Model.EntityTB.NetBaseZiLiao.RyListInfo>();
             new TB.NetInfo.Net_XMGLJG().BindNetTreeView(RyListInfoOfRes);
 
-            List<string> gz_xmjl = new List<string>();
-            List<string> zhengshu_xmjl = new List<string>();
-            List<string> jiaoyu_xmjl = new List<string>();
-            List<string> gz_qianzhuang = new List<string>();
-            List<string> jiaoyu_qianzhuan = new List<string>();
-            List<string> other_gugan = new List<string>();
+            List<string> lst质检员 = new List<string>();
+            List<string> lst材料员 = new List<string>();
+            List<string> lst安全员 = new List<string>();
+            List<string> lst预算员 = new List<string>();
+            List<string> lst施工员 = new List<string>();
+            List<string> lst其他人员 = new List<string>();
             PrileRia.Model.EntityTB.NetBaseZiLiao.RyListInfo ryListInfor = new PrileRia.Model.EntityTB.NetBaseZiLiao.RyListInfo();
             string strZhengshu = "";
             foreach (PrileRia.Model.EntityTB.NetBaseZiLiao.RyListInfo_Table _ent_tab in lstRys)
@@ -116,39 +116,39 @@ namespace PrileRia.Model.TB
                     
                     if (_ent_tab.ZW == "01")
                     {
-                        gz_xmjl.Add(_ent_tab.PeopleGuid + "|" + strZhengshu);
+                        lst质检员.Add(_ent_tab.PeopleGuid + "|" + strZhengshu);
                     }
                     else if (_ent_tab.ZW == "02")
                     {
-                        zhengshu_xmjl.Add(_ent_tab.PeopleGuid + "|" + strZhengshu);
+                        lst材料员.Add(_ent_tab.PeopleGuid + "|" + strZhengshu);
                     }
                     else if (_ent_tab.ZW == "03")
                     {
-                        jiaoyu_xmjl.Add(_ent_tab.PeopleGuid + "|" + strZhengshu);
+                        lst安全员.Add(_ent_tab.PeopleGuid + "|" + strZhengshu);
                     }
                     else if (_ent_tab.ZW == "04")
                     {
-                        gz_qianzhuang.Add(_ent_tab.PeopleGuid + "|" + strZhengshu);
+                        lst预算员.Add(_ent_tab.PeopleGuid + "|" + strZhengshu);
                     }
                     else if (_ent_tab.ZW == "05")
                     {
-                        jiaoyu_qianzhuan.Add(_ent_tab.PeopleGuid + "|" + strZhengshu);
+                        lst施工员.Add(_ent_tab.PeopleGuid + "|" + strZhengshu);
                     }
                     else // 其他
                     {
-                        other_gugan.Add(_ent_tab.PeopleGuid + "|" + strZhengshu);
+                        lst其他人员.Add(_ent_tab.PeopleGuid + "|" + strZhengshu);
                     }
                 }
                 
 
             }
 
-            new TB.NetInfo.Net_XMGLJG().SaveToTmpFile(gz_xmjl,
-                                                      zhengshu_xmjl,
-                                                      jiaoyu_xmjl,
-                                                      gz_qianzhuang,
-                                                      jiaoyu_qianzhuan,
-                                                      other_gugan);
+            new TB.NetInfo.Net_XMGLJG().SaveToTmpFile(lst质检员,
+                                                      lst材料员,
+                                                      lst安全员,
+                                                      lst预算员,
+                                                      lst施工员,
+                                                      lst其他人员);
             new PrileRia.Model.TB.NetInfo.Net_XMGLJG().保存项目管理机构人员信息(lstRys);
         }
 
@@ -212,14 +212,14 @@ namespace PrileRia.Model.TB
         /// </summary>
         public void SaveBasicInfo()
         {
-            List<string> Lst_QYHuoJiangBH = new List<string>();
+            List<string> lstRowID = new List<string>();
             string strQyListJson = File_TBTemp.LstVal_Get("inputBasicInfoEdit");
             if (!string.IsNullOrEmpty(strQyListJson))
             {
                 string[] lstQyGuid = strQyListJson.Split('|');
                 foreach (string qyguid in lstQyGuid)
                 {
-                    Lst_QYHuoJiangBH.Add(qyguid);
+                    lstRowID.Add(qyguid);
                 }
             }
             
@@ -234,7 +234,7 @@ namespace PrileRia.Model.TB
             }
             string strZZDJBH = File_TBTemp.LstVal_Get("TBSYZZ_Code");
             
-            new TB.NetInfo.Net_QyXinYong().保存投标人情况数据(Lst_QYHuoJiangBH, strZZDJBH, strZZDJ);           
+            new TB.NetInfo.Net_QyXinYong().保存投标人情况数据(lstRowID, strZZDJBH, strZZDJ);           
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace PrileRia.Model.TB
         public void SaveQYWC()
         {
             List<string> lstRowGuid = new List<string>();
-            Dictionary<string, List<EntityTB.NetBaseZiLiao.QyYejiList_Table>> lockRowGuid = new Dictionary<string, List<EntityTB.NetBaseZiLiao.QyYejiList_Table>>();
+            Dictionary<string, List<EntityTB.NetBaseZiLiao.QyYejiList_Table>> dicRows = new Dictionary<string, List<EntityTB.NetBaseZiLiao.QyYejiList_Table>>();
 
             string strQYYeJiJson = File_TBTemp.LstVal_Get("QYWCEdit");
             List<EntityTB.NetBaseZiLiao.QyYejiList_Table> lst_qyyj_tab = new List<EntityTB.NetBaseZiLiao.QyYejiList_Table>();
@@ -257,7 +257,7 @@ namespace PrileRia.Model.TB
                 }
             }
 
-            lockRowGuid.Add("QyYejiList", lst_qyyj_tab);
+            dicRows.Add("QyYejiList", lst_qyyj_tab);
 
             new TB.NetInfo.Net_QyYejiList().SaveToTmpFile("QyYejiList", lstRowGuid);
             lstRowGuid.Clear();
@@ -274,10 +274,10 @@ namespace PrileRia.Model.TB
                 }
             }
 
-            lockRowGuid.Add("XmjlYejiList", lst_xmjlyj_tab);
+            dicRows.Add("XmjlYejiList", lst_xmjlyj_tab);
 
             new TB.NetInfo.Net_QyYejiList().SaveToTmpFile("XmjlYejiList", lstRowGuid);
-            new TB.NetInfo.Net_QyYejiList().保存业绩数据到临时文件(lockRowGuid,"YJQK");
+            new TB.NetInfo.Net_QyYejiList().保存业绩数据到临时文件(dicRows,"YJQK");
         }
 
 
@@ -287,7 +287,7 @@ namespace PrileRia.Model.TB
         public void SaveQYHJ()
         {
             List<string> lstRowGuid = new List<string>();
-            Dictionary<string, List<EntityTB.NetBaseZiLiao.QYHuoJiangList_Table>> lockRowGuid = new Dictionary<string, List<EntityTB.NetBaseZiLiao.QYHuoJiangList_Table>>();
+            Dictionary<string, List<EntityTB.NetBaseZiLiao.QYHuoJiangList_Table>> dicRows = new Dictionary<string, List<EntityTB.NetBaseZiLiao.QYHuoJiangList_Table>>();
 
             string strQYHuoJiangJson = File_TBTemp.LstVal_Get("QYHJEdit");
             List<EntityTB.NetBaseZiLiao.QYHuoJiangList_Table> lst_qyhuojiang_tab = new List<EntityTB.NetBaseZiLiao.QYHuoJiangList_Table>();
@@ -301,7 +301,7 @@ namespace PrileRia.Model.TB
                 }
             }
 
-            lockRowGuid.Add("QYHuoJiangList", lst_qyhuojiang_tab);
+            dicRows.Add("QYHuoJiangList", lst_qyhuojiang_tab);
 
             new TB.NetInfo.Net_QYHuoJiangList().SaveToTmpFile("QYHuoJiangList", lstRowGuid);
             lstRowGuid.Clear();
@@ -318,10 +318,10 @@ namespace PrileRia.Model.TB
                 }
             }
 
-            lockRowGuid.Add("XmjlHuoJiangList", lst_xmjlhuojiang_tab);
+            dicRows.Add("XmjlHuoJiangList", lst_xmjlhuojiang_tab);
 
             new TB.NetInfo.Net_QYHuoJiangList().SaveToTmpFile("XmjlHuoJiangList", lstRowGuid);
-            new TB.NetInfo.Net_QYHuoJiangList().保存获奖情况到临时文件(lockRowGuid, "HJQK");
+            new TB.NetInfo.Net_QYHuoJiangList().保存获奖情况到临时文件(dicRows, "HJQK");
         }
 
         /// <summary>

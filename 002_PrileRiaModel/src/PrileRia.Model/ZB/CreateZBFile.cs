@@ -1845,10 +1845,10 @@ namespace PrileRia.Model.ZB
                 Common_Compress.CompressRAR_ZB("", str, CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, ""), "ZB");
                 //--计算满足要求的证书
                 string outBstrCert = "";
-                string strSignAlgInfo = "";
+                string str签名值 = "";
                 string outBstrCert2 = "";
-                NJCA.DigitalSignCommon.SignFile2(CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "ZB.rar"), signSC, out strSignAlgInfo);
-                if (string.IsNullOrEmpty(strSignAlgInfo))
+                NJCA.DigitalSignCommon.SignFile2(CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "ZB.rar"), signSC, out str签名值);
+                if (string.IsNullOrEmpty(str签名值))
                 {
                     throw new Exception("生成文件数字签名DS失败！");
                 }
@@ -1862,7 +1862,7 @@ namespace PrileRia.Model.ZB
                 string outBstrCertOU = "";
                 NJCA.DigitalSignCommon.GetSelCertUnitName2(signSC, out outBstrCertOU);
 
-                bool IsFileVerified = NJCA.DSVerifyCommon.FileVerify2(CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "ZB.rar"), signSC, outBstrCert, strSignAlgInfo);
+                bool IsFileVerified = NJCA.DSVerifyCommon.FileVerify2(CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "ZB.rar"), signSC, outBstrCert, str签名值);
                 if (!IsFileVerified)
                 {
                     CommonMessageBox.ShowWarning("招标文件验证失败，无法生成招标文件！");
@@ -1876,12 +1876,12 @@ namespace PrileRia.Model.ZB
                 if (Global_ZB._Project._IsDY)
                 {
                     string strDY = SaveFolderPath + "\\[" + Global_ZB._Project._BasicInfo.BiaoDuanBianHao + "]答疑文件.NCF";
-                    CreateDYF(strDY, CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "ZB.rar"), outBstrCert, outBstrCert2, strSignAlgInfo, outBstrCertOU, Global_ZB._Project._BasicInfo);
+                    CreateDYF(strDY, CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "ZB.rar"), outBstrCert, outBstrCert2, str签名值, outBstrCertOU, Global_ZB._Project._BasicInfo);
                 }
                 else
                 {
                     string strNZF = SaveFolderPath + "\\[" + Global_ZB._Project._BasicInfo.BiaoDuanBianHao + "]招标文件电子版.NZF";
-                    CreateNZF(strNZF, CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "ZB.rar"), outBstrCert, outBstrCert2, strSignAlgInfo, outBstrCertOU, Global_ZB._Project._BasicInfo);
+                    CreateNZF(strNZF, CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "ZB.rar"), outBstrCert, outBstrCert2, str签名值, outBstrCertOU, Global_ZB._Project._BasicInfo);
 
                 }
                 if (!string.IsNullOrEmpty(Global_ZB._Project._ZhaoBiaoKongZhiJia.XmlKZJFilePath))
@@ -1890,7 +1890,7 @@ namespace PrileRia.Model.ZB
                     {
 
                         string strNBF = SaveFolderPath + "\\[" + Global_ZB._Project._BasicInfo.BiaoDuanBianHao + "]招标控制价电子版上传文件.NBF";
-                        CreateNBF(strNBF, outBstrCert, outBstrCert2, strSignAlgInfo, outBstrCertOU, Global_ZB._Project._BasicInfo, signSC);
+                        CreateNBF(strNBF, outBstrCert, outBstrCert2, str签名值, outBstrCertOU, Global_ZB._Project._BasicInfo, signSC);
                     }
                 }
 
