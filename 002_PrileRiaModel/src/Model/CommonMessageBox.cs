@@ -172,7 +172,7 @@ namespace PrileRia.Model
                 strMessage = strMessage + "详细：" + ex.ToString();
             }
             SplashScreen.EndDisplay();
-            MessageBox.Show(EInfo + "。" + strMessage.ToString(), "警告信息", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(EInfo + "。" + strMessage, "警告信息", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             Common_File.WriteLog(DateTime.Now.ToString() + "\r\n" + EInfo + "。" + strMessage);
 
         }

@@ -248,7 +248,7 @@ namespace PrileRia.Model.TB
             XmlNodeList xmln = document.SelectNodes("XiangMuInfo/BiaoShu/ZGHSPS/ZGPSBZ");
             foreach (XmlElement element in xmln)
             {
-                xe = (XmlElement)element;
+                xe = element;
                 str_PSYS = xe.GetAttribute("PSYS");
                 str_PSBZ = xe.GetAttribute("PSBZ");
                 DataRow dr = dtzg.NewRow();
@@ -267,7 +267,7 @@ namespace PrileRia.Model.TB
 
             foreach (XmlElement element in xmln)
             {
-                xe = (XmlElement)element;
+                xe = element;
                 str_PSYS = xe.GetAttribute("Psys");
                 str_PSBZ = xe.GetAttribute("Psbz");
                 DataRow dr = dtxingshi.NewRow();
@@ -285,7 +285,7 @@ namespace PrileRia.Model.TB
             count = 1;
             foreach (XmlElement element in xmln)
             {
-                xe = (XmlElement)element;
+                xe = element;
                 str_PSYS = xe.GetAttribute("Psys");
                 str_PSBZ = xe.GetAttribute("Psbz");
                 DataRow dr = dtxiangying.NewRow();
@@ -516,7 +516,7 @@ namespace PrileRia.Model.TB
             int count = 1;
             foreach (XmlElement element in xmlhel)
             {
-                xe = (XmlElement)element;
+                xe = element;
                 str_PSYS = xe.GetAttribute("Psys");
                 str_PSBZ = xe.GetAttribute("Psbz");
                 string str_KZF = xe.GetAttribute("MinDF");

@@ -510,7 +510,7 @@ namespace PrileRia.Pdf
                     decimal sum;
                     decimal.TryParse(dingERow["SL"].ToString(), out sl);
                     decimal.TryParse(dingERow["RGF"].ToString(), out i);
-                    sum = Math.Round((decimal)(i * sl), 2);
+                    sum = Math.Round(i * sl, 2);
                     c = new PdfPCell(new Paragraph(sum.ToString(), normalfont));
                     c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
@@ -518,11 +518,11 @@ namespace PrileRia.Pdf
                     c.SetLeading(c.Leading, 1);
                     c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
-                    sum人工费 += (decimal)sum;
+                    sum人工费 += sum;
 
 
                     decimal.TryParse(dingERow["CLF"].ToString(), out i);
-                    sum = Math.Round((decimal)(i * sl), 2);
+                    sum = Math.Round(i * sl, 2);
                     c = new PdfPCell(new Paragraph(sum.ToString(), normalfont));
                     c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
@@ -530,11 +530,11 @@ namespace PrileRia.Pdf
                     c.SetLeading(c.Leading, 1);
                     c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
-                    sum材料费 += (decimal)sum;
+                    sum材料费 += sum;
 
 
                     decimal.TryParse(dingERow["JXF"].ToString(), out i);
-                    sum = Math.Round((decimal)(i * sl), 2);
+                    sum = Math.Round(i * sl, 2);
                     c = new PdfPCell(new Paragraph(sum.ToString(), normalfont));
                     c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
@@ -542,10 +542,10 @@ namespace PrileRia.Pdf
                     c.SetLeading(c.Leading, 1);
                     c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
-                    sum机械费 += (decimal)sum;
+                    sum机械费 += sum;
 
                     decimal.TryParse(dingERow["GLF"].ToString(), out i);
-                    sum = Math.Round((decimal)(i * sl), 2);
+                    sum = Math.Round(i * sl, 2);
                     c = new PdfPCell(new Paragraph(sum.ToString(), normalfont));
                     c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
@@ -553,10 +553,10 @@ namespace PrileRia.Pdf
                     c.SetLeading(c.Leading, 1);
                     c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
-                    sum管理费 += (decimal)sum;
+                    sum管理费 += sum;
 
                     decimal.TryParse(dingERow["LR"].ToString(), out i);
-                    sum = Math.Round((decimal)(i * sl), 2);
+                    sum = Math.Round(i * sl, 2);
                     c = new PdfPCell(new Paragraph(sum.ToString(), normalfont));
                     c.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
                     c.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
@@ -564,7 +564,7 @@ namespace PrileRia.Pdf
                     c.SetLeading(c.Leading, 1);
                     c.BorderColor = iTextSharp.text.BaseColor.Gray;
                     t.AddCell(c);
-                    sum利润 += (decimal)sum;
+                    sum利润 += sum;
 
                 }
 

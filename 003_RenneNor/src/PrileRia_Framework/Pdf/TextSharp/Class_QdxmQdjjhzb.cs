@@ -149,7 +149,7 @@ namespace PrileRia.Pdf
 
             //表格第1行的标题
             myTableColumnFont = ITextPdfHelper.GetFont(10.5f);
-            for (int i = 0; i < (int)col报表_列宽.Length; i++)
+            for (int i = 0; i < col报表_列宽.Length; i++)
             {
                 myPdfTable.AddCell(new PdfPCell(new Paragraph(col报表_标题[i].ToString(), myTableColumnFont))
                 {
@@ -170,7 +170,7 @@ namespace PrileRia.Pdf
             {
 
                 //读取每一列的值，写入表格
-                for (int i = 0; i < (int)col报表_字段.Length; i++)
+                for (int i = 0; i < col报表_字段.Length; i++)
                 {
                     PdfPCell pdfCell = new PdfPCell(new Paragraph(myRow[col报表_字段[i]].ToString(), myTableColumnFont));
                     pdfCell.HorizontalAlignment = col报表_水平对齐[i];  //横向水平对齐方式
