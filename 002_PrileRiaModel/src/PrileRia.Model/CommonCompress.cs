@@ -152,12 +152,11 @@ namespace PrileRia.Model
                 {
                     Common_File.FileDelete(strFile);
                 }
-                string rar = rarRunPath;
                 rarName = "\"" + rarName + ".rar" + "\"";
                 fromRarPath = "\"" + fromRarPath.Replace('\\', Path.DirectorySeparatorChar) + "\"";
                 string arguments = "a " + rarName + " " + fromRarPath + " -y -ep -r -s- -k -rr ";
                 System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();
-                processStartInfo.FileName = rar;
+                processStartInfo.FileName = rarRunPath;
                 processStartInfo.Arguments = arguments;
                 processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                 processStartInfo.WorkingDirectory = toRarPath;
@@ -284,14 +283,13 @@ namespace PrileRia.Model
                 {
                     Common_File.FileDelete(toRarFileName);
                 }
-                string strRarRunPath = rarRunPath;
                 string rarName = "\"" + Path.GetFileName(toRarFileName) + "\"";
                 fromRarPath = "\"" + fromRarPath.Replace('\\', Path.DirectorySeparatorChar) + "\"";
                 string arguments = "a " + rarName + " " + fromRarPath + " -y -ep1 -r -s- -rr -m0";
 
                 System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();
 
-                processStartInfo.FileName = strRarRunPath;
+                processStartInfo.FileName = rarRunPath;
                 processStartInfo.Arguments = arguments;
                 processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                 processStartInfo.WorkingDirectory = Path.GetDirectoryName(toRarFileName);
@@ -339,14 +337,13 @@ namespace PrileRia.Model
             {
                 Common_File.FileDelete(strFile);
             }
-            string rar = rarRunPath;
             rarName = "\"" + rarName + ".rar" + "\"";
             fromRarPath = "\"" + fromRarPath.Replace('\\', Path.DirectorySeparatorChar) + "\"";
             string arguments = "a " + rarName + " " + fromRarPath + " -y  -ep1 -r -s- -rr ";
 
             System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();
 
-            processStartInfo.FileName = rar;
+            processStartInfo.FileName = rarRunPath;
             processStartInfo.Arguments = arguments;
             processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
             processStartInfo.WorkingDirectory = toRarPath;
@@ -397,13 +394,12 @@ namespace PrileRia.Model
                     Common_File.FileDelete(strFile);
                 }
 
-                string rar = rarRunPath;
                 rarName = "\"" + rarName + ".rar" + "\"";
                 fromRarPath = "\"" + fromRarPath.Replace('\\', Path.DirectorySeparatorChar) + "\"";
                 string arguments = "a " + rarName + " " + fromRarPath + " -y  -ep1 -r -s- -rr " + argument + " ";
 
                 System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();
-                processStartInfo.FileName = rar;
+                processStartInfo.FileName = rarRunPath;
                 processStartInfo.Arguments = arguments;
                 processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                 processStartInfo.WorkingDirectory = toRarPath;

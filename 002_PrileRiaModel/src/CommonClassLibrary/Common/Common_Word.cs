@@ -297,9 +297,6 @@ namespace PrileRia.Model
 
                 Type wdDocType = wordDocument.GetType();
 
-                //通过时间确定文件名,避免文件覆盖
-                var strRnd = DateTime.Now.Year + "" + DateTime.Now.Month + DateTime.Now.Day + DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second;
-
                 var saveParas = new object[] { htmlPath, Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatFilteredHTML };
                 wdDocType.InvokeMember("SaveAs", BindingFlags.InvokeMethod, null, wordDocument, saveParas);
             }

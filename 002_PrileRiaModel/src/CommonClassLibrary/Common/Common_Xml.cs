@@ -150,15 +150,13 @@ namespace PrileRia.Model
             outMessage = new StringBuilder();
 
             _errorMessage = new StringBuilder();
-            string strXmlFileName = xmlFileName;
-            string strXsdFileName = xsdFileName;
             XmlReaderSettings settings = new XmlReaderSettings();
 
             // Set the validation settings.
             settings.ValidationEventHandler += new ValidationEventHandler(ValidationEventHandler);
             settings.ValidationType = ValidationType.Schema;
-            settings.Schemas.Add(null, strXsdFileName);
-            XmlReader reader = XmlReader.Create(strXmlFileName, settings);
+            settings.Schemas.Add(null, xsdFileName);
+            XmlReader reader = XmlReader.Create(xmlFileName, settings);
 
             // Parse the file. 
             while (reader.Read()) ;

@@ -383,7 +383,6 @@ namespace PrileRia.Model.ZB
 
                     writerMain.WriteAttributeString("MarkValue", ValiData.GetHTMLChecked("inp1801004") == true ? "1" : "2");
                     writerMain.WriteEndElement();
-                    string str5R = string.Empty;
                     //--05.2R值--------
                     if (ValiData.GetHTMLChecked("inp1801004"))
                     {
@@ -1645,7 +1644,6 @@ namespace PrileRia.Model.ZB
 
         public static bool CreateNBF(string strNBF, string outBstrCert, string str加密证书, string outBstrSignData, string outBstrCertOU, EntityZB.BasicInfo _baseInfo, CryptoKitLib.CryptoAgent signSC)
         {
-            string strOutputPath2007 = strNBF;
             string kzjExcelFileName = CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, Global_ZB._Project._ZhaoBiaoKongZhiJia.XmlKZJFilePath);
             string kzjPdfFilename = CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, Global_ZB._Project._ZhaoBiaoKongZhiJia.PDFKZJFilePath);
 
@@ -1729,7 +1727,7 @@ namespace PrileRia.Model.ZB
             //- 生成招标文件控制价电子版
             //--分别把所有数据转化成base64格式的字符串然后再写入xml中
 
-            XmlTextWriter writer = new XmlTextWriter(strOutputPath2007, Encoding.UTF8);
+            XmlTextWriter writer = new XmlTextWriter(strNBF, Encoding.UTF8);
             writer.WriteStartDocument();
             writer.WriteStartElement("BDFile");
 
@@ -1830,7 +1828,6 @@ namespace PrileRia.Model.ZB
                 return false;
             }
 
-            StringBuilder sdLog = null;
             string strvalidwithSchemaFilePath = CommonUtils.FilePathCombine_Src("ZB", "pbzb2013.xsd");
 
             PrileRia.Model.Splash.SplashScreen.EndDisplay();

@@ -495,8 +495,6 @@ namespace PrileRia.Model.ZB
                     //招标人设置的报价上下限
                     string tby = webBrowserMain.Document.GetElementById("inp0200018").GetAttribute("value");//投标报价上限
                     string dby = webBrowserMain.Document.GetElementById("inp0200019").GetAttribute("value");//投标报价下限
-                    //判定方式
-                    string sFF = ValiData.GetHTMLChecked("PBMethodSelect1") ? "直接确定" : "开标抽取";
                     //招标人设置的参数
                     string param04 = dby + "," + tby; //最终的判定规则传值
                     //总报价

@@ -44,10 +44,9 @@ namespace PrileRia.Model.ZB
             string _TargetWJ = CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, "ZBWJXGHZ_" + CommonUtils.NewGuid() + ".pdf");
             CreateDY.CreateDYPdf(_TargetWJ);
             string _Files1 = CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, Global_ZB._Project._DaYiSMWJ.PDFFilePath);
-            string _Files2 = _TargetWJ;
             string mergelist = "<MergeLst>";
             mergelist += @"<file id='1' bname='文件1' TopPagsCount='0'>" + _Files1 + @"</file>";
-            mergelist += @"<file id='2' bname='文件2' TopPagsCount='0'>" + _Files2 + @"</file>";
+            mergelist += @"<file id='2' bname='文件2' TopPagsCount='0'>" + _TargetWJ + @"</file>";
             mergelist += "</MergeLst>";
             string FN_DY = "答疑文件_" + CommonUtils.NewGuid() + ".pdf";
             string FP_DY = CommonUtils.FilePathCombine(Global_ZB._Project.TempFileName, FN_DY);
