@@ -20,7 +20,7 @@ namespace PrileRia.Model.NJCA
         private static string[] KeyCerts()
         {
             return CryptoAgent.GetDeviceList()
-                .SelectMany(id => new[] { CryptoAgent.Open(id, 1).GetCert(), CryptoAgent.Open(id, 2).GetCert() }).ToArray();
+                .SelectMany(id => new[] { CryptoAgent.Open(id, (int)Enum证书用途.签名).GetCert(), CryptoAgent.Open(id, (int)Enum证书用途.加密).GetCert() }).ToArray();
         }
 
         /// <summary>

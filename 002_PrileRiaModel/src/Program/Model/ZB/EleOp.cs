@@ -420,7 +420,7 @@ namespace PrileRia.Model.ZB
         }
         #endregion
 
-        #region  基本信息 Sync_WebbWoser
+        #region  基本信息 Sync_WebBrowser
 
         /// <param name="WebBrowserMain"></param>
         public void Syc_BaseToWebBrowser_BZJ(WebBrowser WebBrowserMain)
