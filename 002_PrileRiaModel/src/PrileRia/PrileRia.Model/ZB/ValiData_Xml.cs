@@ -141,7 +141,7 @@ namespace PrileRia.Model.ZB
 
                 验证发包人材料供应(xnDwgcxx, _str工程编号);
 
-                XmlNode xnPreDwgcxx = string.IsNullOrEmpty(str单位工程编号) && xmlDoc原来的文件 != null ? xmlDoc原来的文件.SelectSingleNode("(/JingJiBiao | /*/JingJiBiao)/Dxgcxx/Dwgcxx") : 根据单位工程编号获取单位工程(xmlDoc原来的文件, str单位工程编号);
+                XmlNode xnPreDwgcxx = 根据单位工程编号获取单位工程(xmlDoc原来的文件, str单位工程编号);
                 if (xmlDoc原来的文件 != null && xnPreDwgcxx == null)
                 {
                     添加错误信息(str项目名称, "单位工程", "符合性错误", "多" + str单位工程编号, "工程名称：" + str单位工程名称);
@@ -219,7 +219,7 @@ namespace PrileRia.Model.ZB
                     str单位工程名称 = 根据属性名称获取属性值(xnDwgcxx, "Dwgcmc");
                     _str工程编号 = (!string.IsNullOrEmpty(str单位工程编号) ? str单位工程编号 + " " : string.Empty) + str单位工程名称;
 
-                    XmlNode xnPreDwgcxx = string.IsNullOrEmpty(str单位工程编号) && xmlDoc原来的文件 != null ? xmlDoc原来的文件.SelectSingleNode("(/JingJiBiao | /*/JingJiBiao)/Dxgcxx/Dwgcxx") : 根据单位工程编号获取单位工程(xmlDoc原来的文件, str单位工程编号);
+                    XmlNode xnPreDwgcxx = 根据单位工程编号获取单位工程(xmlDoc原来的文件, str单位工程编号);
                     XmlNode xnFywj = xnDwgcxx.SelectSingleNode("Fywj");
 
                     if (!验证单位工程费汇总表(xnFywj, _str工程编号))
@@ -288,9 +288,9 @@ namespace PrileRia.Model.ZB
         /// <param name="str单位工程编号">单位工程编号</param>
         private XmlNode 根据单位工程编号获取单位工程(XmlDocument xmlDoc, string str单位工程编号)
         {
-            if (xmlDoc != null && !string.IsNullOrEmpty(str单位工程编号))
+            if (xmlDoc != null)
             {
-                return xmlDoc.SelectSingleNode("(/JingJiBiao | /*/JingJiBiao)/Dxgcxx/Dwgcxx[@Dwgcbh=" + 转为XPath字符串(str单位工程编号) + "]");
+                return xmlDoc.SelectSingleNode("(/JingJiBiao | /*/JingJiBiao)/Dxgcxx/Dwgcxx" + (string.IsNullOrEmpty(str单位工程编号) ? "" : "[@Dwgcbh=" + 转为XPath字符串(str单位工程编号) + "]"));
             }
             return null;
         }
