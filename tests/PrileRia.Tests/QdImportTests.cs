@@ -78,6 +78,22 @@ namespace PrileRia.Tests
         }
 
         [Fact]
+        public void 清单项数量为空_照常检查明细合价()
+        {
+            const string 清单项 = "//Qdmx[@Qdbm='010101001001']";
+            string entf = QdFixture.NewProject("8", b => QdFixture.Set(b, 清单项, "Sl", ""));
+            string pbzb = CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, "招标文件\\PBZB.xml");
+            var zb = new XmlDocument();
+            zb.Load(pbzb);
+            QdFixture.Set(zb, 清单项, "Sl", "");
+            zb.Save(pbzb);
+
+            QdFixture.Import(entf);
+            XmlError e = Assert.Single(Global_TB._Project.dtError, o => o.Catalog == "分部分项清单明细合价");
+            Assert.Equal("序号：1 | 清单编码：010101001001", e.Item);
+        }
+
+        [Fact]
         public void 不符合XSD的清单_提示原因_不做比对_不生成PDF()
         {
             string entf = QdFixture.NewProject("8", b => b.DocumentElement["TouBiaoXx"].RemoveAttribute("Tbzj"));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Xml;
 using PrileRia.Model;
 using PrileRia.Model.EntityCommon;
@@ -102,6 +103,31 @@ namespace PrileRia.Tests
             bool passed = true;
             new ValiData_Xml().验证工程量清单2013(无编号(true), 无编号(false), ref errs, ref passed);
             Assert.Empty(errs);
+
+            //清单项的数量为空：照常检查明细合价
+            Func<bool, XmlDocument> 数量为空 = kzj =>
+            {
+                var x = new XmlDocument();
+                x.Load(ZbFixture.QdFile(kzj, "0"));
+                ((XmlElement)x.SelectSingleNode("//Qdmx")).SetAttribute("Sl", "");
+                return x;
+            };
+            new ValiData_Xml().验证工程量清单2013(数量为空(true), 数量为空(false), ref errs, ref passed);
+            Assert.Empty(errs);
+        }
+
+        [Fact]
+        public void 检查招标文件_没有项目基本信息_报错()
+        {
+            Project p = ZbFixture.NewProject();
+            p._BasicInfo = null;
+            StringBuilder message = new StringBuilder();
+            using (DialogAnswers answers = new DialogAnswers("OK"))
+            {
+                Assert.False(ValiData.checkZBWJ(0, ref message, null));
+                Assert.Empty(answers.Messages);
+            }
+            Assert.Equal("_BasicInfo", p.Dic_ErrorDatas["项目基本信息填写错误！"]);
         }
 
         [Fact]

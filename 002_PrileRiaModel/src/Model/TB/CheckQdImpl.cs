@@ -654,9 +654,10 @@ namespace PrileRia.Model.TB
                 {
                     str序号 = Common_Xml.根据属性名称获取属性值(xn1, "Xh");
                     str清单编码 = Common_Xml.根据属性名称获取属性值(xn1, "Qdbm");
-                    decimal dec工程量 = Convert.ToDecimal(Common_Xml.根据属性名称获取属性值(xn1, "Sl"));
-                    decimal dec清单综合单价 = Convert.ToDecimal(Common_Xml.根据属性名称获取属性值(xn1, "Zhdj"));
-                    decimal dec清单综合合价 = Convert.ToDecimal(Common_Xml.根据属性名称获取属性值(xn1, "Zhhj"));
+                    decimal dec工程量, dec清单综合单价, dec清单综合合价;
+                    decimal.TryParse(Common_Xml.根据属性名称获取属性值(xn1, "Sl"), out dec工程量);
+                    decimal.TryParse(Common_Xml.根据属性名称获取属性值(xn1, "Zhdj"), out dec清单综合单价);
+                    decimal.TryParse(Common_Xml.根据属性名称获取属性值(xn1, "Zhhj"), out dec清单综合合价);
                     decimal dec工程量格式化 = dec工程量 * dec清单综合单价;
                     dec工程量格式化 = Math.Round(dec工程量格式化, 2, MidpointRounding.AwayFromZero);
                     if (dec清单综合合价 != dec工程量格式化)

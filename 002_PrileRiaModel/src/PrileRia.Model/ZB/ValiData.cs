@@ -172,6 +172,8 @@ namespace PrileRia.Model.ZB
                 _errorMessage.Append("项目基本信息填写错误！| \r\n");
                 i++;
                 isValid = false;
+                Global_ZB._Project.Dic_ErrorDatas = dtList;
+                return isValid;
             }
             else
             {

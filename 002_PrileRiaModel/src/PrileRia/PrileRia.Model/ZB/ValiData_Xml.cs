@@ -1860,10 +1860,10 @@ namespace PrileRia.Model.ZB
                     str清单编码 = 根据属性名称获取属性值(xn, "Qdbm");
 
                     //获取数量
-                    d工程量 = Convert.ToDecimal(根据属性名称获取属性值(xn, "Sl"));
-                    d单价 = Convert.ToDecimal(根据属性名称获取属性值(xn, "Zhdj"));
+                    decimal.TryParse(根据属性名称获取属性值(xn, "Sl"), out d工程量);
+                    decimal.TryParse(根据属性名称获取属性值(xn, "Zhdj"), out d单价);
                     //获取合价
-                    d合价合计 = Convert.ToDecimal(根据属性名称获取属性值(xn, "Zhhj"));
+                    decimal.TryParse(根据属性名称获取属性值(xn, "Zhhj"), out d合价合计);
 
                     d合价 = d工程量 * d单价;
 
