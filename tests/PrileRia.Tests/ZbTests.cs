@@ -190,13 +190,15 @@ namespace PrileRia.Tests
             ZbFixture.Val("inp0400001", "TEXTAREA", "暂列金额100万元");
             ZbFixture.Val("inp0400082", "SELECT", "1");
             ZbFixture.Val("inp0400083", "SELECT", "1");
+            ZbFixture.Val("inp00002", "INPUT", ZbFixture.标段编号);
             new FileOp().ZB2DY();
             p._BasicInfo.BZR_Name = "李四";
             ZbFixture.Val("inp0400001", "TEXTAREA", "暂列金额120万元");
             ZbFixture.Val("inp0400082", "SELECT", "2");
+            ZbFixture.Val("inp00002", "INPUT", "NJ-ZB-002");
 
             new DY_OP().GetCompareInfoResult(null);
-            Assert.Equal(new[] { "招标文件编制人姓名", "2.4 暂列金额的数量及拟用子目的说明", "1.5 本工程质量创建目标及按质论价费用计取标准-工程类别" },
+            Assert.Equal(new[] { "招标文件编制人姓名", "项目编号", "2.4 暂列金额的数量及拟用子目的说明", "1.5 本工程质量创建目标及按质论价费用计取标准-工程类别" },
                 p.CompareInfoTable.Select(o => o.BiaoTi).ToArray());
 
             p._DaYiSMWJ.PDFFilePath = "答疑说明.pdf";

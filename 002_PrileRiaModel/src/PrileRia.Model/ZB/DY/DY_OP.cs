@@ -1445,7 +1445,7 @@ namespace PrileRia.Model.ZB.DY
 
             string inputId = "inp00001";
             CompareElementByInputId(inputId, "封面", "项目名称");
-            inputId = "inp00001";
+            inputId = "inp00002";
             CompareElementByInputId(inputId, "封面", "项目编号");
             inputId = "inp00003";
             CompareElementByInputId(inputId, "封面", "招标人名称");
