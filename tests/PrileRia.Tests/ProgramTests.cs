@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -45,6 +47,15 @@ namespace PrileRia.Tests
             Assert.Equal("12345678.9", P._XiangMuInfo._BiaoShu.Str本标段最高限价);
             Assert.NotNull(P.xmld_Temp.SelectSingleNode("/XiangMuInfo/BiaoShu"));
             Assert.Equal("", P.FileFullPath);
+
+            //基本信息页列出招标书的基本信息
+            using (TB_Main main = new TB_Main())
+            {
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(o => new[] { o }.Concat(all(o)));
+                ListViewItem item = all(main).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).Single(i => i.Text == "评 标 办 法：");
+                Assert.Equal("综合评估法", item.SubItems[1].Text);
+            }
         }
 
         [Fact]

@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using AxiWebPDF;
-using PrileRia.Model.EntityTB.PBZB;
 using PrileRia.Model.TB;
+using PrileRia.Model.TB.ZBFile;
 
 namespace PrileRia.Model.Controls
 {
@@ -51,7 +52,7 @@ namespace PrileRia.Model.Controls
             ListView lvInfo = new ListView();
             lvInfo.Dock = DockStyle.Fill;
             lvInfo.View = View.Details;
-            lvInfo.Columns.Add("项目", 200);
+            lvInfo.Columns.Add("项目", 360);
             lvInfo.Columns.Add("内容", 600);
             foreach (string[] row in 项目信息()) lvInfo.Items.Add(new ListViewItem(row));
             webBrowser_ProjectInfo.Dock = DockStyle.Bottom;
@@ -90,20 +91,14 @@ namespace PrileRia.Model.Controls
             return page;
         }
 
+        /// <summary>
+        /// 招标书的基本信息（ZB_BaseInfo.BindZB），以及导入的答疑文件
+        /// </summary>
         private static List<string[]> 项目信息()
         {
-            EntityTB.ZBFile zb = Global_TB._Project._ZBFile;
-            BiaoShu bs = Global_TB._Project._XiangMuInfo._BiaoShu;
             List<string[]> rows = new List<string[]>();
-            rows.Add(new string[] { "标段编号", zb.BiaoDuanNo });
-            rows.Add(new string[] { "标段名称", zb.BiaoDuanName });
-            rows.Add(new string[] { "招标人（建设单位）", bs.Str建设单位 });
-            rows.Add(new string[] { "招标代理", bs.Str招标代理 });
-            rows.Add(new string[] { "计划工期（天）", bs.Str计划工期 });
-            rows.Add(new string[] { "质量要求", bs.Str质量要求 });
-            rows.Add(new string[] { "本标段最高限价（元）", bs.Str本标段最高限价 });
-            rows.Add(new string[] { "开标时间", bs.Str开标时间 });
-            rows.Add(new string[] { "投标有效期（天）", bs.Str投标有效期 });
+            foreach (DataRow dr in new ZB_BaseInfo().BindZB().Rows)
+                rows.Add(new string[] { dr["BookMarkName"].ToString(), dr["MarkValue"].ToString() });
             rows.Add(new string[] { "答疑文件", Global_TB._Project._DYFile.NCF_FileFullPath_Src });
             return rows;
         }

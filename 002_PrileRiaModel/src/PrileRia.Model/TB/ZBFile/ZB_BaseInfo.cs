@@ -12,7 +12,8 @@ namespace PrileRia.Model.TB.ZBFile
         /// <summary>
         /// 绑定招标书的基本信息
         /// </summary>
-        public void BindZB()
+        /// <returns>基本信息（BookMarkName：名称，MarkValue：值），由基本信息页显示</returns>
+        public DataTable BindZB()
         {
             XmlDocument xdoczb = new XmlDocument();
             PrileRia.Model.EntityTB.PBZB.BiaoShu bs = Global_TB._Project._XiangMuInfo._BiaoShu;
@@ -123,6 +124,7 @@ namespace PrileRia.Model.TB.ZBFile
             #endregion
 
             new ZB_PBBF().绑定评审数据(xdoczb);
+            return dt_ZBSM;
         }
     }
 }
