@@ -59,10 +59,11 @@ namespace PrileRia.Model.TB
             SplashScreen.SetCommentaryString("20%");
             SplashScreen.BeginDisplay();
 
+            xmlDoc网上资料 = new XmlDocument();
+            xmlDoc投标临时文件 = Global_TB._Project.xmld_Temp;
             if (File.Exists(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName, Global_TB._Project._BasicInfo.Str网上资料的路径))) 
             {
                 xmlDoc网上资料.Load(CommonUtils.FilePathCombine(Global_TB._Project.TempFileName,Global_TB._Project._BasicInfo.Str网上资料的路径));
-                xmlDoc投标临时文件 = Global_TB._Project.xmld_Temp;
             }
 
             验证施工投标文件封面();
