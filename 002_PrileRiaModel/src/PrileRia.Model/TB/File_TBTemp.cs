@@ -50,9 +50,9 @@ namespace PrileRia.Model.TB
             xmlDoc = Global_TB._Project.xmld_Temp;
             XmlNode xnBase = xmlDoc.SelectSingleNode("/XiangMuInfo/BiaoShu/NetBaseZiLiao");
             XmlNodeList xnlChilds = xmlDoc.SelectNodes("/XiangMuInfo/BiaoShu/NetBaseZiLiao/TBRJBQK");
-            foreach (XmlNode chIdNode in xnlChilds)
+            for (int i = xnlChilds.Count - 1; i >= 0; i--)
             {
-                xnBase.RemoveChild(chIdNode);
+                xnBase.RemoveChild(xnlChilds[i]);
             }
             XmlNodeList xnlAttach = xmlDoc.SelectNodes("/XiangMuInfo/NetBaseZiLiao/QyXinYongAttach");
             if (xnlAttach != null && xnlAttach.Count > 0)
@@ -99,9 +99,9 @@ namespace PrileRia.Model.TB
             }
 
             xnlChilds = xmlDoc.SelectNodes("/XiangMuInfo/BiaoShu/NetBaseZiLiao/QTQK");
-            foreach (XmlNode chIdNode in xnlChilds)
+            for (int i = xnlChilds.Count - 1; i >= 0; i--)
             {
-                xnBase.RemoveChild(chIdNode);
+                xnBase.RemoveChild(xnlChilds[i]);
             }
 
             xnlAttach = xmlDoc.SelectNodes("/XiangMuInfo/NetBaseZiLiao/QyQiTaYaoQiuAttach");
