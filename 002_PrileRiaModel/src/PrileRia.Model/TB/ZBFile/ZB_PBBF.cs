@@ -88,7 +88,7 @@ namespace PrileRia.Model.TB.ZBFile
                 case "4":
                 case "7":
                     #region 综合评估法
-
+                    str_pbbf = nd_pbbfset.Attributes["TechPFLX"].Value;
                     switch (str_pbbf)
                     {
                         case "3":
